@@ -1,0 +1,17 @@
+using Assets.Scripts.FrameWork.Utils;
+using Assets.Scripts.FrameWork.DataBase;
+using Assets.Scripts.FrameWork.Managers.StaticData;
+using LuaInterface;
+using CString;
+
+namespace Assets.Scripts.FrameWork.Managers
+{
+    /// <summary>
+    /// English is 0, so an unset field of this type reads as English.
+    /// </summary>
+    public enum LanguageIndex
+    {
+        English = 0,
+        Chinese = 1,
+    }
+}

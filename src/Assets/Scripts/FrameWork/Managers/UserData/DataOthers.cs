@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Assets.Scripts.FrameWork.Managers.UserData
+{
+    /// <summary>
+    /// 其他数据...
+    /// </summary>
+    public class DataOthers : UserDataBase
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Assets.Scripts.GameServer.Interface;
+using Debugger;
+
+namespace Assets.Scripts.GameServer.Content.DailyQuestUpdate {
+    /// <summary>
+    /// Reply payload for S2C_DailyQuestUpdate. It has no fields.
+    /// </summary>
+    public class Data_S2C_DailyQuestUpdate:IData{
+    
+
+        public Data_S2C_DailyQuestUpdate()
+        {
+
+        }
+    }
+}

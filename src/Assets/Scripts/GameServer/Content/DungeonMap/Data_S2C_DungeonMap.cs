@@ -1,0 +1,16 @@
+using Assets.Scripts.GameServer.Interface;
+using Debugger;
+
+namespace Assets.Scripts.GameServer.Content.DungeonMap {
+    /// <summary>
+    /// Reply payload for S2C_DungeonMap. It has no fields.
+    /// </summary>
+    public class Data_S2C_DungeonMap:IData{
+    
+
+        public Data_S2C_DungeonMap()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using Assets.Scripts.GameServer.Interface;
+using Assets.Scripts.GameServer.Base;
+using Debugger;
+
+
+namespace Assets.Scripts.GameServer.Content.DungeonMap {
+    /// <summary>
+    /// Server-to-client reply, not a notification, with ID S2C_DungeonMap. The payload is typed
+    /// object and may be null.
+    /// </summary>
+    public class Message_S2C_DungeonMap:MessageBase {
+    
+        public override int ID
+        {
+            get
+            {
+                return (int)MessageRegister.EnumMessageID.S2C_DungeonMap;
+            }
+        }
+
+        public override bool IsC2S
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public override bool IsNotify
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public Message_S2C_DungeonMap(object sourceData = null)
+        {
+            SetData(sourceData);
+        }
+
+
+    }
+}

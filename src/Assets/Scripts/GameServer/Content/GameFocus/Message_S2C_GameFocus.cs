@@ -1,0 +1,21 @@
+using Assets.Scripts.GameServer.Base;
+
+namespace Assets.Scripts.GameServer.Content.GameFocus
+{
+    public class Message_S2C_GameFocus : MessageBase
+    {
+        /// <summary>
+        /// A result-direction message. Its data is typed as object to carry the focus result.
+        /// </summary>
+        public override int ID { get { return (int)MessageRegister.EnumMessageID.S2C_GameFocus; } }
+
+        public override bool IsC2S { get { return false; } }
+
+        public override bool IsNotify { get { return false; } }
+
+        public Message_S2C_GameFocus(object sourceData = null)
+        {
+            SetData(sourceData);
+        }
+    }
+}

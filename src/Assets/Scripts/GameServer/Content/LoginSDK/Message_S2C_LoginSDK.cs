@@ -1,0 +1,17 @@
+using Assets.Scripts.GameServer.Base;
+using Assets.Scripts.GameServer.Interface;
+
+namespace Assets.Scripts.GameServer.Content.LoginSDK
+{
+    public class Message_S2C_LoginSDK : MessageBase
+    {
+        public override int ID => (int)MessageRegister.EnumMessageID.S2C_LoginSDK;
+        public override bool IsC2S => false;
+        public override bool IsNotify => false;
+        
+        public Message_S2C_LoginSDK(object sourceData = null)
+        {
+            this.SetData(sourceData);
+        }
+    }
+}

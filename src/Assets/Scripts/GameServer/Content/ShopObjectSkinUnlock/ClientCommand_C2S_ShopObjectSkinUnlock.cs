@@ -1,0 +1,20 @@
+using PritaVo.UD;
+using PritaVo.UD.Single;
+using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.GameServer.Interface;
+using Assets.Scripts.GameStart;
+
+namespace Assets.Scripts.GameServer.Content.ShopObjectSkinUnlock
+{
+    /// <summary>
+    /// Local handler for skin unlock in single-player or simulated mode; it only reads the request
+    /// body.
+    /// </summary>
+    internal class ClientCommand_C2S_ShopObjectSkinUnlock : ICommand
+    {
+        public void Excute(IMessage message)
+        {
+            Data_C2S_ShopObjectSkinUnlock quest = message.Data as Data_C2S_ShopObjectSkinUnlock;
+        }
+    }
+}

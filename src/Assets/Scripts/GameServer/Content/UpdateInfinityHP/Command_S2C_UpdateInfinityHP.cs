@@ -1,0 +1,26 @@
+using Assets.Scripts.GameServer.Base;
+using Assets.Scripts.GameServer.Interface;
+
+using UDCore.UD.Single;
+
+namespace Assets.Scripts.GameServer.Content.UpdateInfinityHP
+{
+    /// <summary>
+    /// Passes an infinite-health reply to the dispatcher callback registered for
+    /// S2C_UpdateInfinityHP.
+    /// </summary>
+    public class Command_S2C_UpdateInfinityHP : CommandBase
+    {
+
+        protected override void DoExcute(IMessage message)
+        {
+            TSingle<ServerManager>.Instance.DoneCallBack(MessageRegister.EnumMessageID.S2C_UpdateInfinityHP, GetData(message));
+        }
+
+        Data_S2C_UpdateInfinityHP GetData(IMessage message)
+        {
+            // Yields null when the message type or payload type does not match.
+            return (message as Message_S2C_UpdateInfinityHP).Data as Data_S2C_UpdateInfinityHP;
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using Assets.Scripts.GameServer.Base;
+using UDCore.UD.Single;
+
+namespace Assets.Scripts.GameServer.Content.UpdateNgpData
+{
+    /// <summary>
+    /// Outgoing platform data request; marked client to server and not a notification.
+    /// </summary>
+    public class Message_C2S_UpdateNgpData : MessageBase
+    {
+        public override int ID
+        {
+            get
+            {
+                return (int)MessageRegister.EnumMessageID.C2S_UpdateNgpData;
+            }
+        }
+
+        public override bool IsC2S
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public override bool IsNotify
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public Message_C2S_UpdateNgpData(Data_C2S_UpdateNgpData sourceData = null)
+        {
+            SetData(sourceData);
+        }
+    }
+
+    /// <summary>
+    /// Platform data reply; marked server to client and not a notification.
+    /// </summary>
+    public class Message_S2C_UpdateNgpData : MessageBase
+    {
+        public override int ID
+        {
+            get
+            {
+                return (int)MessageRegister.EnumMessageID.S2C_UpdateNgpData;
+            }
+        }
+
+        public override bool IsC2S
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public override bool IsNotify
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Accepts any object; the type is checked only when the handler casts it.
+        /// </summary>
+        public Message_S2C_UpdateNgpData(System.Object sourceData = null)
+        {
+            SetData(sourceData);
+        }
+    }
+}

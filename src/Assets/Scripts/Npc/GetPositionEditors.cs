@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Npc
+{
+    public class GetPositionEditors : MonoBehaviour
+    {
+    }
+}

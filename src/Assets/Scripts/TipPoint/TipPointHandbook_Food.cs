@@ -1,0 +1,44 @@
+using Assets.Scripts.Event;
+using Assets.Scripts.FrameWork.Managers;
+using UDCore.UD.Unity;
+using UnityEngine;
+
+namespace Assets.Scripts.TipPoint
+{
+    /// <summary>
+    /// Badge for the food section of the handbook, shown while CheckFoodTipPoint reports true.
+    /// </summary>
+    public class TipPointHandbook_Food : TipPointBase
+    {
+        /// <summary>
+        /// The event type here must match the one removed in OnDisableDo, or the handler stays
+        /// registered after disable.
+        /// </summary>
+        protected override void OnEnableDo()
+        {
+            base.OnEnableDo();
+            EventMgr.Instance.AddEventListener<bool>(EnumEventType.TipPointHandbook_food, OnTipPointHandbookFoodCall);
+        }
+
+        void OnTipPointHandbookFoodCall(CoreEvent<bool> e)
+        {
+            CheckState();
+        }
+        protected override void OnDisableDo()
+        {
+            base.OnDisableDo();
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.TipPointHandbook_food, OnTipPointHandbookFoodCall);
+        }
+        protected override void CheckState()
+        {
+            if (TSingleBehaviour<GameDataManager>.Instance.ExUserData.illus.CheckFoodTipPoint())
+            {
+                OpenTip();
+            }
+            else
+            {
+                CloseTip();
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Assets.Scripts.FrameWork.Managers;
+using JALVOLIA.UI;
+using PritaVo.UD.Unity;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Assets.Scripts.UI.Viewer.Rookie
+{
+    /// <summary>
+    /// Holds no logic; every method body is empty.
+    /// </summary>
+    public class ClickFX : MonoBehaviour
+    {
+        // Use this for initialization
+        void Start()
+        {
+
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+
+        }
+    }
+}
