@@ -1,0 +1,282 @@
+// The stand-in engine's player loop (not a Unity API): runs frames of a fixed time step and turns
+// typed lines into input, for host/ and the tests.
+//   click <path>          click the Button, wired handler or IPointerClickHandler at that path
+//   type <path> <text>    fill the InputField at that path
+//   show [path]           print the active objects (under path) with their texts
+//   wait <seconds>        run that much game time
+//   frames <n>            run n frames
+//   quit                  stop
+// A path starts with a root object's name: UIManager/Canvas_Base/Login(Clone)/BtnOk.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class StandInPlayer
+    {
+        // Game time one frame advances (before Time.timeScale).
+        public static float FrameStep = 1f / 30f;
+
+        public static IReadOnlyList<Exception> Exceptions
+        {
+            get { return Engine.Exceptions; }
+        }
+
+        public static bool QuitRequested
+        {
+            get { return Application.s_QuitRequested; }
+        }
+
+        // Drops every object, timer and loaded asset: a fresh process, as far as the engine goes.
+        public static void Reset()
+        {
+            Engine.Reset();
+            Application.s_QuitRequested = false;
+            PlayerPrefs.Reload();
+        }
+
+        // Starts the scene that the host builds in code: no objects yet, the active scene so named.
+        public static void BeginScene(string name)
+        {
+            Reset();
+            SceneManagement.SceneManager.SetStartScene(name);
+        }
+
+        public static void RunFrames(int n)
+        {
+            for (int i = 0; i < n && !Application.s_QuitRequested; i++)
+            {
+                Engine.RunFrame(FrameStep);
+            }
+        }
+
+        // Runs frames until that much unscaled game time has passed.
+        public static void RunSeconds(float seconds)
+        {
+            RunFrames(Math.Max(1, (int)Math.Ceiling(seconds / FrameStep - 1e-4)));
+        }
+
+        // Runs frames until the condition holds or the time runs out; says whether it held.
+        public static bool RunUntil(Func<bool> condition, float maxSeconds)
+        {
+            int frames = (int)Math.Ceiling(maxSeconds / FrameStep);
+            for (int i = 0; i < frames && !condition(); i++)
+            {
+                RunFrames(1);
+            }
+            return condition();
+        }
+
+        public static void SetApplicationPaused(bool paused)
+        {
+            Engine.SendToAll("OnApplicationFocus", !paused);
+            Engine.SendToAll("OnApplicationPause", paused);
+        }
+
+        public static void SendApplicationQuit()
+        {
+            Engine.SendToAll("OnApplicationQuit", null);
+        }
+
+        public static GameObject FindPath(string path)
+        {
+            string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
+            foreach (GameObject root in Engine.Roots())
+            {
+                if (root.name == parts[0])
+                {
+                    if (parts.Length == 1)
+                    {
+                        return root;
+                    }
+                    Transform t = root.transform.FindExisting(parts[1]);
+                    if (t != null)
+                    {
+                        return t.gameObject;
+                    }
+                }
+            }
+            return null;
+        }
+
+        public static string PathOf(GameObject go)
+        {
+            string path = go.name;
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+            {
+                path = t.name + "/" + path;
+            }
+            return path;
+        }
+
+        // Clicks an active object: its Button (when interactable), its Toggle, its wired handler
+        // or its IPointerClickHandler components. Returns what happened.
+        public static string Click(string path)
+        {
+            GameObject go = FindPath(path);
+            if (go == null)
+            {
+                return "no object at " + path;
+            }
+            if (!go.activeInHierarchy)
+            {
+                return path + " is not active";
+            }
+            bool clicked = false;
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (c is Selectable s && !(s.interactable && s.enabled))
+                {
+                    return path + " is not interactable";
+                }
+                if (c is IPointerClickHandler handler && c is Behaviour b && b.enabled)
+                {
+                    handler.OnPointerClick(data);
+                    clicked = true;
+                }
+            }
+            return clicked ? "clicked " + path : path + " has nothing to click";
+        }
+
+        public static string Type(string path, string text)
+        {
+            GameObject go = FindPath(path);
+            InputField field = go == null ? null : go.GetComponent<InputField>();
+            if (field == null)
+            {
+                return "no input field at " + path;
+            }
+            field.text = text;
+            field.onEndEdit.Invoke(text);
+            return "typed into " + path;
+        }
+
+        // The active objects under path (or every root), one a line, indented by depth, with the
+        // text that their Text, InputField, Toggle, Slider and Image components show.
+        public static string Show(string path)
+        {
+            List<string> lines = new List<string>();
+            IEnumerable<GameObject> starts = string.IsNullOrEmpty(path) ? Engine.Roots() : new[] { FindPath(path) };
+            foreach (GameObject start in starts)
+            {
+                if (start == null)
+                {
+                    return "no object at " + path;
+                }
+                ShowTree(start, 0, lines);
+            }
+            return string.Join("\n", lines);
+        }
+
+        private static void ShowTree(GameObject go, int depth, List<string> lines)
+        {
+            if (!go.activeInHierarchy)
+            {
+                return;
+            }
+            string line = new string(' ', depth * 2) + go.name;
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                string shown = Shown(c);
+                if (shown != null)
+                {
+                    line += "  " + shown;
+                }
+            }
+            lines.Add(line);
+            foreach (Transform child in go.transform.m_Children.ToArray())
+            {
+                ShowTree(child.gameObject, depth + 1, lines);
+            }
+        }
+
+        private static string Shown(Component c)
+        {
+            if (c is Text text && !string.IsNullOrEmpty(text.text))
+            {
+                return "\"" + text.text.Replace("\n", "\\n") + "\"";
+            }
+            if (c is InputField input)
+            {
+                return "[input \"" + input.text + "\"]";
+            }
+            if (c is Toggle toggle)
+            {
+                return toggle.isOn ? "[on]" : "[off]";
+            }
+            if (c is Slider slider)
+            {
+                return "[" + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + "]";
+            }
+            if (c is Button button)
+            {
+                return button.interactable ? "[button]" : "[button, off]";
+            }
+            return null;
+        }
+
+        // Carries out one typed line; returns what it printed.
+        public static string Execute(string line)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#"))
+            {
+                return "";
+            }
+            string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            switch (words[0])
+            {
+                case "click":
+                    return words.Length < 2 ? "usage: click <path>" : Click(line.Substring(6).Trim());
+                case "type":
+                    return words.Length < 2 ? "usage: type <path> <text>" : Type(words[1], words.Length > 2 ? words[2] : "");
+                case "show":
+                    return Show(words.Length > 1 ? line.Substring(5).Trim() : null);
+                case "wait":
+                    float seconds;
+                    if (words.Length < 2 || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                    {
+                        return "usage: wait <seconds>";
+                    }
+                    RunSeconds(seconds);
+                    return "";
+                case "frames":
+                    int n;
+                    if (words.Length < 2 || !int.TryParse(words[1], out n))
+                    {
+                        return "usage: frames <n>";
+                    }
+                    RunFrames(n);
+                    return "";
+                case "quit":
+                    Application.Quit();
+                    return "";
+                default:
+                    return "unknown command: " + words[0];
+            }
+        }
+
+        // Reads typed lines until quit or the end of input; after each line a frame runs, so that
+        // what the line set off is seen by the next one.
+        public static void Run(TextReader input, TextWriter output)
+        {
+            string line;
+            while (!Application.s_QuitRequested && (line = input.ReadLine()) != null)
+            {
+                string said = Execute(line);
+                if (said.Length > 0)
+                {
+                    output.WriteLine(said);
+                }
+                RunFrames(1);
+            }
+            SendApplicationQuit();
+        }
+    }
+}
