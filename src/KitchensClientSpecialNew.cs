@@ -1,7 +1,7 @@
 using Assets.Scripts;
 using Assets.Scripts.kitchensPanelNew.Interface;
 using System;
-using UDCore.UD.Single.TSingle;
+using UDCore.UD.Single;
 using UnityEngine;
 using Spine.Unity;
 using Assets.Scripts.FrameWork.Managers.Pool;

@@ -23,9 +23,8 @@ using Assets.Scripts.UI.Viewer.ShoppingMall;
 using Assets.Scripts.FrameWork.Managers.GameLevel;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.Component;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
-using PritaVo.Common;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using LorroVo.Network.Proto;
 
 namespace Assets.Scripts.KitchensLevelWindow

@@ -1,7 +1,7 @@
 using System;
-using PritaVo.UD.Unity.Data;
-using PritaVo.UD.Unity.Load.WWW;
-using PritaVo.UD.Unity.Path;
+using UDCore.UD.Unity.Data;
+using UDCore.UD.Unity.Load.WWW;
+using UDCore.UD.Unity.Path;
 using UnityEngine;
 
 namespace Assets.Scripts.Load {
@@ -30,7 +30,7 @@ namespace Assets.Scripts.Load {
                     endAction();
                 }
             };
-            PritaVo.UD.Unity.TSingleBehaviour<WebRequestPool>.Instance.AddAssetBundleTask(task);
+            UDCore.UD.Unity.TSingleBehaviour<WebRequestPool>.Instance.AddAssetBundleTask(task);
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
-using PritaVo.UD.Unity.Load.Download;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Unity.Load.Download;
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers.UserData;
 

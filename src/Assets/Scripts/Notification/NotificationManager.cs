@@ -1,7 +1,7 @@
 using UnityEngine;
 using Assets.Scripts.Utils;
-using PritaVo.UD.Unity;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Network.UserData;
 

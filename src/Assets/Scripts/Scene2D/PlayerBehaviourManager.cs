@@ -2,7 +2,6 @@ using Assets.Scripts.FrameWork.Managers.Pool;
 using System;
 using System.Collections.Generic;
 using UDCore.UD.Single;
-using UDCore.UD.Unity.Action;
 using UnityEngine;
 
 namespace Assets.Scripts.Scene2D

@@ -3,7 +3,6 @@ using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.FrameWork.Managers.EventManager;
 using DarkTonic.MasterAudio;
 using UDCore.UD.Unity;
-using UDCore.UD.Unity.Config;
 using UDCore.UD.Unity.Load;
 using UDCore.UD.Unity.Load.WWW;
 using UnityEngine;

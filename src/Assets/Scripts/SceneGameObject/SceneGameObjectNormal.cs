@@ -1,7 +1,6 @@
 using Assets.Scripts.FrameWork.Managers;
 using System;
 using UDCore.UD.Unity;
-using UDCore.UD.Unity.Config;
 using UnityEngine;
 
 namespace Assets.Scripts.SceneGameObject

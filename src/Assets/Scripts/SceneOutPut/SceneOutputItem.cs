@@ -6,7 +6,6 @@ using Assets.Scripts.UI.Panels.PublicPanel;
 using DarkTonic.MasterAudio;
 using DG.Tweening;
 using UDCore.UD.Unity;
-using UDCore.UD.Unity.Config;
 using UDCore.UD.Unity.Load;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,6 @@
 using Assets.Scripts.FrameWork.Managers;
 using System.Collections.Generic;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 namespace Assets.Scripts.Statistics
 {

@@ -1,7 +1,7 @@
 using Assets.Scripts.FrameWork.Managers;
 using System;
 using System.Collections.Generic;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 /// <summary>
 /// 设备激活统计
 /// </summary>

@@ -11,8 +11,8 @@ using Assets.Scripts.Statistics;
 using Assets.Scripts.UI.Data;
 using Assets.Scripts.UI.Viewer.ShoppingMall;
 using Assets.Scripts.UpSDK;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

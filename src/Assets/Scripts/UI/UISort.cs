@@ -3,7 +3,7 @@ namespace Assets.Scripts.UI
     using UnityEngine;
     using System.Collections.Generic;
     using System.Linq;
-    using PritaVo.UD.Unity;
+    using UDCore.UD.Unity;
     using Assets.Scripts.FrameWork.Managers;
 
     /// <summary>

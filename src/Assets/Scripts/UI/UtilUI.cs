@@ -1,5 +1,5 @@
 using Assets.Scripts.Data;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 
 namespace Assets.Scripts.UI

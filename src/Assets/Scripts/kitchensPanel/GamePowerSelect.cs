@@ -1,6 +1,6 @@
 using DG.Tweening;
 using System;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.UI;

@@ -2,7 +2,7 @@ using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using UnityEngine;
 using UnityEngine.UI;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 
 namespace Assets.Scripts.kitchensPanel
 {

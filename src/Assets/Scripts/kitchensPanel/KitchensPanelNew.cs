@@ -33,8 +33,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -661,12 +661,12 @@ namespace Assets.Scripts.kitchensPanel
 			// panel cache pool.
 			if (curClint.guesttype == 5)
 			{
-				newChildObj = (PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(PanelViewName.KitchensClientItemClear, EnumLoadGroup.KitchensTotalView) as GameObject);
+				newChildObj = (UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(PanelViewName.KitchensClientItemClear, EnumLoadGroup.KitchensTotalView) as GameObject);
 				curIClient = newChildObj.GetComponent<IClient>();
 			}
 			else
 			{
-				newChildObj = PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.GetCache(PanelViewName.KitchensClientItem, EnumPoolGroupName.PoolGroup_KitchenPanel);
+				newChildObj = UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.GetCache(PanelViewName.KitchensClientItem, EnumPoolGroupName.PoolGroup_KitchenPanel);
 				curIClient = newChildObj.GetComponent<IClient>();
 			}
 
@@ -1472,7 +1472,7 @@ namespace Assets.Scripts.kitchensPanel
 					// object.
 					if (objfxAllScreen == null)
 					{
-						objfxAllScreen = PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(strfx[fxAllScreenDel], EnumLoadGroup.KitchensTotalView) as GameObject;
+						objfxAllScreen = UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(strfx[fxAllScreenDel], EnumLoadGroup.KitchensTotalView) as GameObject;
 						if (objfxAllScreen != null)
 						{
 							objfxAllScreen.transform.SetParent(fxAllScreenRoot, false);
@@ -1508,7 +1508,7 @@ namespace Assets.Scripts.kitchensPanel
 			}
 			bool isCombo = CommobFunc(comboCount, true, ComboTime, mustrefresh);
 
-			PritaVo.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayCommboAudio(comboCount);
+			UDCore.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayCommboAudio(comboCount);
 			return isCombo;
 		}
 
@@ -1973,10 +1973,10 @@ namespace Assets.Scripts.kitchensPanel
 				#region //释放内存
 				KitchensSpecialLevel.Instance.Clear();
 				// Destroys the pooled customers and effects used by this level.
-				if (PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance != null)
+				if (UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance != null)
 				{
-					PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.DestroyCacheAndPool(EnumPoolGroupName.PoolGroup_KitchenPanel);
-					PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.DestroyPool(EnumLoadGroup.KitchensTotalView);
+					UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.DestroyCacheAndPool(EnumPoolGroupName.PoolGroup_KitchenPanel);
+					UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.DestroyPool(EnumLoadGroup.KitchensTotalView);
 				}
 				#endregion
 			}
@@ -2054,7 +2054,7 @@ namespace Assets.Scripts.kitchensPanel
 			if (clientEle != null)
 			{
 				#region 播放声音
-				PritaVo.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_ui, AudioEventType.theme_item1);
+				UDCore.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_ui, AudioEventType.theme_item1);
 				#endregion
 
 				GameLevelManagerNew.Instance.AddUseProps(2001, 1, false);
@@ -2099,7 +2099,7 @@ namespace Assets.Scripts.kitchensPanel
 			{
 				#region 播放声音
 
-				PritaVo.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_ui, AudioEventType.theme_item2);
+				UDCore.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_ui, AudioEventType.theme_item2);
 				#endregion
 				GameLevelManagerNew.Instance.AddUseProps(2002, 1, false);
                 MainUI.UpdateClearAllNum();
@@ -2134,7 +2134,7 @@ namespace Assets.Scripts.kitchensPanel
 			{
 				string waveAniName = "fx_ui_wanneng_001_quanping";
 
-				objfxAllClear = PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(waveAniName, EnumLoadGroup.KitchensTotalView) as GameObject;
+				objfxAllClear = UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(waveAniName, EnumLoadGroup.KitchensTotalView) as GameObject;
 				objfxAllClear.transform.SetParent(fxAllScreenRoot, false);
 			}
 			else
@@ -2189,7 +2189,7 @@ namespace Assets.Scripts.kitchensPanel
 				// FreezingLeaveTime counts from here, while the unfreeze timer starts later, in
 				// the callback.
 				mFreezingStartTime = Time.time;
-				PritaVo.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_sfx, "event:/ui/sfx/ui_sp_01");
+				UDCore.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_sfx, "event:/ui/sfx/ui_sp_01");
 				GameLevelManagerNew.Instance.AddUseProps(2003, 1, false);
 				SetUseProps(1, () =>
 				{
@@ -2247,7 +2247,7 @@ namespace Assets.Scripts.kitchensPanel
 
 			if (objfxAllFrozen == null)
 			{
-				objfxAllFrozen = PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(freezingName, EnumLoadGroup.KitchensTotalView) as GameObject;
+				objfxAllFrozen = UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(freezingName, EnumLoadGroup.KitchensTotalView) as GameObject;
 				objfxAllFrozen.transform.SetParent(fxAllScreenRoot, false);
 			}
 			else
@@ -2346,7 +2346,7 @@ namespace Assets.Scripts.kitchensPanel
 					dec = "fx_ui_yujing_h";
 
 					fxNewChallenge = "fx_ui_yujing_02";
-					(PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
+					(UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
 
 					GameLevelManagerNew.Instance.ChangeTypeStartStatus = true;
 				}
@@ -2356,7 +2356,7 @@ namespace Assets.Scripts.kitchensPanel
 					dec = "fx_ui_yujing_wuxian";
 
 					fxNewChallenge = "fx_ui_yujing_wuxian_02";
-					(PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
+					(UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
 
 					// Round label for Limitless: 10 customers with ModeParm1 5 give round 3, which
 					// shows "3/4 CUSTOMERS" when ModeParm3 is 4.
@@ -2383,9 +2383,9 @@ namespace Assets.Scripts.kitchensPanel
 						string moveNameSec = "fx_ui_wuxian_time";
 						if (fxTime == null)
 						{
-							fxTime = PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(moveName, EnumLoadGroup.KitchensTotalView) as GameObject;
+							fxTime = UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(moveName, EnumLoadGroup.KitchensTotalView) as GameObject;
 							fxTime.transform.SetParent(modeFxScreenRoot, false);
-							PritaVo.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_sfx, "event:/ui/sfx/sfx_time_relay");
+							UDCore.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_sfx, "event:/ui/sfx/sfx_time_relay");
 							Animation mation = fxTime.GetComponent<Animation>();
 							mation.Play(moveNameSec);
 							yield return new WaitForSeconds(mation[moveNameSec].length);
@@ -2393,7 +2393,7 @@ namespace Assets.Scripts.kitchensPanel
 							ChangeGameTime(taskData.ModeParm2);
 						}
 					}
-					PritaVo.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_sfx, "event:/ui/sfx/sfx_time_tips");
+					UDCore.UD.Unity.TSingleBehaviour<FmodManager>.Instance.PlayAudio(AudioEventType.bankname_sfx, "event:/ui/sfx/sfx_time_tips");
 
 				}
 				else if (GameLevelManagerNew.Instance.ChallengeType == EnumKitChensChallengeType.Party)
@@ -2402,7 +2402,7 @@ namespace Assets.Scripts.kitchensPanel
 					dec = "Ani_fx_ui_paidui_02";
 
 					fxNewChallenge = "fx_ui_paidui_02";
-					(PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
+					(UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
 
 					GameLevelManagerNew.Instance.ChangeTypeStartStatus = true;
 				}
@@ -2412,7 +2412,7 @@ namespace Assets.Scripts.kitchensPanel
 					dec = "fx_ui_renwu_xxl";
 
 					fxNewChallenge = "fx_ui_xiaox_pingmu";
-					(PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
+					(UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(fxNewChallenge, EnumLoadGroup.KitchensTotalView) as GameObject).transform.SetParent(fxAllScreenRoot, false);
 
 					GameLevelManagerNew.Instance.ChangeTypeStartStatus = true;
 				}
@@ -2421,7 +2421,7 @@ namespace Assets.Scripts.kitchensPanel
 				{
 					if (fxBanner == null)
 					{
-						fxBanner = PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(tip, EnumLoadGroup.KitchensTotalView) as GameObject;
+						fxBanner = UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn(tip, EnumLoadGroup.KitchensTotalView) as GameObject;
 						fxBanner.transform.SetParent(modeFxScreenRoot, false);
 						if (!string.IsNullOrEmpty(fromText))
 						{
@@ -2470,7 +2470,7 @@ namespace Assets.Scripts.kitchensPanel
 		{
 			if (fxMusic == null)
 			{
-				fxMusic = PritaVo.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn("fx_ui_skill_music_08_a", EnumLoadGroup.KitchensTotalView) as GameObject;
+				fxMusic = UDCore.UD.Unity.TSingleBehaviour<PoolManager>.Instance.Spawn("fx_ui_skill_music_08_a", EnumLoadGroup.KitchensTotalView) as GameObject;
 				if (fxMusic != null)
 				{
 					fxMusic.transform.SetParent(fxAllScreenRoot, false);

@@ -1,6 +1,6 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.UI;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.UI.Enum;
 using IFix.Core;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 #if !UNITY_6000
 using UnityEngine.Scripting;
 #endif

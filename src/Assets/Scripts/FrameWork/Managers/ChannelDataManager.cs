@@ -3,7 +3,7 @@ using Assets.Scripts.GameServer.Content.GetServerList;
 using Assets.Scripts.GameServer.Network.UserData;
 using FrameWork.Managers;
 using System.Collections.Generic;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 
 namespace Assets.Scripts.FrameWork.Managers
 {

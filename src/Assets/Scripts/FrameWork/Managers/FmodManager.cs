@@ -3,7 +3,7 @@ using FMOD;
 using FMOD.Studio;
 using FMODUnity;
 using UnityEngine;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using Assets.Scripts.GameStart;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers.Audio;

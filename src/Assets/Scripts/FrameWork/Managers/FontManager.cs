@@ -1,5 +1,5 @@
 using UnityEngine;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using UnityEngine.UI;
 
 namespace Assets.Scripts.FrameWork.Managers

@@ -7,7 +7,6 @@ using Assets.Scripts.Log;
 using Assets.Scripts.GameServer.Content.LoginServer;
 using Assets.Scripts.Event;
 using Assets.Scripts.GameServer.Network;
-using UDCore.Log;
 using UDCore.UD.Single;
 using UnityEngine;
 using UDCore.UD.Unity;

@@ -9,8 +9,8 @@ using Assets.Scripts.UI.Component;
 using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 
 namespace Assets.Scripts.FrameWork.Managers
 {

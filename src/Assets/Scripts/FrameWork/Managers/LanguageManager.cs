@@ -1,6 +1,6 @@
 using Assets.Scripts.GameSetting;
 using System.Collections.Generic;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 
 namespace Assets.Scripts.FrameWork.Managers

@@ -4,7 +4,7 @@ using Assets.Scripts.UI;
 using Assets.Scripts.UI.Enum;
 using System;
 using System.Collections;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 
 namespace Assets.Scripts.FrameWork.Managers

@@ -3,8 +3,7 @@ using Assets.Scripts.UI.Panel;
 using DG.Tweening;
 using StoryData;
 using System.Collections;
-using PritaVo.UD.Core;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -24,8 +24,8 @@ using Spine.Unity;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PritaVo.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -6,7 +6,7 @@ using Assets.Scripts.UI.Component.Effect;
 using DG.Tweening;
 using System.Collections;
 using System.Collections.Generic;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

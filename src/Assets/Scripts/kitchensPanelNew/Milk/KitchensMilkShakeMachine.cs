@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Pool;

@@ -4,7 +4,7 @@ using Assets.Scripts.Event;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.FrameWork.Managers;
 using DG.Tweening;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;

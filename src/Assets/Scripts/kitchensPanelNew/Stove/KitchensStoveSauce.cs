@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.kitchensPanel;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using UnityEngine;

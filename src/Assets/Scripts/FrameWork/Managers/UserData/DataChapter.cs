@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UDCore.UD;
-using UDCore.UD.SDK;
 using AppsFlyerSDK;
 using Facebook.Unity;
 using Torbedex.Util;

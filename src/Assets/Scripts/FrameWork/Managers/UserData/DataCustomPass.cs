@@ -3,7 +3,6 @@ using System;
 using Torbedex.Util;
 using UDCore.UD;
 using Assets.Scripts.GameServer.Network.UserData;
-using UDCore.UD.SDK;
 using AppsFlyerSDK;
 using Facebook.Unity;
 using UDCore;

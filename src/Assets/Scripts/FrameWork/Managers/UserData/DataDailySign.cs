@@ -73,12 +73,12 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
                 {
                     // Item ids missing from Class_item.Data are skipped without any notice.
                     if (Class_item.Data.ContainsKey(rewardsData[curSignDay].rewards1[i].itemId.ToString()))
-                        PritaVo.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.ExUserData.Bag.ChangeNum(rewardsData[curSignDay].rewards1[i].itemId, rewardsData[curSignDay].rewards1[i].itemNum);
+                        UDCore.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.ExUserData.Bag.ChangeNum(rewardsData[curSignDay].rewards1[i].itemId, rewardsData[curSignDay].rewards1[i].itemNum);
                 }
                 for (int i = 0; i < rewardsData[curSignDay].rewards2.Count; i++)
                 {
                     if (Class_item.Data.ContainsKey(rewardsData[curSignDay].rewards2[i].itemId.ToString()))
-                        PritaVo.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.ExUserData.Bag.ChangeNum(rewardsData[curSignDay].rewards2[i].itemId, rewardsData[curSignDay].rewards2[i].itemNum);
+                        UDCore.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.ExUserData.Bag.ChangeNum(rewardsData[curSignDay].rewards2[i].itemId, rewardsData[curSignDay].rewards2[i].itemNum);
                 }
 
                 // The date and day count move only after the rewards are granted.

@@ -5,7 +5,7 @@ using Assets.Scripts.GameStart;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using ProtoBuf;
-using UD = PritaVo.UD;
+using UD = UDCore.UD;
 
 namespace Assets.Scripts.GameServer.Content.GameFocus
 {

@@ -8,7 +8,7 @@ using LorroVo.Network.Proto;
 using ProtoBuf;
 using System;
 using UnityEngine;
-using UD = PritaVo.UD;
+using UD = UDCore.UD;
 
 namespace Assets.Scripts.GameServer.Content.GameInit
 {

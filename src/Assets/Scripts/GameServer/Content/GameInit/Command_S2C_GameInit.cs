@@ -2,7 +2,7 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using UD = PritaVo.UD;
+using UD = UDCore.UD;
 
 namespace Assets.Scripts.GameServer.Content.GameInit
 {

@@ -4,7 +4,7 @@ using LorroVo.Network;
 using LorroVo.Network.Proto;
 using ProtoBuf;
 using UnityEngine;
-using UD = PritaVo.UD;
+using UD = UDCore.UD;
 
 namespace Assets.Scripts.GameServer.Content.GameLevelCustomerUnlock
 {

@@ -3,7 +3,7 @@ using Assets.Scripts.GameServer.Interface;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using ProtoBuf;
-using UD = PritaVo.UD;
+using UD = UDCore.UD;
 
 namespace Assets.Scripts.GameServer.Content.GameLevelPhaseUnlock
 {

@@ -1,6 +1,6 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using Assets.Scripts.GameServer.MessageRegister;

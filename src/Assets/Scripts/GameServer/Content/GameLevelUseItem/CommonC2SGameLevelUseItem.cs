@@ -1,6 +1,6 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using Assets.Scripts.FrameWork.Tools;
 using LorroVo.Network;
 using LorroVo.Network.Proto;

@@ -4,7 +4,7 @@ using LorroVo.Network;
 using LorroVo.Network.Proto;
 using ProtoBuf;
 using Assets.Scripts.GameServer.MessageRegister;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using UnityEngine;
 
 namespace Assets.Scripts.GameServer.Content.GetAllObjInScene

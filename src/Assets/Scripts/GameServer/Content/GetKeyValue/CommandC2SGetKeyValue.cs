@@ -5,7 +5,7 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using Assets.Scripts.GameStart;
 using System.Collections.Generic;
 

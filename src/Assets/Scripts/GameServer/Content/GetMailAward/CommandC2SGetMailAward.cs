@@ -1,12 +1,11 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using LorroVo.Network;
 using LorroVo;
 using LorroVo.Network.Proto;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.MessageRegister;
-using PritaVo.UD.Download;
 
 using Assets.Scripts.GameStart;
 

@@ -1,6 +1,6 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using Assets.Scripts.GameServer.Content;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.UI.Viewer.Email;

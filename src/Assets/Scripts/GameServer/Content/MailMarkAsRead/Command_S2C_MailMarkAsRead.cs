@@ -1,7 +1,7 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 
 namespace Assets.Scripts.GameServer.Content.MailMarkAsRead
 {

@@ -1,6 +1,6 @@
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Unity;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 namespace Assets.Scripts.GameServer.Content.MallBuyGoods
 {
     /// <summary>

@@ -4,8 +4,8 @@ using Assets.Scripts.GameServer.Interface;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using ProtoBuf;
-using PritaVo.UD.Unity;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 using UnityEngine;
 
 namespace Assets.Scripts.GameServer.Content.OrderGenerate

@@ -1,6 +1,6 @@
 using UnityEngine;
-using PritaVo.UD;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 using Assets.Scripts.FrameWork.Helper;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Interface;

@@ -1,5 +1,5 @@
-using PritaVo.UD;
-using PritaVo.UD.Single;
+using UDCore.UD;
+using UDCore.UD.Single;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameStart;

@@ -1,4 +1,4 @@
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using Assets.Scripts.GameServer.Interface;
 
 namespace Assets.Scripts.GameServer.Content.SevenDayQuestGetReward

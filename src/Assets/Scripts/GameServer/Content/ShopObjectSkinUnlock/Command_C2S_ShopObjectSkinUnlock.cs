@@ -1,4 +1,4 @@
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using Assets.Scripts.FrameWork.Helper;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;

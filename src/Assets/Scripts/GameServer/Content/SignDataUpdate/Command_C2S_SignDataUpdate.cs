@@ -1,6 +1,6 @@
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using Assets.Scripts.GameServer;
 using LorroVo.Network;
 using LorroVo.Network.Proto;

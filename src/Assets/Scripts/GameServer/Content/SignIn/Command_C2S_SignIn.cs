@@ -1,6 +1,6 @@
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using LorroVo.Network.Proto;
 using LorroVo.Network;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 
 namespace Assets.Scripts.GameServer.Content.SignIn
 {

@@ -1,5 +1,5 @@
 using Assets.Scripts.GameServer.Interface;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using Assets.Scripts.GameServer;
 using LorroVo.Network;
 using LorroVo.Network.Proto;

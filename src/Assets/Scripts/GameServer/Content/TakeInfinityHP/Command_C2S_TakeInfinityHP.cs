@@ -2,7 +2,6 @@ using LorroVo;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using UDCore;
-using UDCore.UD.Network;
 using UDCore.UD.Single;
 using UniRx;
 using global::data;

@@ -3,7 +3,6 @@ using LorroVo;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using UDCore;
-using UDCore.UD.Network;
 using UDCore.UD.Single;
 using SingleCrossSceneDataDefine;
 using Assets.Scripts.GameStart;

@@ -11,7 +11,6 @@ using DataCache;
 using UnityEngine;
 using Debugger;
 using Assets.Scripts.UI.Viewer.Sign_In;
-using UDCore.LightJson2;
 using Assets.Scripts.UI.Utils;
 using Language;
 using LanguageAPI;

@@ -5,7 +5,6 @@ using System;
 using Assets.Scripts.GameServer.Content.GameInit;
 using LorroVo.Protocol;
 using UDCore.UD.Unity;
-using UDCore.UD.Common;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Assets.Scripts.GameServer.Content.GameInit;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using LorroVo.Network.Proto;
-using UDCore.UD.Common;
 using UnityEngine;
 
 namespace Assets.Scripts.GameServer.Network.UserData

@@ -13,9 +13,8 @@ using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.Event;
 using Assets.Scripts.UI.Enum;
-using PritaVo.UD.Extension;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 
 namespace Assets.Scripts.UI.Viewer.ChangeSkin
 {

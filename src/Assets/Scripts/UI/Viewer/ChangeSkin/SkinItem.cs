@@ -5,8 +5,8 @@ using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.Scene2D;
 using LorroVo.Network.Proto;
-using PritaVo.UD;
-using PritaVo.UD.Unity;
+using UDCore.UD;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

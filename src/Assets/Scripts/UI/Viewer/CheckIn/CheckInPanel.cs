@@ -18,9 +18,8 @@ using Assets.Scripts.UI.UIManager;
 using Assets.Scripts.Utils;
 using Assets.Scripts.UpSDK;
 using Assets.Plugins.Common;
-using PritaVo.UD.Extension;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 
 namespace Assets.Scripts.UI.Viewer.CheckIn
 {

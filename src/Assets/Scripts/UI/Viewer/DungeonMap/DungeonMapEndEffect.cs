@@ -6,7 +6,7 @@ using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.UI.Component.Effect;
 using Assets.Scripts.UI.Viewer.MainInter;
 using Spine.Unity;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

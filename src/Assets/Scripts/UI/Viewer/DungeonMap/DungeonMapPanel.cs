@@ -21,7 +21,7 @@ using Assets.Scripts.UI.Enum;
 using Assets.Scripts.UI.Viewer.MainInter;
 using DG.Tweening;
 using TMPro;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -9,8 +9,8 @@ using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.Content.TakeLevelGift;
 using Assets.Scripts.UI.Component;
 using Assets.Scripts.UI.Component.Effect;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

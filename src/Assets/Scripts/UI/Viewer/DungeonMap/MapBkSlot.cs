@@ -1,3 +1,4 @@
+using UDCore.UD.Unity;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.UI.Component;
 using System.Collections.Generic;

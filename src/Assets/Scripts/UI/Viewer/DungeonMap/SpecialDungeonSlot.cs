@@ -6,7 +6,7 @@ using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.UI.Component;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

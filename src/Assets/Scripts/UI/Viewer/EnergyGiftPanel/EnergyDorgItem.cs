@@ -2,7 +2,7 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using UnityEngine;
 using UnityEngine.UI;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 
 namespace Assets.Scripts.UI.Viewer.EnergyGiftPanel
 {

@@ -12,7 +12,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.Utils;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 
 namespace Assets.Scripts.UI.Viewer.EnergyGiftPanel
 {

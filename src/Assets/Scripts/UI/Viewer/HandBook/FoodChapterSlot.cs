@@ -1,7 +1,7 @@
 using Assets.Scripts.FrameWork.Managers;
 using System.Collections;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 
 namespace Assets.Scripts.UI.Viewer.HandBook

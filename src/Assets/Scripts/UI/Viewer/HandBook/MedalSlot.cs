@@ -5,7 +5,7 @@ using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.UI.Component;
 using UnityEngine;
 using UnityEngine.UI;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 
 
 namespace Assets.Scripts.UI.Viewer.HandBook

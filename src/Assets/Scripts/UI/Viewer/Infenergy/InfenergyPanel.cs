@@ -16,8 +16,8 @@ using Assets.Scripts.UI.Viewer.ShoppingMall;
 using Assets.Scripts.UpSDK;
 using Assets.Scripts.Utilities;
 using System.Collections;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using UDCore.UD.Single;
 using UDCore.UD.Unity;
 using UDCore.UD.Unity.Load.WWW;
-using UDCore.UD.Unity.Pool;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

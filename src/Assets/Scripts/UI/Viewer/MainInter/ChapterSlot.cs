@@ -8,7 +8,7 @@ using Assets.Scripts.UI.Component.Effect;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

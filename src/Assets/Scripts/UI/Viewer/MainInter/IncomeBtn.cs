@@ -1,5 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,7 +3,7 @@ using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.Scene2D;
 using Assets.Scripts.Utils;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Network.UserData;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

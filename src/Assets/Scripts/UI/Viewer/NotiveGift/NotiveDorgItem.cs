@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.FrameWork.Managers;
 using DG.Tweening;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.Sound;

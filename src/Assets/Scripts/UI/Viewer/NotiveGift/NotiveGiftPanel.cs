@@ -4,7 +4,7 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Content.TradeOrderCreate;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.UI.Viewer.Pay;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.Component;

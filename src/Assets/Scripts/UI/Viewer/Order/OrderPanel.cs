@@ -1,5 +1,5 @@
-using PritaVo.UD.Unity;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.FrameWork.Managers;

@@ -1,7 +1,7 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using JALVOLIA.UI;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,6 +1,6 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -10,8 +10,8 @@ using Assets.Scripts.UI.Viewer.DungeonMap;
 using JALVOLIA.UI;
 using System.Collections;
 using System.Collections.Generic;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.Tools;
 using System.Collections;
 using UDCore.UD.Unity;
-using UDCore.UD.Unity.FrameWork;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -9,8 +9,8 @@ namespace Assets.Scripts.UI.Viewer.Set
     using Assets.Scripts.UI.Animation;
     using System;
     using System.Collections.Generic;
-    using PritaVo.UD.Unity;
-    using PritaVo.UD.Unity.Load.WWW;
+    using UDCore.UD.Unity;
+    using UDCore.UD.Unity.Load.WWW;
     using UnityEngine;
     using UnityEngine.UI;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PritaVo.UD.Unity;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 using UnityEngine.UI;
 using LorroVo.Network.Proto;
 using Assets.Scripts.UI.Component;

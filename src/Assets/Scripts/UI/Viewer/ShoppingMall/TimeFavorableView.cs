@@ -1,8 +1,8 @@
 using LorroVo.Network.Proto;
 using System.Collections;
 using System.Collections.Generic;
-using PritaVo.UD.Single;
-using PritaVo.UD.Unity;
+using UDCore.UD.Single;
+using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.Event;

@@ -4,8 +4,8 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-using PritaVo.UD;
-using PritaVo.UD.Unity;
+using UDCore.UD;
+using UDCore.UD.Unity;
 
 using Assets.Scripts.UI.Panel;
 using Assets.Scripts.FrameWork.Managers;

@@ -1,7 +1,6 @@
 using UnityEngine;
-using PritaVo.UD.Unity;
-using PritaVo.UD.Interface;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 using Assets.Scripts.UI.Data;
 using Assets.Scripts.KitchensPanelClient.Client;
 using Assets.Scripts.FrameWork.Managers;

@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 using Debugger;
 
-using PritaVo.UD.Unity;
-using PritaVo.UD.Single;
+using UDCore.UD.Unity;
+using UDCore.UD.Single;
 
 using Assets.Scripts.UI.Data;
 using Assets.Scripts.UI.Panel;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
-using PritaVo.UD.Unity;
+using UDCore.UD.Unity;
 
 namespace Assets.Scripts.UI.Viewer.StoryDialogue
 {

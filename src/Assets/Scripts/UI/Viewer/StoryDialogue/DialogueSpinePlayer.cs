@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using Spine;
-using PritaVo.UD.Single;
+using UDCore.UD.Single;
 using UnityEngine;
 
 

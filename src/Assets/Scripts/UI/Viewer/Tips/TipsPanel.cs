@@ -5,7 +5,6 @@ using Assets.Scripts.Event;
 using Assets.Scripts.UI.Enum;
 using Assets.Scripts.UI.Panel;
 using DG.Tweening;
-using PritaVo.AppUtilities.Extension;
 using UnityEngine;
 using UnityEngine.UI;
 

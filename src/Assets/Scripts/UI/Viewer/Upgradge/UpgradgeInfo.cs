@@ -3,7 +3,7 @@ namespace Assets.Scripts.UI.Viewer.Upgradge
     using Assets.Scripts.UI.Component;
     using System.Collections;
     using System.Collections.Generic;
-    using PritaVo.UD.Unity;
+    using UDCore.UD.Unity;
     using UnityEngine;
     using UnityEngine.UI;
     using Assets.Scripts.FrameWork.Managers;

@@ -4,7 +4,7 @@ namespace Assets.Scripts.UI.Viewer.Video
     using System.Collections;
     using UnityEngine;
     using UnityEngine.UI;
-    using PritaVo.UD.Unity;
+    using UDCore.UD.Unity;
     using Assets.Scripts.FrameWork.Managers;
     using UnityEngine.Video;
 
