@@ -1,4 +1,3 @@
-using LuaInterface;
 using ProtoBuf;
 namespace LorroVo.Network.Proto
 {

@@ -184,7 +184,7 @@ namespace Assets.Scripts.FrameWork.Managers
                     // SUCCESS is shown through the localized string keyed by the enum name, and
                     // nothing is cached.
                     ErrorCode error = (ErrorCode)int.Parse(rootBack["code"].ToString());
-                    if (error != ErrorCode.SUCCESS)
+                    if (error != ErrorCode.ERROR_OK)
                     {
                         Debug.Log(error.ToString());
                         UIManager.Instance.ShowMessageBox(false, false, TSingleBehaviour<LanguageManager>.Instance.GetLanguageStr(error.ToString()), null);
@@ -232,7 +232,7 @@ namespace Assets.Scripts.FrameWork.Managers
                     Debug.Log("返回的错误码：" + rootBack["code"]);
                     Debug.Log("返回的错误消息：" + rootBack["message"]);
                     ErrorCode error = (ErrorCode)int.Parse(rootBack["code"].ToString());
-                    if (error != ErrorCode.SUCCESS)
+                    if (error != ErrorCode.ERROR_OK)
                     {
                         Debug.Log(error.ToString());
                         UIManager.Instance.ShowMessageBox(false, false, TSingleBehaviour<LanguageManager>.Instance.GetLanguageStr(error.ToString()), null);

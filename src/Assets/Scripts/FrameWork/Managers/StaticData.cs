@@ -158,7 +158,7 @@ namespace Assets.Scripts.FrameWork.Managers
         {
             get
             {
-                return "https://service.example/";
+                return System.Environment.GetEnvironmentVariable("GAME_BASE_URL") ?? "https://service.example/";
             }
         }
 
@@ -170,7 +170,7 @@ namespace Assets.Scripts.FrameWork.Managers
         {
             get
             {
-                return "https://cdn.example/client/Android/";
+                return System.Environment.GetEnvironmentVariable("GAME_CDN_URL") ?? "https://cdn.example/client/Android/";
             }
         }
     }

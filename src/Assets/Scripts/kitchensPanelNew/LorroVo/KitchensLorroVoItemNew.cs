@@ -182,7 +182,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
             // played yet.
             if (panel.CheckUnlock(ToolsTypeId) && Class_tools.Data[ToolsTypeId].IsShowAnimation == 1)
             {
-                EventMgr.Instance.AddEventListener(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
+                EventMgr.Instance.AddEventListener<bool>(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
             }
         }
 
@@ -190,15 +190,15 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
         {
             if (!panel.CheckToolsPlayed(ToolsTypeId))
             {
-                EventMgr.Instance.AddEventListener(EnumEventType.ET_KitchensToolsUnlockEffect, PlayUnlockAnim);
+                EventMgr.Instance.AddEventListener<int>(EnumEventType.ET_KitchensToolsUnlockEffect, PlayUnlockAnim);
             }
-            EventMgr.Instance.RemoveEventListener(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
         }
 
         private void OnDestroy()
         {
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_KitchensToolsUnlockEffect, PlayUnlockAnim);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
+            EventMgr.Instance.RemoveEventListener<int>(EnumEventType.ET_KitchensToolsUnlockEffect, PlayUnlockAnim);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
         }
 
         public void SetAddRawId(string _makeId, string toolsId, string foodId)
@@ -700,7 +700,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
                 effectPlay.SetGroupName(EnumPoolGroupName.PoolGroup_KitchenPanel, 0f);
                 effectPlay.showEffect(true);
 
-                EventMgr.Instance.RemoveEventListener(EnumEventType.ET_KitchensToolsUnlockEffect, PlayUnlockAnim);
+                EventMgr.Instance.RemoveEventListener<int>(EnumEventType.ET_KitchensToolsUnlockEffect, PlayUnlockAnim);
             }
         }
     }

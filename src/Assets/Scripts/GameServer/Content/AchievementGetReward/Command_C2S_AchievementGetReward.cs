@@ -41,7 +41,7 @@ namespace Assets.Scripts.GameServer.Content.AchievementGetReward
                     AchievementGetRewardMessage msg = packet as AchievementGetRewardMessage;
                     // On failure the error code travels as its enum name, e.g. "kSuccess" style
                     // text, and the requested id is kept.
-                    if (msg.response.errorCode != ErrorCode.kSuccess)
+                    if (msg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Data_S2C_AchievementGetReward sendData = new Data_S2C_AchievementGetReward(getData.AchievementId, msg.response.errorCode.ToString());
                         TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_AchievementGetReward(sendData));

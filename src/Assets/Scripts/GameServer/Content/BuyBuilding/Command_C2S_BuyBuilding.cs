@@ -59,7 +59,7 @@ namespace Assets.Scripts.GameServer.Content.BuyBuilding
                 msgData.errorCode = recvData.response.errorCode;
                 // Any code other than kSuccess counts as failure; errorCode is copied in both
                 // cases so listeners can tell why.
-                if (recvData.response.errorCode != ErrorCode.kSuccess)
+                if (recvData.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     msgData.isSuccess = false;
                     Debug.LogError("物件购买失败！错误代码：" + recvData.response.errorCode);

@@ -38,7 +38,7 @@ namespace Assets.Scripts.GameServer.Content.ChapterSelect
                     Data_S2C_ChapterSelect communicationData;
                     // On error, the chapter id from the response is kept alongside the error
                     // code's enum name, so the caller still knows which chapter failed.
-                    if (responseMsg.response.errorCode != ErrorCode.Success)
+                    if (responseMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         communicationData = new Data_S2C_ChapterSelect(responseMsg.response.chapterId, responseMsg.response.errorCode.ToString());
                         TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_ChapterSelect(communicationData));

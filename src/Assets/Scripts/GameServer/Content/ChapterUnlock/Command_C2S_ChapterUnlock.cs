@@ -39,7 +39,7 @@ namespace Assets.Scripts.GameServer.Content.ChapterUnlock
                     ChapterUnlockMessage responseMsg = packet as ChapterUnlockMessage;
                     // An error is turned into its enum name through ToString, and the result is
                     // still forwarded so the caller sees the failure.
-                    if(responseMsg.response.errorCode != ErrorCode.Success)
+                    if(responseMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Data_S2C_ChapterUnlock communicationData = new Data_S2C_ChapterUnlock();
                         communicationData.Init(responseMsg.response.errorCode.ToString());

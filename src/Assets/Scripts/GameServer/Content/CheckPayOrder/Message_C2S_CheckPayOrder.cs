@@ -9,11 +9,11 @@ namespace Assets.Scripts.GameServer.Content.CheckPayOrder
     public class Message_C2S_CheckPayOrder : MessageBase
     {
         /// <summary>
-        /// The request uses C2S_CheckOrder. The reply uses S2C_CheckPayOrder.
+        /// The request uses C2S_CheckPayOrder. The reply uses S2C_CheckPayOrder.
         /// </summary>
         public override int ID
         {
-            get { return (int)EnumMessageID.C2S_CheckOrder; }
+            get { return (int)EnumMessageID.C2S_CheckPayOrder; }
         }
         public override bool IsC2S
         {

@@ -137,7 +137,7 @@ namespace Assets.Scripts.GameServer.Content.CompletelPanel
                     // On an error code, a tip shows the code. The result is forwarded only after
                     // the tip is closed, so the caller still gets a reply, built from the error
                     // response.
-                    if (responseMsg.response.errorCode != ErrorCode.Success)
+                    if (responseMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         TSingle<TipManager>.Instance.Show(String.Format(TSingle<EmbedLanguageManager>.Instance.GetLanguageStr("tipsbox_getdatafail"), responseMsg.response.errorCode), () =>
                         {

@@ -42,7 +42,7 @@ namespace Assets.Scripts.GameServer.Content.DailyQuestGetReward {
                 sendData.questId = resultMessage.response.questId;
                 // isSuccess is true only for ERR_Success. A failure is still dispatched, and the
                 // mask comes down in both cases.
-                if (resultMessage.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERR_Success)
+                if (resultMessage.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     sendData.isSuccess = false;
                     UnityEngine.Debug.LogError("每日任务领取奖励失败！错误代码："

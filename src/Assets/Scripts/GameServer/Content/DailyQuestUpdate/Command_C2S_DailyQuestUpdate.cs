@@ -28,7 +28,7 @@ namespace Assets.Scripts.GameServer.Content.DailyQuestUpdate {
                 // The reply is only logged. A non-success code is logged as an error, and no
                 // S2C_DailyQuestUpdate message is dispatched here.
                 var resultMessage = packet as LorroVo.Network.Proto.DailyQuestUpdateMessage;
-                if (resultMessage.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERR_Success)
+                if (resultMessage.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     UnityEngine.Debug.LogError("每日任务更新失败！错误码：" + resultMessage.response.errorCode.ToString());
         

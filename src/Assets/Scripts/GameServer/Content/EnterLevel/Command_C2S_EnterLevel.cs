@@ -37,7 +37,7 @@ namespace Assets.Scripts.GameServer.Content.EnterLevel {
             LorroVo.Network.NetworkManager.GameChannelCall(enterLevelRequest, (ProtoBuf.IExtensible packet) => 
             {
                 var playMessage =  packet as LorroVo.Network.Proto.GameLevelPlayMessage;
-                if (playMessage.response.errorCode == LorroVo.Network.Proto.ErrorCode.ERR_Success)
+                if (playMessage.response.errorCode == LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     var enterData = new Data_S2C_EnterLevel(playMessage.response);
                     TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_EnterLevel(enterData));

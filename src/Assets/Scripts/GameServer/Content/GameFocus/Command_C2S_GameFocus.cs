@@ -37,7 +37,7 @@ namespace Assets.Scripts.GameServer.Content.GameFocus
 
 					// A failure still sends an S2C message with the error code text, so a reply
 					// goes out in either case.
-					if (recvMsg.response.errorCode != ErrorCode.Succeed)
+					if (recvMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Data_S2C_GameFocus recv0 = new Data_S2C_GameFocus(recvMsg.response.errorCode.ToString());
                         UD.Single.TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_GameFocus(recv0));

@@ -38,7 +38,7 @@ namespace Assets.Scripts.GameServer.Content.GameInit
                     GameInitMessage recvTempMsg = extensible as GameInitMessage;
                     // On failure no S2C message is sent. The tip shows the error code, and closing
                     // it re-enables login clicks.
-                    if (recvTempMsg.response.errorCode != ErrorCode.Succeed)
+                    if (recvTempMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         UD.Single.TSingle<TipManager>.Instance.Show(string.Format(
                              UD.Unity.TSingleBehaviour<Assets.Scripts.FrameWork.Managers.LanguageManager>.Instance.GetLanguageStr("tipsbox_initfail"), recvTempMsg.response.errorCode), () =>

@@ -40,7 +40,7 @@ namespace Assets.Scripts.GameServer.Content.GameLevelCustomerUnlock
                     // Unlike the phase and focus commands, failure here is logged and reported as
                     // isSuccess false rather than as an error string. The message is sent either
                     // way.
-                    if (recvMsgTemp.response.errorCode != ErrorCode.Succeed)
+                    if (recvMsgTemp.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Debug.LogError("更新每章里特殊顾客展示失败" + recvData.chapterId + ":" + recvData.customerId);
                         recvData.isSuccess = false;

@@ -36,7 +36,7 @@ namespace Assets.Scripts.GameServer.Content.GameLevelPhaseUnlock
                     GameLevelPhaseUnlockMessage recvMsgTemp = packet as GameLevelPhaseUnlockMessage;
                     // A failure still sends an S2C message. It carries only the error code text,
                     // so a reply goes out in either case.
-                    if (recvMsgTemp.response.errorCode != ErrorCode.Succeed)
+                    if (recvMsgTemp.response.errorCode != ErrorCode.ERROR_OK)
                     {
                             Data_S2C_GameLevelPhaseUnlock recv0 = new Data_S2C_GameLevelPhaseUnlock(recvMsgTemp.response.errorCode.ToString());
                         UD.Single.TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_GameLevelPhaseUnlock(recv0));

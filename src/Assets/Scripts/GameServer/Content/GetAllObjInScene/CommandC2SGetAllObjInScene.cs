@@ -55,6 +55,11 @@ namespace Assets.Scripts.GameServer.Content.GetAllObjInScene
         {
             ServerManager.Instance.DoneCallBack(MessageRegister.EnumMessageID.S2C_GetAllObjInScene, GetData(message));
         }
+
+        Data_S2C_GetAllObjInScene GetData(IMessage message)
+        {
+            return message.Data as Data_S2C_GetAllObjInScene;
+        }
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ namespace Assets.Scripts.GameServer.Content.GetServerVersion
     {
         public void Excute(IMessage message)
         {
-            IData sourceData = message.Data;
+            IData sourceData = (IData)message.Data;
 
             Data_S2C_GetServerVersion data = new Data_S2C_GetServerVersion();
             // With no server, the packaged version counts as current.

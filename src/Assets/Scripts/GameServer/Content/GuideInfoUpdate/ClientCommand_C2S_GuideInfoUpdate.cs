@@ -12,7 +12,7 @@ namespace Assets.Scripts.GameServer.Content.GuideInfoUpdate
         /// </summary>
         public void Excute(IMessage message)
         {
-            IData sourceData = message.Data;
+            IData sourceData = (IData)message.Data;
         }
     }
 }

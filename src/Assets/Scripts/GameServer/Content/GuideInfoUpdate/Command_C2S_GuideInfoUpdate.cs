@@ -32,12 +32,12 @@ namespace Assets.Scripts.GameServer.Content.GuideInfoUpdate
             playerprotos.request.taskId = sourceData.taskID;
 
             // Callback runs when the reply arrives; local guide data changes only on
-            // ErrorCode.Success.
+            // ErrorCode.ERROR_OK.
             NetworkManager.GameChannelCall(playerprotos, delegate(ProtoBuf.IExtensible packet)
             {
                 var response = packet as GuideInfoUpdateMessage;
                 // On failure the error is only logged, so local progress stays unchanged.
-                if (response.response.errorCode != ErrorCode.Success)
+                if (response.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     UnityEngine.Debug.LogError("更新新手指引数据失败！" + response.response.guideId + "错误代码：" + response.response.errorCode.ToString());
                 }

@@ -40,7 +40,7 @@ namespace Assets.Scripts.GameServer.Content.KitchenToolCutRibbon
                     Proto.KitchenToolCutRibbonMessage ribbonMessage = extensible as Proto.KitchenToolCutRibbonMessage;
                     // Both branches send an S2C ribbon message, so the game's callback runs on
                     // failure as well as success.
-                    if (ribbonMessage.response.errorCode != Proto.ErrorCode.Ok)
+                    if (ribbonMessage.response.errorCode != Proto.ErrorCode.ERROR_OK)
                     {
                         var resultData = new Data_S2C_KitchenToolCutRibbon(ribbonMessage.response.errorCode.ToString());
                         TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_KitchenToolCutRibbon(resultData));

@@ -33,7 +33,7 @@ namespace Assets.Scripts.GameServer.Content.KitchenToolUpgrade
                         Proto.KitchenToolUpgradeMessage upgradeMessage = extensible as Proto.KitchenToolUpgradeMessage;
                         // Both outcomes send an S2C upgrade message, so listeners always get a
                         // result and must check IsSuccess.
-                        if (upgradeMessage.response.errorCode != Proto.ErrorCode.Ok)
+                        if (upgradeMessage.response.errorCode != Proto.ErrorCode.ERROR_OK)
                         {
                             // The error name is passed as a string, so the tool id and level keep
                             // their default value of 0.

@@ -44,7 +44,7 @@ namespace Assets.Scripts.GameServer.Content.LoginServer
                     var rpcMessage = extensible as Proto.LoginMessage;
                     // On failure no S2C login message is sent, so game data is not updated and the
                     // game init step never starts.
-                    if (rpcMessage.response.errorCode != Proto.ErrorCode.Ok)
+                    if (rpcMessage.response.errorCode != Proto.ErrorCode.ERROR_OK)
                     {
                         // The error code's enum name is used as the language lookup key, so every
                         // error code needs a matching entry in the language table.

@@ -45,7 +45,7 @@ namespace Assets.Scripts.GameServer.Content.MailGetAttachment
                     // failure too.
                     data.getAll = msg.response.getAll;
                     data.mailList = msg.response.mailList;
-                    if (msg.response.errorCode != ErrorCode.ERROR_NONE)
+                    if (msg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Debug.LogError("领取邮件奖励错误！" + msg.response.errorCode.ToString());
                         data.isSuccess = false;

@@ -43,7 +43,7 @@ namespace Assets.Scripts.GameServer.Content.MailMarkAsRead
                     // Values are taken from the response on success and failure alike.
                     data.markAll = msg.response.markAll;
                     data.mailList = msg.response.mailList;
-                    if (msg.response.errorCode != ErrorCode.ERROR_NONE)
+                    if (msg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Debug.LogError("标记邮件错误！" + msg.response.errorCode.ToString());
                         data.isSuccess = false;

@@ -42,7 +42,7 @@ namespace Assets.Scripts.GameServer.Content.MallBuyGoods
                     Data_S2C_MallBuyGoods data = new Data_S2C_MallBuyGoods();
                     // Every failure is logged, but only the item-exceed and HP-exceed codes show a
                     // rolling message to the player.
-                    if (msg.response.errorCode != ErrorCode.ERROR_NONE)
+                    if (msg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         data.isSuccess = false;
                         Debug.LogError("普通商品购买失败！错误代码：" + msg.response.errorCode.ToString());

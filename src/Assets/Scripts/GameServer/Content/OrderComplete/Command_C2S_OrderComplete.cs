@@ -45,7 +45,7 @@ namespace Assets.Scripts.GameServer.Content.OrderComplete
                     // A reply message is built on both success and failure, so listeners always
                     // hear back.
                     Data_S2C_OrderComplete data = new Data_S2C_OrderComplete();
-                    if (msg.response.errorCode != ErrorCode.ERROR_NONE)
+                    if (msg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Debug.LogError("完成订单失败！错误代码：" + msg.response.errorCode.ToString());
                         data.isSuccess = false;

@@ -38,7 +38,7 @@ namespace Assets.Scripts.GameServer.Content.OrderGenerate
                 (IExtensible packet) =>
                 {
                     OrderGenerateMessage msg = packet as OrderGenerateMessage;
-                    if (msg.response.errorCode != ErrorCode.ERROR_NONE)
+                    if (msg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Debug.LogError("生成订单失败！错误代码：" + msg.response.errorCode.ToString());
                         return;

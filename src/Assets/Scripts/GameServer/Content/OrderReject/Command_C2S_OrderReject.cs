@@ -38,7 +38,7 @@ namespace Assets.Scripts.GameServer.Content.OrderReject
                 {
                     var responseMsg = packet as OrderRejectMessage;
                     var resultData = new Data_S2C_OrderReject();
-                    if (responseMsg.response.errorCode != ErrorCode.NONE)
+                    if (responseMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         resultData.isSuccess = false;
                         UnityEngine.Debug.LogError("取消订单失败！错误代码：" + responseMsg.response.errorCode.ToString());

@@ -122,7 +122,7 @@ namespace Assets.Scripts.GameServer.Content.QuitLevel
                 NetworkManager.GameChannelCall(requestMsg, (packet) =>
                 {
                     var responseMsg = packet as GameLevelQuitMessage;
-                    if (responseMsg.response.errorCode != ErrorCode.NONE)
+                    if (responseMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         // The error code is formatted into the localized "tipsbox_getdatafail"
                         // text.

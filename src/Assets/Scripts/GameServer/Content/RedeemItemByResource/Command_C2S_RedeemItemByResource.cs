@@ -37,7 +37,7 @@ namespace Assets.Scripts.GameServer.Content.RedeemItemByResource
                 {
                     var responseMsg = packet as RedeemItemByResourceMessage;
                     var resultData = new Data_S2C_RedeemItemByResource();
-                    if (responseMsg.response.errorCode != ErrorCode.NONE)
+                    if (responseMsg.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         resultData.isSuccess = false;
                         UnityEngine.Debug.LogError("兑换道具失败！错误代码：" + responseMsg.response.errorCode.ToString());

@@ -46,7 +46,7 @@ namespace Assets.Scripts.GameServer.Content.RewardOutPut
 					// overwrites it too; a null shop lookup would throw.
 					TSingleBehaviour<GameDataManager>.Instance.GetDataShop.GetShopInfoByID(shopTakeProfitMessage1.response.shopId).ProfitInfo.takeProfitTime =
 						shopTakeProfitMessage1.response.takeProfitTime;
-					if (shopTakeProfitMessage1.response.errorCode != ErrorCode.SUCCESS)
+					if (shopTakeProfitMessage1.response.errorCode != ErrorCode.ERROR_OK)
 					{
 						data.isSuccess = false;
 						Debug.LogError("领取收益失败！错误代码：" + shopTakeProfitMessage1.response.errorCode);

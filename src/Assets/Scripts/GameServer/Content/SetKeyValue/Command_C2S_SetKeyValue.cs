@@ -71,7 +71,7 @@ namespace Assets.Scripts.GameServer.Content.SetKeyValue
                         return;
                     }
                     // Checked last so the failure log can print the echoed first pair.
-                    if (response.response.errorCode != ErrorCode.SUCCESS)
+                    if (response.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Debug.LogError("存储失败:" + response.response.kvs[0].key + "=" + response.response.kvs[0].value);
                     }

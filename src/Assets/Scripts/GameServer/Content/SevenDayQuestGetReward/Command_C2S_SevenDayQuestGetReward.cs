@@ -36,7 +36,7 @@ namespace Assets.Scripts.GameServer.Content.SevenDayQuestGetReward
                     SevenDayQuestGetRewardMessage sevenDayQuestGetRewardMessage = packet as SevenDayQuestGetRewardMessage;
                     // On failure the quest id comes from the request, not the reply, and the error
                     // code is passed as its enum name.
-                    if (sevenDayQuestGetRewardMessage.response.errorCode != global::LorroVo.Network.Proto.ErrorCode.SUCCESS)
+                    if (sevenDayQuestGetRewardMessage.response.errorCode != global::LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                     {
                         Data_S2C_SevenDayQuestGetReward data_S2C_ = new Data_S2C_SevenDayQuestGetReward(getData.SevenDayQuestId,
                             sevenDayQuestGetRewardMessage.response.errorCode.ToString());

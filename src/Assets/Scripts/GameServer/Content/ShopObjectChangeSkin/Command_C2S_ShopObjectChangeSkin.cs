@@ -39,7 +39,7 @@ namespace Assets.Scripts.GameServer.Content.ShopObjectChangeSkin
                 data.shopId = skinChangeMessage1.response.shopId;
                 data.skinId = skinChangeMessage1.response.skinId;
                 // The ids are filled in before the check, so a failed reply still carries them.
-                if (skinChangeMessage1.response.errorCode != ErrorCode.SUCCESS)
+                if (skinChangeMessage1.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     data.isSuccess = false;
                     UnityEngine.Debug.LogError("更换皮肤失败！错误代码：" + skinChangeMessage1.response.errorCode);

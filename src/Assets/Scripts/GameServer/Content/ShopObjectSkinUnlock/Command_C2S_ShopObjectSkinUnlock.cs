@@ -40,7 +40,7 @@ namespace Assets.Scripts.GameServer.Content.ShopObjectSkinUnlock
                 data.errorCode = skinUnlockMessage1.response.errorCode;
                 // Any code other than SUCCESS marks the result failed, but the ids are still
                 // copied from the response.
-                if (skinUnlockMessage1.response.errorCode!=ErrorCode.SUCCESS)
+                if (skinUnlockMessage1.response.errorCode!=ErrorCode.ERROR_OK)
                 {
                     data.isSuccess = false;
                     UnityEngine.Debug.LogError("解锁皮肤失败！错误代码：" + skinUnlockMessage1.response.errorCode);

@@ -35,7 +35,7 @@ namespace Assets.Scripts.GameServer.Content.SignDataUpdate
             {
                 var msg = packet as SignDataUpdateMessage;
                 // On failure the stored check-in data is left unchanged and nothing is posted.
-                if(msg.response.errorCode != ErrorCode.Success)
+                if(msg.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     Debug.LogError("更新签到数据失败！错误代码：" + msg.response.errorCode.ToString());
                     return;

@@ -62,7 +62,7 @@ namespace Assets.Scripts.GameServer.Content.SignIn
                 // The sign type comes from the reply, not from the request, so listeners see what
                 // the server reports.
                 returnData.signType = msg.response.type;
-                if (msg.response.errorCode != ErrorCode.Success)
+                if (msg.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     returnData.isSuccess = false;
                     Debug.LogError("每日签到失败！错误代码：" + msg.response.errorCode.ToString() + ":" + msg.response.type);

@@ -37,7 +37,7 @@ namespace Assets.Scripts.GameServer.Content.TakChefGift
             NetworkManager.GameChannelCall(sendMsg, ( packet) =>
             {
                 var msg = packet as TakeChefGiftMessage;
-                if (msg.response.errorCode != ErrorCode.Success)
+                if (msg.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     // The gift id comes from the request because a failed reply is not trusted to
                     // carry one.

@@ -38,7 +38,7 @@ namespace Assets.Scripts.GameServer.Content.TakeInfinityHP
                 NetworkManager.GameChannelCall(request, (packet) =>
                 {
                     TakeInfinityHPMessage responseMessage = packet as TakeInfinityHPMessage;
-                    if (responseMessage.response.errorCode != ErrorCode.ERROR_NONE)
+                    if (responseMessage.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         // The failure data carries only the error code name.
                         Data_S2C_TakeInfinityHP data = new Data_S2C_TakeInfinityHP(responseMessage.response.errorCode.ToString());
@@ -66,7 +66,7 @@ namespace Assets.Scripts.GameServer.Content.TakeInfinityHP
         /// </summary>
         public void Excute(IMessage message)
         {
-            IData getData = message.Data;
+            IData getData = (IData)message.Data;
         }
     }
     #endregion

@@ -38,7 +38,7 @@ namespace Assets.Scripts.GameServer.Content.TakeLevelGift
                 NetworkManager.GameChannelCall(request, (packet) =>
                 {
                     TakeLevelGiftMessage responseMessage = packet as TakeLevelGiftMessage;
-                    if (responseMessage.response.errorCode != ErrorCode.ERROR_NONE)
+                    if (responseMessage.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         // Failure data is built from the request values because the failed
                         // response is not trusted for them.
@@ -67,7 +67,7 @@ namespace Assets.Scripts.GameServer.Content.TakeLevelGift
         /// </summary>
         public void Excute(IMessage message)
         {
-            IData getData = message.Data;
+            IData getData = (IData)message.Data;
         }
     }
     #endregion

@@ -30,14 +30,14 @@ namespace Assets.Scripts.GameServer.Content.TakePiggyDiamond
 
             // The mask blocks input until the reply arrives; both reply branches hide it again.
             OverAllMaskMgr.Instance.ShowMask(true);
-            IData getData = message.Data;
+            IData getData = (IData)message.Data;
             // The request carries no fields, and the message data is never read.
             TakePiggyDiamondMessage request = new TakePiggyDiamondMessage();
             request.request = new TakePiggyDiamondRequest();
             NetworkManager.GameChannelCall(request, (packet) => 
             {
                 TakePiggyDiamondMessage responseMsg = packet as TakePiggyDiamondMessage;
-                if (responseMsg.response.errorCode != ErrorCode.ERROR_NONE)
+                if (responseMsg.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     // On error, the reply is sent only after the tip's callback runs, yet the mask
                     // is hidden at once.
@@ -73,7 +73,7 @@ namespace Assets.Scripts.GameServer.Content.TakePiggyDiamond
         /// </summary>
         public void Excute(IMessage message)
         {
-            IData getData = message.Data;
+            IData getData = (IData)message.Data;
         }
     }
     #endregion

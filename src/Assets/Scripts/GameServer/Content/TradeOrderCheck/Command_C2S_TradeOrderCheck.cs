@@ -40,7 +40,7 @@ namespace Assets.Scripts.GameServer.Content.TradeOrderCheck
 
                 Data_S2C_TradeOrderCheck data = new Data_S2C_TradeOrderCheck();
                 // Failure is only logged; the reply is still sent with isSuccess false.
-                if (response.response.errorCode != ErrorCode.ERROR_NONE)
+                if (response.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     data.isSuccess = false;
                     Debug.LogError("查询生效订单失败！错误代码：" + response.response.errorCode.ToString());
@@ -70,7 +70,7 @@ namespace Assets.Scripts.GameServer.Content.TradeOrderCheck
         /// </summary>
         public void Excute(IMessage message)
         {
-            IData getData = message.Data;
+            IData getData = (IData)message.Data;
         }
     }
     #endregion

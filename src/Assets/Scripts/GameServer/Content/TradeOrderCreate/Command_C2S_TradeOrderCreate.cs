@@ -44,7 +44,7 @@ namespace Assets.Scripts.GameServer.Content.TradeOrderCreate
                 Data_S2C_TradeOrderCreate data = new Data_S2C_TradeOrderCreate();
                 // On any error the reply is still forwarded with isSuccess false, so the caller
                 // always gets a callback for this request.
-                if (response.response.errorCode != ErrorCode.ERROR_NONE)
+                if (response.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     data.isSuccess = false;
                     Debug.LogError("查询创建订单失败！错误代码：" + response.response.errorCode.ToString());
@@ -91,7 +91,7 @@ namespace Assets.Scripts.GameServer.Content.TradeOrderCreate
         /// </summary>
         public void Excute(IMessage message)
         {
-            IData getData = message.Data;
+            IData getData = (IData)message.Data;
         }
     }
     #endregion

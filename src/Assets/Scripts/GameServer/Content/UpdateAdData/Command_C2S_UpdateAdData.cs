@@ -41,7 +41,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateAdData
                 var ret_msg = packet as LorroVo.Network.Proto.UpdateAdDataMessage;
                 // A non-OK code is passed on as text; OK builds the data from the response's
                 // adData.
-                if (ret_msg.response.errorCode != LorroVo.Network.Proto.ErrorCode.OK)
+                if (ret_msg.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     Data_S2C_UpdateAdData fail_data = new Data_S2C_UpdateAdData(ret_msg.response.errorCode.ToString());
                     ServerManager.Instance.SendMessage(new Message_S2C_UpdateAdData(fail_data));

@@ -42,7 +42,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateEnergyData
                 var ret_msg = packet as LorroVo.Network.Proto.UpdateEnergyDataMessage;
                 // On failure the error code enum is stored as its name text, and no energy data is
                 // kept.
-                if (ret_msg.response.errorCode != LorroVo.Network.Proto.ErrorCode.OK)
+                if (ret_msg.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     Data_S2C_UpdateEnergyData fail_data = new Data_S2C_UpdateEnergyData(ret_msg.response.errorCode.ToString());
                     ServerManager.Instance.SendMessage(new Message_S2C_UpdateEnergyData(fail_data));

@@ -48,7 +48,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateHP
                 Data_S2C_UpdateHP data = new Data_S2C_UpdateHP();
                 // Any code other than OK counts as failure. It is logged, and a reply is still
                 // sent so that waiting callers are released.
-                if (ret_msg.response.errorCode != LorroVo.Network.Proto.ErrorCode.OK)
+                if (ret_msg.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     data.isSuccess = false;
                     Debug.LogError("行动力回复失败！错误代码：" + ret_msg.response.errorCode);

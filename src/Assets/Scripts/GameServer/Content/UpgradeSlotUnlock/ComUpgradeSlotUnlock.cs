@@ -37,8 +37,8 @@ namespace Assets.Scripts.GameServer.Content.UpgradeSlotUnlock
             NetworkManager.GameChannelCall(msg, (packet) =>
             {
                 GameLevelCounterUnlockMessage recData = (packet as GameLevelCounterUnlockMessage);
-                // Only U17Success counts as success; every other code is passed on by name.
-                if (recData.response.errorCode != UnlockCode.U17Success)
+                // Only ERROR_OK counts as success; every other code is passed on by name.
+                if (recData.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     Data_S2C_UpgradeSlotUnlock returnData = new Data_S2C_UpgradeSlotUnlock(recData.response.errorCode.ToString());
                     TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_UpgradeSlotUnlock(returnData));

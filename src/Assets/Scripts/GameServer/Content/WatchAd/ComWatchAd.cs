@@ -46,9 +46,9 @@ namespace Assets.Scripts.GameServer.Content.WatchAd
             NetworkManager.GameChannelCall(msg, (packet) =>
             {
                 WatchAdMessage recData = (packet as WatchAdMessage);
-                // Any code other than Success is passed on as its enum name in text, with no other
+                // Any code other than ERROR_OK is passed on as its enum name in text, with no other
                 // response fields.
-                if (recData.response.errorCode != WatchAdCode.Success)
+                if (recData.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     Data_S2C_WatchAd returnData = new Data_S2C_WatchAd(recData.response.errorCode.ToString());
                     TSingle<ServerManager>.Instance.SendMessage(new Message_S2C_WatchAd(returnData));

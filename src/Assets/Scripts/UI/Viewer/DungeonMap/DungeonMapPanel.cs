@@ -150,15 +150,15 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
 
         private void Awake()
         {
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_DUNGEONMAP_UPDATE, OnUpdatePanel);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_DUNGEONMAP_ENABLE, OnPanelEnable);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_DUNGEONMAP_LOADPAGE, OnPanelReLoad);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_DUNGEONMAPRES_UPDATE, OnUpdatePanelRes);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_DUNGEONMAPINITEND, OnDungeonMapInitEnd);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_SLIDERUNLOCKEND, OnSliderUnlockEnd);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_DUNGEON_STAGE_UNLOCKEND, OnDungeonStageUnlockEnd);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_ROOKIE_FINISH, OnRookieFinish);
-            EventMgr.Instance.AddEventListener(EnumEventType.ET_MAPAD_UPDATE, OnUpdateMapAd);
+            EventMgr.Instance.AddEventListener<int>(EnumEventType.ET_DUNGEONMAP_UPDATE, OnUpdatePanel);
+            EventMgr.Instance.AddEventListener<bool>(EnumEventType.ET_DUNGEONMAP_ENABLE, OnPanelEnable);
+            EventMgr.Instance.AddEventListener<bool>(EnumEventType.ET_DUNGEONMAP_LOADPAGE, OnPanelReLoad);
+            EventMgr.Instance.AddEventListener<int>(EnumEventType.ET_DUNGEONMAPRES_UPDATE, OnUpdatePanelRes);
+            EventMgr.Instance.AddEventListener<bool>(EnumEventType.ET_DUNGEONMAPINITEND, OnDungeonMapInitEnd);
+            EventMgr.Instance.AddEventListener<string>(EnumEventType.ET_SLIDERUNLOCKEND, OnSliderUnlockEnd);
+            EventMgr.Instance.AddEventListener<string>(EnumEventType.ET_DUNGEON_STAGE_UNLOCKEND, OnDungeonStageUnlockEnd);
+            EventMgr.Instance.AddEventListener<int>(EnumEventType.ET_ROOKIE_FINISH, OnRookieFinish);
+            EventMgr.Instance.AddEventListener<bool>(EnumEventType.ET_MAPAD_UPDATE, OnUpdateMapAd);
         }
 
         /// <summary>
@@ -274,7 +274,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
         private void OnDungeonMapInitEnd(CoreEvent<bool> e)
         {
             ResetSlotBtnAct(act: true);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_DUNGEONMAPINITEND, OnDungeonMapInitEnd);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.ET_DUNGEONMAPINITEND, OnDungeonMapInitEnd);
             ShowMainInterFace();
             // Guide step 9002 runs only between guide 1004 and guide 2003. The click mask is
             // hidden 0.5 s later.
@@ -1329,7 +1329,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
 
         private void OnExitDungeonMap(CoreEvent<bool> e)
         {
-            EventMgr.Instance.RemoveEventListener(EnumEventType.EnterDungeonMap, OnExitDungeonMap);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.EnterDungeonMap, OnExitDungeonMap);
             OnFadeOutEnd();
             ManagerChangeAnimation.Instance.Open();
         }
@@ -1344,15 +1344,15 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
                 PoolManager.Instance.DestroyCacheAndPool(EnumPoolGroupName.PoolGroup_DungeonSlots);
                 PoolManager.Instance.DestroyCacheAndPool(EnumPoolGroupName.PoolGroup_DungeonMapPanel);
             }
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_DUNGEONMAP_UPDATE, OnUpdatePanel);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_DUNGEONMAP_ENABLE, OnPanelEnable);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_DUNGEONMAP_LOADPAGE, OnPanelReLoad);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_DUNGEONMAPRES_UPDATE, OnUpdatePanelRes);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_DUNGEONMAPINITEND, OnDungeonMapInitEnd);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_SLIDERUNLOCKEND, OnSliderUnlockEnd);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_DUNGEON_STAGE_UNLOCKEND, OnDungeonStageUnlockEnd);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_ROOKIE_FINISH, OnRookieFinish);
-            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_MAPAD_UPDATE, OnUpdateMapAd);
+            EventMgr.Instance.RemoveEventListener<int>(EnumEventType.ET_DUNGEONMAP_UPDATE, OnUpdatePanel);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.ET_DUNGEONMAP_ENABLE, OnPanelEnable);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.ET_DUNGEONMAP_LOADPAGE, OnPanelReLoad);
+            EventMgr.Instance.RemoveEventListener<int>(EnumEventType.ET_DUNGEONMAPRES_UPDATE, OnUpdatePanelRes);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.ET_DUNGEONMAPINITEND, OnDungeonMapInitEnd);
+            EventMgr.Instance.RemoveEventListener<string>(EnumEventType.ET_SLIDERUNLOCKEND, OnSliderUnlockEnd);
+            EventMgr.Instance.RemoveEventListener<string>(EnumEventType.ET_DUNGEON_STAGE_UNLOCKEND, OnDungeonStageUnlockEnd);
+            EventMgr.Instance.RemoveEventListener<int>(EnumEventType.ET_ROOKIE_FINISH, OnRookieFinish);
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.ET_MAPAD_UPDATE, OnUpdateMapAd);
         }
     }
 }

@@ -132,7 +132,7 @@ namespace Assets.Scripts.UI.Viewer.Set
                     int code = int.Parse(dataMap["code"].ToString());
                     LorroVo.Network.Proto.ErrorCode errorCode = (LorroVo.Network.Proto.ErrorCode)code;
 
-                    if (errorCode != LorroVo.Network.Proto.ErrorCode.Success)
+                    if (errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                     {
                         Debug.Log(errorCode.ToString());
                         // The error enum's name doubles as the language key. A code with no enum

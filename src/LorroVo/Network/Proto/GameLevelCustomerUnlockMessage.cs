@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ProtoBuf;
+
+namespace LorroVo.Network.Proto
+{
+	[Serializable]
+	[ProtoContract(Name="GameLevelCustomerUnlockMessage")]
+	public class GameLevelCustomerUnlockMessage : global::ProtoBuf.IExtensible
+	{
+		private GameLevelCustomerUnlockRequest _request;
+		[ProtoMember(1, IsRequired = false, Name="request", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[DefaultValue(null)]
+		public GameLevelCustomerUnlockRequest request
+		{
+			get { return this._request; }
+			set { this._request = value; }
+		}
+
+		private GameLevelCustomerUnlockResponse _response;
+		[ProtoMember(2, IsRequired = false, Name="response", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[DefaultValue(null)]
+		public GameLevelCustomerUnlockResponse response
+		{
+			get { return this._response; }
+			set { this._response = value; }
+		}
+
+		private IExtension extensionObject;
+		IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+	}
+}
