@@ -7,7 +7,6 @@ using UnityEngine;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.FrameWork.Managers.Event;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using UDCore.UD.Single;
 namespace Assets.Scripts.Scene2D

@@ -1,4 +1,3 @@
-using Assets.Scripts.FrameWork.Language;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.UI.Viewer;

@@ -1,6 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Pool;
-using MovementEffects;
 using System.Collections.Generic;
 using UnityEngine;
 using UDCore.UD.Unity;

@@ -1,10 +1,4 @@
-using Assets.Scripts.FrameWork.Tools;
-using Assets.Scripts.UI.Panels;
-using Assets.Scripts.FrameWork.Base;
-using Assets.Scripts.GameServer.Content.TaskContent;
-using Assets.Scripts.GameServer.Network.UserData.Datas;
 using UnityEngine;
-using Assets.Scripts.FrameWork.EventListener;
 
 namespace Assets.Scripts.Scene2D
 {

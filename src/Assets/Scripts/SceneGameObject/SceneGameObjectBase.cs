@@ -1,7 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
-using Assets.Scripts.FrameWork.Managers.EventManager;
-using DarkTonic.MasterAudio;
 using UDCore.UD.Unity;
 using UDCore.UD.Unity.Load;
 using UDCore.UD.Unity.Load.WWW;

@@ -2,8 +2,6 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.SceneOutPut;
 using Assets.Scripts.UI;
-using Assets.Scripts.UI.Panels.PublicPanel;
-using DarkTonic.MasterAudio;
 using DG.Tweening;
 using UDCore.UD.Unity;
 using UDCore.UD.Unity.Load;

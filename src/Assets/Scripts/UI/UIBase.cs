@@ -4,7 +4,6 @@ using DG.Tweening;
 using Assets.Scripts.Event;
 using Assets.Scripts.UI.Data;
 using Assets.Scripts.UI.Enum;
-using Assets.Scripts.UI.Manager.GUIData;
 
 namespace Assets.Scripts.UI
 {

@@ -1,11 +1,9 @@
 using System.Collections;
 using UnityEngine;
-using Assets.Scripts.UI.Manager.GUIData;
 using DG.Tweening;
 using Assets.Scripts.Event;
 using System;
 using Assets.Scripts.GameStart;
-using Assets.Scripts.Http;
 
 namespace Assets.Scripts.UI
 {

@@ -1,4 +1,3 @@
-using Assets.Scripts.Data;
 using UDCore.UD.Unity;
 using UnityEngine;
 

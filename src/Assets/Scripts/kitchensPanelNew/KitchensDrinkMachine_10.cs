@@ -1,6 +1,5 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
-using Debugger;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using UnityEngine.UI;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.kitchensPanel;
-using Assets.Scripts.UI.Panel;
 using Assets.Scripts.Utils;
 using UDCore.UD;
 

@@ -1,8 +1,6 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.kitchensPanel;
-using Assets.Scripts.userCenter;
 using System.Collections.Generic;
-using Debugger;
 using UDCore;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Content.GetServerList;
 using Assets.Scripts.GameServer.Network.UserData;
-using FrameWork.Managers;
 using System.Collections.Generic;
 using UDCore.UD.Single;
 

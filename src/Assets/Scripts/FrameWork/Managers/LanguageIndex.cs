@@ -1,8 +1,5 @@
-using Assets.Scripts.FrameWork.Utils;
-using Assets.Scripts.FrameWork.DataBase;
 using Assets.Scripts.FrameWork.Managers.StaticData;
 using LuaInterface;
-using CString;
 
 namespace Assets.Scripts.FrameWork.Managers
 {

@@ -1,7 +1,6 @@
 namespace Assets.Scripts.FrameWork.Managers
 {
     using Assets.Plugins.Common;
-    using Assets.Scripts.Config;
     using Assets.Scripts.Event;
     using Assets.Scripts.FrameWork.Managers.GameEntry;
     using Assets.Scripts.FrameWork.Managers.Pool;
@@ -19,7 +18,6 @@ namespace Assets.Scripts.FrameWork.Managers
     using Assets.Scripts.UI;
     using Assets.Scripts.UI.Data;
     using Assets.Scripts.UI.Enum;
-    using Assets.Scripts.UI.Panels;
     using Assets.Scripts.UI.Viewer.DungeonMap;
     using Assets.Scripts.UpSDK;
     using Assets.Scripts.Utils;

@@ -1,4 +1,3 @@
-using Assets.Scripts.GameSystem;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameServer;
@@ -8,7 +7,6 @@ using UDCore.UD.Single;
 using UDCore.UD.Unity;
 using Assets.Scripts.Event;
 using System.Security.Cryptography;
-using Assets.Scripts.FrameWork.Managers.GameSystem.Common;
 
 namespace Assets.Scripts.FrameWork.Managers
 {

@@ -1,4 +1,3 @@
-using Assets.Scripts.FrameWork.Managers.GameSystem.Common;
 using UDCore.UD.Unity;
 using UnityEngine;
 

@@ -2,29 +2,17 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.Event;
-using Assets.Scripts.Event.Model;
-using Assets.Scripts.GameLogic.Core;
-using Assets.Scripts.Character.ActorComm;
-using Assets.Scripts.GameSystem;
-using Assets.Scripts.Character;
-using Assets.Scripts.GameLogic;
-using Assets.Scripts.FrameWork.Manager;
-using Assets.Scripts.UI.Tips;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Data;
 using Assets.Scripts.UI.Viewer.StoryDialogue;
 using Assets.Scripts.FrameWork.Managers.Audio;
-using Assets.Scripts.GameLogic.Talent;
-using Assets.Scripts.Character.HUD;
 using Assets.Scripts.Utils;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameStart;
 using LorroVo.Network.Proto;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using UDCore.UD.Single;
-using Assets.Scripts.UI.Viewer.DungeonScores;
 using UDCore.UD.Unity;
-using Assets.Scripts.GameLogic.Boss;
 
 
 /// <summary>

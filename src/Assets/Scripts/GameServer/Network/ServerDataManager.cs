@@ -5,7 +5,6 @@ using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
-using Assets.Scripts.UI.Panels;
 using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;
@@ -191,7 +190,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataChapterInfo>((int)EnumDataType.DataChapter);
+                return GetManager<DataChapterInfo>((int)EnumDataType.ChapterInfo);
             }
         }
 
@@ -199,7 +198,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataGameLevelInfo>((int)EnumDataType.DataGameLevel);
+                return GetManager<DataGameLevelInfo>((int)EnumDataType.GameLevelInfo);
             }
         }
 
@@ -207,7 +206,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataItemInfo>((int)EnumDataType.DataItem);
+                return GetManager<DataItemInfo>((int)EnumDataType.ItemInfo);
             }
         }
 
@@ -215,7 +214,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataKitchenToolInfo>((int)EnumDataType.DataKichenTool);
+                return GetManager<DataKitchenToolInfo>((int)EnumDataType.KitchenToolInfo);
             }
         }
 
@@ -223,7 +222,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataPlayerBaseInfo>((int)EnumDataType.DataPlayerBase);
+                return GetManager<DataPlayerBaseInfo>((int)EnumDataType.PlayerBaseInfo);
             }
         }
 
@@ -231,7 +230,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataDailyQuestInfo>((int)EnumDataType.DataDailyQuest);
+                return GetManager<DataDailyQuestInfo>((int)EnumDataType.DailyQuestInfo);
             }
         }
 
@@ -239,7 +238,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataShopInfo>((int)EnumDataType.DataShop);
+                return GetManager<DataShopInfo>((int)EnumDataType.ShopInfo);
             }
         }
 
@@ -247,7 +246,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataNoticeInfo>((int)EnumDataType.DataNotice);
+                return GetManager<DataNoticeInfo>((int)EnumDataType.NoticeInfo);
             }
         }
 
@@ -255,7 +254,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataCheckInInfo>((int)EnumDataType.DataCheckIn);
+                return GetManager<DataCheckInInfo>((int)EnumDataType.CheckInInfo);
             }
         }
 
@@ -263,7 +262,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataDungeonMapInfo>((int)EnumDataType.DataDungeonMap);
+                return GetManager<DataDungeonMapInfo>((int)EnumDataType.DungeonMapInfo);
             }
         }
 
@@ -271,7 +270,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataSpecialLevelInfo>((int)EnumDataType.DataSpecialLevel);
+                return GetManager<DataSpecialLevelInfo>((int)EnumDataType.SpecialLevelInfo);
             }
         }
 
@@ -279,7 +278,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataAchievementInfo>((int)EnumDataType.DataAchievement);
+                return GetManager<DataAchievementInfo>((int)EnumDataType.AchievementInfo);
             }
         }
 
@@ -287,7 +286,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataFunctionInfo>((int)EnumDataType.DataFunction);
+                return GetManager<DataFunctionInfo>((int)EnumDataType.FunctionInfo);
             }
         }
 
@@ -295,7 +294,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataMailInfo>((int)EnumDataType.DataMail);
+                return GetManager<DataMailInfo>((int)EnumDataType.MailInfo);
             }
         }
 
@@ -303,7 +302,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataSevenDayQuestInfo>((int)EnumDataType.DataSevenDayQuest);
+                return GetManager<DataSevenDayQuestInfo>((int)EnumDataType.SevenDayQuestInfo);
             }
         }
 
@@ -311,7 +310,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataGuideInfo>((int)EnumDataType.DataGuide);
+                return GetManager<DataGuideInfo>((int)EnumDataType.GuideInfo);
             }
         }
 
@@ -319,7 +318,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataMiscInfo>((int)EnumDataType.DataMisc);
+                return GetManager<DataMiscInfo>((int)EnumDataType.MiscInfo);
             }
         }
 
@@ -327,7 +326,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataMallInfo>((int)EnumDataType.DataMall);
+                return GetManager<DataMallInfo>((int)EnumDataType.MallInfo);
             }
         }
 
@@ -335,7 +334,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataIllusInfo>((int)EnumDataType.DataIllus);
+                return GetManager<DataIllusInfo>((int)EnumDataType.IllusInfo);
             }
         }
 
@@ -343,7 +342,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataAdvertInfo>((int)EnumDataType.DataAdvert);
+                return GetManager<DataAdvertInfo>((int)EnumDataType.AdvertInfo);
             }
         }
 
@@ -351,7 +350,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataOrderInfo>((int)EnumDataType.DataOrder);
+                return GetManager<DataOrderInfo>((int)EnumDataType.OrderInfo);
             }
         }
 
@@ -359,7 +358,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                return GetManager<DataEnergyInfo>((int)EnumDataType.DataEnergy);
+                return GetManager<DataEnergyInfo>((int)EnumDataType.EnergyInfo);
             }
         }
 
@@ -411,7 +410,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                if (CheckExsit((int)EnumDataType.DataPlayerBase))
+                if (CheckExsit((int)EnumDataType.PlayerBaseInfo))
                 {
                     return GetDataPlayer.uid;
                 }
@@ -426,7 +425,7 @@ namespace Assets.Scripts.GameServer.Network
         {
             get
             {
-                if (CheckExsit((int)EnumDataType.DataPlayerBase))
+                if (CheckExsit((int)EnumDataType.PlayerBaseInfo))
                 {
                     return GetDataPlayer.account;
                 }

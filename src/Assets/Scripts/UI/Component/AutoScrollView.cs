@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UD;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.EventSystems;

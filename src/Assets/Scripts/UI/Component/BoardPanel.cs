@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Common;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using UDCore.UD.Unity;

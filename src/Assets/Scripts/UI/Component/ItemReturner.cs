@@ -1,7 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.UI.Panel;
 using DG.Tweening;
-using StoryData;
 using System.Collections;
 using UDCore.UD.Unity;
 using UnityEngine;

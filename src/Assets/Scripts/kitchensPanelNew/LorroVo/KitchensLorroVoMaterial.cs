@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.kitchensPanel;
-using Assets.Scripts.UI.Panel.KitchensPanel;
 using UDCore.UD.Unity;
 using UnityEngine;
 

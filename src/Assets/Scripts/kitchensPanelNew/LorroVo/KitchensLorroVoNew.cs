@@ -1,6 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.kitchensPanel;
-using Debugger;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers.Audio;
-using Assets.Scripts.KitchensPanelClient.View;
 using UDCore.UD.Single;
 using UnityEngine;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Data.ConfigData;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Pool;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.kitchensPanelNew.LorroVo;
 using Assets.Scripts.UI;

@@ -1,4 +1,3 @@
-using Assets.Scripts.UI.Handlers;
 using System.Collections.Generic;
 
 namespace Assets.Scripts.FrameWork.Managers.Audio

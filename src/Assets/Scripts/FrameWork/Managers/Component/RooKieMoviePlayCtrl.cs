@@ -1,6 +1,5 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.UI.Viewer.Video;
-using TorbedexPlugin;
 using System.Collections;
 using UDCore.UD.Unity;
 using UnityEngine;

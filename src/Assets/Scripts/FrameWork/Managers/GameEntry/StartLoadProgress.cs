@@ -1,7 +1,5 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.UI;
-using Torbedex.Util;
-using TorbedexPlugin;
 using IFix;
 using IFix.Core;
 using IFixer;

@@ -1,6 +1,5 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.UI;
-using TorbedexPlugin;
 using UDCore.UD.Single;
 using UDCore.UD.Unity;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Assets.Scripts.FrameWork.Data;
-using Debugger;
 
 namespace Assets.Scripts.FrameWork.Managers.GameLevel
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UDCore.UD;
-using AppsFlyerSDK;
-using Facebook.Unity;
-using Torbedex.Util;
 using Assets.Scripts.GameServer.Network.UserData;
 using UDCore;
 

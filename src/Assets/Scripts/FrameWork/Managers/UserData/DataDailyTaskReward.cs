@@ -1,9 +1,6 @@
-using Torbedex.Util;
 using System.Collections.Generic;
 using UnityEngine;
 using UDCore.UD;
-using AppsFlyerSDK;
-using Facebook.Unity;
 
 namespace Assets.Scripts.FrameWork.Managers.UserData
 {

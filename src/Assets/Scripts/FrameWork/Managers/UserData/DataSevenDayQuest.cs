@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.Event;
 using Assets.Scripts.GameServer.Network.UserData;
-using Assets.Scripts.GameSystem;
 using Assets.Scripts.Utils;
 using UDCore.UD.Unity;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Event;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;

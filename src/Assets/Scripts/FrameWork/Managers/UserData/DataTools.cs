@@ -1,7 +1,5 @@
 using Assets.Scripts.Event;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.GameServer.Network.UserData;
-using Assets.Scripts.GameSystem;
 using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;

@@ -6,8 +6,6 @@ using LorroVo.Network.Proto;
 using ProtoBuf;
 using UDCore;
 using UDCore.UD.Single;
-using UDGame;
-using UDGame.Class;
 
 namespace Assets.Scripts.GameServer.Content.AchievementGetReward
 {

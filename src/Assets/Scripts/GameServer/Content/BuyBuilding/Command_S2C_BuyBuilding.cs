@@ -4,7 +4,6 @@ using LorroVo.Network;
 using LorroVo.Network.Proto;
 using ProtoBuf;
 using UDCore.UD.Single;
-using UDGame;
 using Assets.Scripts.GameServer.MessageRegister;
 
 namespace Assets.Scripts.GameServer.Content.BuyBuilding

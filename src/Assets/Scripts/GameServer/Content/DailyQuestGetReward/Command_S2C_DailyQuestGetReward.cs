@@ -1,7 +1,6 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using UDCore.UD.Single;
-using Debugger;
 using Assets.Scripts.GameServer.MessageRegister;
 
 namespace Assets.Scripts.GameServer.Content.DailyQuestGetReward {

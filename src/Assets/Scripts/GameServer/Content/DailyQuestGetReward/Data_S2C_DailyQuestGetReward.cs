@@ -1,5 +1,4 @@
 using Assets.Scripts.GameServer.Interface;
-using Debugger;
 
 namespace Assets.Scripts.GameServer.Content.DailyQuestGetReward {
     /// <summary>

@@ -1,6 +1,5 @@
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.Base;
-using Debugger;
 
 
 namespace Assets.Scripts.GameServer.Content.DailyQuestUpdate {

@@ -1,5 +1,4 @@
 using Assets.Scripts.GameServer.Interface;
-using Debugger;
 using System.Collections.Generic;
 
 namespace Assets.Scripts.GameServer.Content.EnterLevel {

@@ -1,5 +1,4 @@
 using Assets.Scripts.GameServer.Base;
-using Assets.Scripts.GameServer.Content.QuestUpdate;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameSetting;

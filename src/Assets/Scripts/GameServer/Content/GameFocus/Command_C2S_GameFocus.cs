@@ -1,4 +1,3 @@
-using Assets.Scripts.FrameWork.Tools;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameStart;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Event;
-using Assets.Scripts.FrameWork.Tools;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameStart;

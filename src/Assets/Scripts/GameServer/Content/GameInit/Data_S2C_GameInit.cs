@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.GameServer.Interface;
-using Assets.Scripts.GameServer.Content.Data;
 using LorroVo.Network.Proto;
 
 namespace Assets.Scripts.GameServer.Content.GameInit

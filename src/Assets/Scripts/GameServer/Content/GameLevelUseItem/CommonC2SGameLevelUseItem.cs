@@ -1,7 +1,6 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using UDCore.UD.Single;
-using Assets.Scripts.FrameWork.Tools;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using Assets.Scripts.GameServer.MessageRegister;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
-using Assets.Scripts.GameServer.Content.DiscoveryTime;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using LitJson;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UDCore.UD.Unity;
 using UDCore.UD.Single;
-using Assets.Scripts.FrameWork.Helper;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;

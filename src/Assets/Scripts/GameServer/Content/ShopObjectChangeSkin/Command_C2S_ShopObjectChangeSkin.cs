@@ -1,5 +1,4 @@
 using UDCore.UD.Single;
-using Assets.Scripts.FrameWork.Helper;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameServer.Base;

@@ -3,7 +3,6 @@ using LorroVo.Network;
 using LorroVo.Network.Proto;
 using UDCore;
 using UDCore.UD.Single;
-using UniRx;
 using UnityEngine;
 using global::data;
 using Assets.Scripts.GameServer.Base;

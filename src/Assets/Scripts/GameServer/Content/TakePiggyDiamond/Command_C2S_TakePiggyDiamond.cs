@@ -1,16 +1,13 @@
-using Debugger;
 using LorroVo;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using UDCore;
 using UDCore.UD.Single;
-using SingleCrossSceneDataDefine;
 using Assets.Scripts.GameStart;
 using UnityEngine.SceneManagement;
 using UDCore.UD.Unity;
 using Assets.Scripts.FrameWork.Managers;
 using UnityEngine;
-using data;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.MessageRegister;

@@ -1,10 +1,8 @@
-using Debugger;
 using LorroVo;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using UDCore;
 using UDCore.UD.Single;
-using UniRx;
 using UnityEngine;
 using UDCore.UD.Unity;
 using Assets.Scripts.UI;

@@ -2,7 +2,6 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using Assets.Scripts.GameServer.ServerMsgRegister;
 using Assets.Scripts.GameStart;
 using ProtoBuf;
 using UDCore.UD.Single;

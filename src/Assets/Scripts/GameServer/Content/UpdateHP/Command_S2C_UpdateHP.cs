@@ -2,7 +2,6 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using Assets.Scripts.GameServer.ServerMsgRegister;
 using UDCore.UD.Single;
 using UDCore.UD.Unity;
 

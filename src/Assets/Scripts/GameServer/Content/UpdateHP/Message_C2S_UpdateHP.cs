@@ -1,6 +1,5 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.MessageRegister;
-using Assets.Scripts.GameServer.ServerMsgRegister;
 
 namespace Assets.Scripts.GameServer.Content.UpdateHP
 {

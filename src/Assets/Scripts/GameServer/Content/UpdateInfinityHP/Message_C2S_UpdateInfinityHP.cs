@@ -1,6 +1,5 @@
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.MessageRegister;
-using Assets.Scripts.GameServer.ServerMsgRegister;
 using UnityEngine;
 
 namespace Assets.Scripts.GameServer.Content.UpdateInfinityHP

@@ -2,7 +2,6 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameStart;
-using Assets.Scripts.SceneLogic;
 using LorroVo.Network;
 using LorroVo.Network.Proto;
 using ProtoBuf;

@@ -1,4 +1,3 @@
-using Assets.Scripts.SceneLogic;
 using ProtoBuf;
 using LorroVo.Network.Proto;
 using LorroVo.Network;

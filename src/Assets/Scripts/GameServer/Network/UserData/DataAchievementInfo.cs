@@ -1,7 +1,6 @@
 using Assets.Scripts.GameServer.Content.GameInit;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.Config;
 using System;
 using System.Collections.Generic;
 using LorroVo.Network.Proto;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using Debugger;
 using UnityEngine;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using LorroVo.Network.Proto;
-using JALSATRO.SDK.Base;
 using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;

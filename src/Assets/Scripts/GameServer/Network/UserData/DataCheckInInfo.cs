@@ -2,18 +2,9 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer.Content.GameInit;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
-using Assets.Scripts.Manager;
 using Assets.Scripts.UI;
 using LorroVo.Network.Proto;
-using JALSATRO.SDK;
-using JALSATRO.SDK.Base;
-using DataCache;
 using UnityEngine;
-using Debugger;
-using Assets.Scripts.UI.Viewer.Sign_In;
-using Assets.Scripts.UI.Utils;
-using Language;
-using LanguageAPI;
 
 namespace Assets.Scripts.GameServer.Network.UserData
 {

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
-using Debugger;
 using UnityEngine;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
-using JALSATRO.SDK.Base;
 using LorroVo.Network.Proto;
-using Assets.Scripts.GameServer.Network.UserData.Data_C2S;
 using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.GameServer.Network;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.Manager;
 using Assets.Scripts.UI;
 using Assets.Scripts.Event;
 using Assets.Scripts.GameServer.Content.GameInit;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using Debugger;
 using UnityEngine;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using LorroVo.Network.Proto;
-using JALSATRO.SDK.Base;
 using Assets.Scripts.GameServer.Network.UserData;
-using Assets.Scripts.GameServer.Network.UserData.Data_C2S;
 using Assets.Scripts.GameServer.Network;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;

@@ -1,5 +1,3 @@
-using Debugger;
-using JALSATRO.SDK.Base;
 using System;
 using System.Collections.Generic;
 using LorroVo.Network.Proto;

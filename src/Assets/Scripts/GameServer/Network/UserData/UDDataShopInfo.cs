@@ -3,7 +3,6 @@ using UnityEngine;
 using LorroVo.Network.Proto;
 using System;
 using Assets.Scripts.GameServer.Content.GameInit;
-using LorroVo.Protocol;
 using UDCore.UD.Unity;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.FrameWork.Managers;

@@ -1,6 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Pool;
-using Assets.Scripts.FrameWork.Util.AssetBundle;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,8 +6,6 @@ using System.Collections;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Pool;
-using Assets.Scripts.FrameWork.Tables;
-using Assets.Scripts.FrameWork.Utils;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.Content.WatchAd;

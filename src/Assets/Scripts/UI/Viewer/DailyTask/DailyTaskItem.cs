@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.Utils;
-using Assets.Scripts.GameModel;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Plugins.Common;

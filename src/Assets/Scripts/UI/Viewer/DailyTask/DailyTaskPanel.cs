@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Assets.Scripts.GameModel;
 using Assets.Scripts.Event;
 using Assets.Scripts.Utils;
 using Assets.Scripts.FrameWork.Managers;

@@ -8,16 +8,8 @@ using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.TakeLevelGift;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using Assets.Scripts.GameServer.Message;
-using Assets.Scripts.GameServer.SocketRev;
-using Assets.Scripts.GameServer.SocketSend;
-using Assets.Scripts.MainModel;
-using Assets.Scripts.MainModel.Items;
-using Assets.Scripts.MainModel.ValueTypes;
 using Assets.Scripts.UI.Component;
 using Assets.Scripts.UI.Component.Effect;
-using Assets.Scripts.UI.Component.UIConst;
-using Assets.Scripts.UI.Viewer.DailyMission;
 using UDCore.UD.Single;
 using UDCore.UD.Unity;
 

@@ -20,7 +20,6 @@ using Assets.Scripts.UI.Data;
 using Assets.Scripts.UI.Enum;
 using Assets.Scripts.UI.Viewer.MainInter;
 using DG.Tweening;
-using TMPro;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;

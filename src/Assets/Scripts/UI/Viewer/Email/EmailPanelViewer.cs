@@ -5,7 +5,6 @@ using DG.Tweening;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.Event;
 using Assets.Scripts.Component;
-using Assets.Scripts.UI.Viewer.Common;
 using UDCore;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.MailMarkAsRead;

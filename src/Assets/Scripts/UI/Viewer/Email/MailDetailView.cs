@@ -4,7 +4,6 @@ using Assets.Scripts.GameServer.Content.MailGetAttachment;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.UI.Component;
-using Assets.Scripts.UI.Viewer.Common;
 using System.Collections.Generic;
 using UDCore;
 using UnityEngine;

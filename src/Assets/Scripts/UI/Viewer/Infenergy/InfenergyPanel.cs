@@ -14,7 +14,6 @@ using Assets.Scripts.UI.Data;
 using Assets.Scripts.UI.Viewer.AdvertMent;
 using Assets.Scripts.UI.Viewer.ShoppingMall;
 using Assets.Scripts.UpSDK;
-using Assets.Scripts.Utilities;
 using System.Collections;
 using UDCore.UD.Single;
 using UDCore.UD.Unity;

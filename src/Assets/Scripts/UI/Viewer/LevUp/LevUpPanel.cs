@@ -2,7 +2,6 @@ using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.FrameWork.Managers.Pool;
-using Assets.Scripts.FrameWork.Managers.RecordFunctions.UserState;
 using Assets.Scripts.UI.Component.Effect;
 using Assets.Scripts.UI.Enum;
 using DG.Tweening;

@@ -1,11 +1,9 @@
-using Assets.Scripts.Common;
 using Assets.Scripts.Component;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer.Content.TradeOrderCreate;
 using Assets.Scripts.GameSetting;
-using Assets.Scripts.UI.Scroll.EndlessScroll;
 using Assets.Scripts.UI.Viewer.NotiveGift;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
-using Assets.Scripts.FrameWork.Managers.PanelReadByte;
 using Assets.Scripts.GameServer;
-using Assets.Scripts.UI.Viewer.CharacterBuilder;
 using DG.Tweening;
 using LorroVo.Network.Proto;
 using LitJson;

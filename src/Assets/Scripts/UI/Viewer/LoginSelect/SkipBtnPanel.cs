@@ -1,6 +1,5 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers.Component;
-using Assets.Scripts.UI.Base;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.UI.Component;
 using Assets.Scripts.Event;
-using Assets.Scripts.GameLogic;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content;
 using Assets.Scripts.GameServer.MessageRegister;

@@ -1,6 +1,4 @@
-using Assets.Scripts.Delegate;
 using Assets.Scripts.Event;
-using Assets.Scripts.Event.Interface;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.SpecialLevelUpdate;

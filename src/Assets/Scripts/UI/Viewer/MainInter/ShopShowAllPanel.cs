@@ -1,7 +1,5 @@
 using Assets.Scripts.Event;
-using Assets.Scripts.Event.UIEventHandler;
 using Assets.Scripts.Scene2D;
-using Assets.Scripts.UI.Base;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -7,7 +7,6 @@ using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.TipPoint;
-using Assets.Scripts.UI.Base;
 using UDCore.UD.Single;
 using UDCore.UD.Unity;
 using UnityEngine;

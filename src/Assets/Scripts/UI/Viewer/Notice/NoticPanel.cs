@@ -1,6 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Network.UserData;
-using Assets.Scripts.UI.Windows;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

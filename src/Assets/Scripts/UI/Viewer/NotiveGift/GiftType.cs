@@ -1,7 +1,3 @@
-using Assets.Scripts.GameServer.Content.ShoppingMall;
-using Assets.Scripts.UI.Managers;
-using Assets.Scripts.UI.Panels;
-using Assets.Scripts.UI.ViewItems;
 using UnityEngine.UI;
 
 namespace Assets.Scripts.UI.Viewer.NotiveGift

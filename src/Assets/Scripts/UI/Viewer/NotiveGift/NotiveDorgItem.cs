@@ -5,7 +5,6 @@ using DG.Tweening;
 using UDCore.UD.Unity;
 
 using Assets.Scripts.FrameWork.Managers.UserData;
-using Assets.Scripts.Sound;
 
 
 namespace Assets.Scripts.UI.Viewer.NotiveGift

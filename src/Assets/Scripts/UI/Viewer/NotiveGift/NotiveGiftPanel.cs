@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Content.TradeOrderCreate;
 using Assets.Scripts.GameServer.Interface;
-using Assets.Scripts.UI.Viewer.Pay;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;

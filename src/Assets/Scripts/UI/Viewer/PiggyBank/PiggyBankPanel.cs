@@ -7,7 +7,6 @@ using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.TakePiggyDiamond;
 using Assets.Scripts.GameServer.Content.TradeOrderCreate;
 using Assets.Scripts.GameServer.Interface;
-using Assets.Scripts.Handler.Initial;
 using Assets.Scripts.UI.Component;
 using Assets.Scripts.UI.Component.Effect;
 using Assets.Scripts.Utils;

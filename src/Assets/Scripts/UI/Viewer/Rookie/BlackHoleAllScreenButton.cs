@@ -1,9 +1,6 @@
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.FrameWork.Tool;
-using Assets.Scripts.FSMManager.FSMScene.FSMSLobby.Action;
 using Assets.Scripts.Tools;
 using Assets.Scripts.UI.Component;
-using Assets.Scripts.UI.Viewer.Lobby;
 using System.Collections;
 using UDCore;
 using UnityEngine;

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.UI.Viewer.Lobby;
-using Assets.Scripts.FrameWork.Tool;
 using Assets.Scripts.Tools;
 using Assets.Scripts.UI.Component;
 

@@ -1,6 +1,5 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
-using JALVOLIA.UI;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,5 +1,4 @@
 using Assets.Scripts.FrameWork.Managers;
-using JALVOLIA.UI;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,13 +1,9 @@
 using Assets.Plugins.Common;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.FrameWork.Tool;
 using Assets.Scripts.GameServer.Content.GuideInfoUpdate;
-using Assets.Scripts.UI.Base;
 using Assets.Scripts.UI.Enum;
-using Assets.Scripts.UI.Managers;
 using Assets.Scripts.UI.Viewer.DungeonMap;
-using JALVOLIA.UI;
 using System.Collections;
 using System.Collections.Generic;
 using UDCore.UD.Single;

@@ -1,13 +1,11 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.FrameWork.Tool;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.UnlockSceneObj;
 using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.TipPoint;
 using Assets.Scripts.UI.Component;
-using Assets.Scripts.UI.Viewer.Shop;
 using System;
 using System.Collections;
 using System.Collections.Generic;

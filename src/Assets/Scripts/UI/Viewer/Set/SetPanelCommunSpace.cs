@@ -1,12 +1,8 @@
 namespace Assets.Scripts.UI.Viewer.Set
 {
     using Assets.Scripts.FrameWork.Managers;
-    using Assets.Scripts.FrameWork.Managers.NetServer;
     using Assets.Scripts.FrameWork.Managers.UserData;
     using Assets.Scripts.GameServer;
-    using Assets.Scripts.GameServer.Protocol;
-    using Assets.Scripts.Network;
-    using Assets.Scripts.UI.Animation;
     using System;
     using System.Collections.Generic;
     using UDCore.UD.Unity;

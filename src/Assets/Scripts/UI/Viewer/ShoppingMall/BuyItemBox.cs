@@ -3,7 +3,6 @@ using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.MallBuyGoods;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using Assets.Scripts.GameServer.Utility;
 using Assets.Scripts.UI.Component;
 using System.Collections.Generic;
 using TResouceLoader;

@@ -1,5 +1,3 @@
-using Assets.Scripts.GameServer.Content.ShoppingMall;
-using Assets.Scripts.UI.Managers;
 
 namespace Assets.Scripts.UI.Viewer.ShoppingMall
 {

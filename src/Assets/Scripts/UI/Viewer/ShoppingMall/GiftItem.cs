@@ -4,7 +4,6 @@ using Assets.Scripts.FrameWork.Managers.Pay;
 using Assets.Scripts.GameServer.Content.TradeOrderCreate;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.Scene2D;
-using Assets.Scripts.UI.Viewer.FriendInvite;
 using Assets.Scripts.Utils;
 using TResouceLoader;
 using UnityEngine;

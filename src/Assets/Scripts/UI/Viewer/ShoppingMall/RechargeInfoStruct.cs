@@ -1,5 +1,3 @@
-using Assets.Scripts.Structs;
-using Assets.Scripts.UI.Managers;
 
 namespace Assets.Scripts.UI.Viewer.ShoppingMall
 {

@@ -1,14 +1,8 @@
 using Assets.Scripts.Component;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.GameServer.Content.PropSell;
 using Assets.Scripts.GameServer.Interface;
-using Assets.Scripts.GameServer.MethodHelper;
-using Assets.Scripts.GameSVC;
-using Assets.Scripts.GameSystem;
-using Assets.Scripts.GameSystem.UI;
 using Assets.Scripts.Scene2D;
-using Debugger;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using UDCore.UD;
 using UDCore.UD.Unity;
 
-using Assets.Scripts.UI.Panel;
 using Assets.Scripts.FrameWork.Managers;
 
 namespace Assets.Scripts.UI.Viewer.SlotMachine

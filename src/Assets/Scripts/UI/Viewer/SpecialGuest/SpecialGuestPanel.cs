@@ -1,13 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Debugger;
 
 using UDCore.UD.Unity;
 using UDCore.UD.Single;
 
 using Assets.Scripts.UI.Data;
-using Assets.Scripts.UI.Panel;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.UI.Enum;
 

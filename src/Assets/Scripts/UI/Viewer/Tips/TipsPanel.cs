@@ -3,7 +3,6 @@ using System.ComponentModel.Design.Serialization;
 using Assets.Scripts.UI.Component;
 using Assets.Scripts.Event;
 using Assets.Scripts.UI.Enum;
-using Assets.Scripts.UI.Panel;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;

@@ -20,7 +20,6 @@ using UDCore.UD.Single;
 using UDCore.UD;
 using UnityEngine.UI;
 using UnityEngine;
-using Resource_Project_PB;
 
 namespace Assets.Scripts.UI.Viewer.Upgradge
 {

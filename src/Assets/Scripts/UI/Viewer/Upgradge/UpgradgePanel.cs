@@ -6,7 +6,6 @@ using Assets.Scripts.GameServer.Content.KitchenToolCutRibbon;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.UI.Component;
 using Assets.Scripts.UI.Viewer.MainInter;
-using Assets.Scripts.UI.Viewer.PrefabObj.Component;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
