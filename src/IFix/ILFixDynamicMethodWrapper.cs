@@ -2,7 +2,7 @@ using IFix.Core;
 
 namespace IFix
 {
-    public class ILFixDynamicMethodWrapper
+    public partial class ILFixDynamicMethodWrapper
     {
         private VirtualMachine virtualMachine;
         private int methodId;

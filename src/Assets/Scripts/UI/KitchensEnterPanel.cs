@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.GameLevel;
 using Assets.Scripts.FrameWork.Utils;
-using ZalriNor.Hall.UI;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;

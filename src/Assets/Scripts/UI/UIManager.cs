@@ -6,7 +6,6 @@ using UnityEngine.EventSystems;
 using Assets.Scripts.UI.Enum;
 using Assets.Scripts.UI.Viewer.Tips;
 using Assets.Scripts.Component;
-using DarkTonic.MasterAudio;
 using UDCore.UD.Unity;
 using Assets.Scripts.UI.Viewer.Upgradge;
 using Assets.Scripts.FrameWork.Managers;

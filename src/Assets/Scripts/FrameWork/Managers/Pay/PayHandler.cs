@@ -6,7 +6,6 @@ using UnityEngine;
 using UDCore.UD.Single;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.Pay;
-using Assets.Scripts.Plugins.SolmetorAppLogSDK.ConfigSDK;
 using Assets.Scripts.UI;
 using Assets.Scripts.GameServer.Content;
 using Assets.Scripts.Utils;

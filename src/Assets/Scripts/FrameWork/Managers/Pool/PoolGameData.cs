@@ -7,13 +7,11 @@ using UnityEngine;
 using UDCore.UD.Single;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.Pay;
-using Assets.Scripts.Plugins.SolmetorAppLogSDK.ConfigSDK;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Page;
 using Assets.Scripts.GameServer.Content;
 using Assets.Scripts.Utils;
 using Assets.Scripts.Event;
-using Suity;
 
 namespace Assets.Scripts.FrameWork.Managers.Pool
 {

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System;
-using Torbedex.Util;
 using UDCore.UD;
 using Assets.Scripts.GameServer.Network.UserData;
-using AppsFlyerSDK;
-using Facebook.Unity;
 using UDCore;
 
 namespace Assets.Scripts.FrameWork.Managers.UserData
