@@ -56,8 +56,8 @@ public class Assets_Scripts_Event_EventMgrWrap
 			// itself, then the event type.
 			ToLua.CheckArgsCount(L, 2);
 			Assets.Scripts.Event.EventMgr obj = (Assets.Scripts.Event.EventMgr)ToLua.CheckObject<Assets.Scripts.Event.EventMgr>(L, 1);
-			// The event type must be a boxed EnumEventType userdata; a plain Lua number fails the
-			// check.
+			// The event type is an EnumEventType: its number (enums cross to and from Lua as
+			// numbers), or a boxed EnumEventType userdata.
 			Assets.Scripts.Event.EnumEventType arg0 = (Assets.Scripts.Event.EnumEventType)ToLua.CheckObject(L, 2, typeof(Assets.Scripts.Event.EnumEventType));
 			bool o = obj.ContainsEventListener(arg0);
 			LuaDLL.lua_pushboolean(L, o);
