@@ -15,6 +15,7 @@ public abstract partial class AdapterView<D, V> : UIView where D : UIData where 
 
     private RectTransform contentRect; // content view
     private ScrollRect mScrollRect; // ScrollRect componet
+    private Vector2 cellSize, spacing, blockSize, contentSize, curOffset; // grid cell, its spacing, cell + spacing, content size, scroll offset
 
     /// <summary>
     /// Cells per line: columns when scrolling vertically, rows when scrolling horizontally. The

@@ -14,7 +14,7 @@ namespace Assets.Scripts.GameStart
 	{
 		private ExceptionPanel mPanel;
 
-		public void Show(string data, Action clickfunc, string btndata = null, bool viewcancel = false, string btncanceldata = null)
+		public void Show(string data, Action clickfunc = null, string btndata = null, bool viewcancel = false, string btncanceldata = null)
 		{
 			if (this.mPanel == null)
 			{

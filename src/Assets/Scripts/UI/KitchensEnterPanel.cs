@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.GameLevel;
-using Assets.Scripts.FrameWork.Utils;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;

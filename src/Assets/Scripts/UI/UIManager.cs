@@ -13,7 +13,6 @@ using Assets.Scripts.UI.Component;
 using Assets.Scripts.UI.Viewer.MainInter;
 using Assets.Scripts.UI.Viewer.OperationEntry;
 using Assets.Scripts.UI.Data;
-using Assets.Scripts.FrameWork.Effect;
 using Assets.Scripts.UI.VO;
 
 namespace Assets.Scripts.UI
@@ -408,7 +407,7 @@ namespace Assets.Scripts.UI
         #endregion
 
         #region 右下角滚动的话
-        public void ShowRollWord(string str, Transform trans)
+        public void ShowRollWord(string str, Transform trans = null)
         {
             UIBase item = GetUI(PanelViewName.RollWordPanel);
             if (item != null)
@@ -482,7 +481,7 @@ namespace Assets.Scripts.UI
         /// </summary>
         /// <param name="message"></param>
         /// <param name="CallBack"></param>
-        public void ShowMessageBox(bool isSelect, bool isFource, string message, Action confirmCallBack, Action cancelCallBack)
+        public void ShowMessageBox(bool isSelect, bool isFource, string message, Action confirmCallBack = null, Action cancelCallBack = null)
         {
 
             ShowUILineUp(PanelViewName.MessageBoxPanel, (result) =>
@@ -508,7 +507,7 @@ namespace Assets.Scripts.UI
         /// </summary>
         /// <param name="_lst"></param>
         /// <param name="isInSettle">是否子啊结算界面</param>
-        public void ShowGetRewardsBox(List<RewardItemInfo> _lst, Action callBack, bool isInSettle = false)
+        public void ShowGetRewardsBox(List<RewardItemInfo> _lst, Action callBack = null, bool isInSettle = false)
         {
 
             // While CompletePanel is open, rewards are shown only from the settlement screen.
@@ -535,7 +534,7 @@ namespace Assets.Scripts.UI
         #endregion
 
         #region 花费界面
-        public void ShowCostCoinPanel(int cost, int costId, int getnum, int getId, Action confirmCallBack, Action cancelCallBack)
+        public void ShowCostCoinPanel(int cost, int costId, int getnum, int getId, Action confirmCallBack, Action cancelCallBack = null)
         {
             ShowUILineUp(PanelViewName.CostCoinPanel, (result) =>
                 {
@@ -610,9 +609,9 @@ namespace Assets.Scripts.UI
 
         #region 顶部资源相关
         private List<ComponentTopItemView> mResItemView = new List<ComponentTopItemView>();
-        public List<ComponentTopItemView> GetResItemView()
+        public ComponentTopItemView[] GetResItemView()
         {
-            return mResItemView;
+            return mResItemView.ToArray();
         }
 
         public void AddTopResView(ComponentTopItemView item)
@@ -652,6 +651,11 @@ namespace Assets.Scripts.UI
         //糊弄的显示控制
         private Dictionary<string,OprationBase> mOprationList = new Dictionary<string, OprationBase>();
         private bool mIsShowing = false;
+
+        /// <summary>
+        /// UI 摄像机 (the "Camera" child)
+        /// </summary>
+        private Camera mCamera;
         #endregion
     }
 }

@@ -67,7 +67,7 @@ namespace Assets.Scripts.UI
         /// <param name="uiname"></param>
         /// <param name="obj"></param>
         /// <param name="insertfront"></param>
-        public void UpdateObj(string uiname, UIBase obj, bool insertfront)
+        public void UpdateObj(string uiname, UIBase obj, bool insertfront = false)
         {
             
             if (!string.IsNullOrEmpty(uiname) && obj != null)

@@ -21,7 +21,7 @@ namespace Assets.Scripts.Utils
 		/// </summary>
 		/// <param name="time"></param>
 		/// <returns></returns>
-		public static StringBuilder GetTimeStrByTime(int time, bool isShowWord, bool isShowSec = false)
+		public static StringBuilder GetTimeStrByTime(int time, bool isShowWord = false, bool isShowSec = false)
 		{
 			// Negative durations are clamped so a passed deadline shows as zero rather than a
 			// minus sign.

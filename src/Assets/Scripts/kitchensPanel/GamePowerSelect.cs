@@ -128,7 +128,7 @@ namespace Assets.Scripts.kitchensPanel
 
 		private void QuitEnd()
 		{
-			Transform targetTrans = ((Component)((Component)UIManager.Instance.GetUI(PanelViewName.KitchensMainUI)).GetComponent<KitchensMainUI>().imgInfoType).transform;
+			Transform targetTrans = ((UnityEngine.Component)((UnityEngine.Component)UIManager.Instance.GetUI(PanelViewName.KitchensMainUI)).GetComponent<KitchensMainUI>().imgInfoType).transform;
 			// Time is restored before the coin fly-in starts.
 			Time.timeScale = TSingleBehaviour<GameLevelManagerNew>.Instance.StandardTimeScale;
 			Time.fixedDeltaTime = 1f;

@@ -2787,7 +2787,7 @@ namespace Assets.Scripts.kitchensPanel
 			MainUI.SetGameTime(totalGameTime);
 		}
 
-		public void AddBuf<T>(params object[] parValues) where T : Component
+		public void AddBuf<T>(params object[] parValues) where T : UnityEngine.Component
 		{
 			Dictionary<int, IClient>.Enumerator clientEnumerator = clientItemDic.GetEnumerator();
 			while (clientEnumerator.MoveNext())

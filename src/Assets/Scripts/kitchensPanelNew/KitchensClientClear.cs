@@ -690,7 +690,7 @@ namespace Assets.Scripts.kitchensPanelNew
                 return 0;
             }
         }
-        public void AddBuf<T>(object[] parValues) where T : Component {
+        public void AddBuf<T>(object[] parValues) where T : UnityEngine.Component {
         }
         public float ChangeRemainingTime(int _add,int fxType = 0)
         {

@@ -25,7 +25,7 @@ namespace Assets.Scripts.FrameWork.Managers
         /// <summary>
         /// This requires Close to have spawned the animation object first.
         /// </summary>
-        public float AnimLength(bool isClose)
+        public float AnimLength(bool isClose = true)
         {
             string animName = isClose ? mCloseAnimationName : mOpenAnimationName;
             return mBlackAnimation[animName].length;

@@ -513,7 +513,7 @@ namespace Assets.Scripts.FrameWork.Managers
                 // ignored.
                 if (InitStatus && isLogin)
                 {
-                    NotificationManager.Instance.SendAllNotification();
+                    Notification.NotificationManager.Instance.SendAllNotification();
                     focusOutTime = Util.GetCurServerTime;
                 }
             }
@@ -521,7 +521,7 @@ namespace Assets.Scripts.FrameWork.Managers
             {
                 if (InitStatus && isLogin)
                 {
-                    NotificationManager.Instance.ClearNotification();
+                    Notification.NotificationManager.Instance.ClearNotification();
                     // Server time is refreshed before the elapsed time is measured. The difference
                     // is then sent as three events; for example, leaving at 500 and returning at
                     // 530 reports 30.

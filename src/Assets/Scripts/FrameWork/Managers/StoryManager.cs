@@ -14,12 +14,6 @@ using Assets.Scripts.FrameWork.Managers.Pool;
 using UDCore.UD.Single;
 using UDCore.UD.Unity;
 
-
-/// <summary>
-/// These are the trigger kinds passed to PoolGameData.GetStoryID to look up a story id.
-/// </summary>
-public enum EnumStoryTriggerType { None, NoneBossDead };
-
 namespace Assets.Scripts.FrameWork.Managers
 {
     public class DataStoryTrigger

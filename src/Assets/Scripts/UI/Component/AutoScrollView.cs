@@ -46,7 +46,7 @@ namespace Assets.Scripts.UI.Component
         {
         }
 
-        public void Init(int count, int cur)
+        public void Init(int count, int cur = 0)
         {
             SlotCount = count;
             curIndex = cur;

@@ -1,12 +1,10 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
-using Assets.Scripts.UI.Panel.SocialPopPanels;
 using System.Collections;
 using UDCore.UD.Unity;
 using UnityEngine;
 using UnityEngine.UI;
-using Role = Assets.Scripts.UI.Panel.SocialPopPanels.SocialRolePanel.Role;
 
 namespace Assets.Scripts.UI.Component
 {

@@ -302,7 +302,7 @@ namespace Assets.Scripts.UI.Component
         }
         public void TestNotification()
         {
-            NotificationManager.Instance.SendNotification(9999, 2, "这是一个推送的测试", true);
+            Notification.NotificationManager.Instance.SendNotification(9999, 2, "这是一个推送的测试", true);
         }
     }
 }

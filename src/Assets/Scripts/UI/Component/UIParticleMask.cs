@@ -6,6 +6,7 @@ namespace Assets.Scripts.UI.Component
 {
     public partial class UIParticleMask : MonoBehaviour
     {
+        Material mt;
         RectMask2D mask;
         UnityAction<Vector2> clipListener;
 

@@ -1,7 +1,6 @@
 using Assets.Plugins.Common;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.FrameWork.Managers.Data;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer;

@@ -50,7 +50,7 @@ namespace Assets.Scripts.UI.Component.Effect
             }
         }
 
-        public void showEffect(bool isShow)
+        public void showEffect(bool isShow = true)
         {
             // Does nothing until SetGroupName has run.
             if (mInit)

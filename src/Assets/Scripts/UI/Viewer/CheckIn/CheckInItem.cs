@@ -1,7 +1,7 @@
 using Assets.Scripts.Event;
-using Assets.Scripts.FrameWork.DataBase;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer;
+using MessageRegister = Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameServer.Content.SignIn;
 using Assets.Scripts.GameStart;
 using JetBrains.Annotations;

@@ -14,6 +14,8 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
 {
     public partial class DungeonMapEndEffect : MonoBehaviour
     {
+        public Material spineMateral;
+        public Material garyMateral;
         public Animation anim;
         public string idleAnimName;
         public string finishAnimName;

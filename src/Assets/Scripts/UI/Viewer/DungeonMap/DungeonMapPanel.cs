@@ -33,6 +33,8 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
     /// </summary>
     public class DungeonMapPanel : UI_Panel_Base
     {
+        public Material grayMaterial;
+        private Vector2 contentSize;
         [HideInInspector]
         public List<Transform> _lstDungeonPos = new List<Transform>();
 
@@ -196,7 +198,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             StartCoroutine(FadeInEnd());
             // OnDungeonMapInitEnd removes its own listener, so this setup event is handled only
             // once.
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EnumEventType.ET_DUNGEONMAPINITEND, isbool: true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EnumEventType.ET_DUNGEONMAPINITEND, data: true));
         }
 
         public bool CheckMainInterCanclick()
@@ -1322,7 +1324,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
         private IEnumerator DoCloseScreen()
         {
             yield return new WaitForSeconds(ManagerChangeAnimation.Instance.AnimLength(true));
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.EnterDungeonMap, isbool: false));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.EnterDungeonMap, data: false));
             yield return 0;
         }
 

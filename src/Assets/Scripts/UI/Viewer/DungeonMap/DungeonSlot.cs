@@ -5,6 +5,7 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.GameServer;
+using MessageRegister = Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.Content.TakeLevelGift;
 using Assets.Scripts.UI.Component;

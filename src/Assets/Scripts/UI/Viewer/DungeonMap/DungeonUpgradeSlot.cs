@@ -1,5 +1,6 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
+using Pool = Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.UI.Component.Effect;
 using System;
@@ -13,6 +14,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
 {
     public partial class DungeonUpgradeSlot : MonoBehaviour
     {
+        public Material grayMaterial;
         /// <summary>
         /// Key that ties this slot to the map's upgrade data, the unlock lists and
         /// ResetUpgradeBuild events.

@@ -15,6 +15,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
 {
     public partial class SpecialDungeonSlot : MonoBehaviour
     {
+        public Material grayMaterial;
 
         public Button slotBtn;
         /// <summary>

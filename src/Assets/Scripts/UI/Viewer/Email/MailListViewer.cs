@@ -89,7 +89,7 @@ namespace Assets.Scripts.UI.Viewer.Email
                             // the re-sorted list.
                             refresh();
 
-                            UIBase ui = UI.UIManager.Instance.GetUI(Window.PanelViewName.GetRewardPanel);
+                            UIBase ui = UI.UIManager.Instance.GetUI(PanelViewName.GetRewardPanel);
                             if ((ui != null))
                             {
                                 // While the reward panel exists, the walk pauses until the player
@@ -120,7 +120,7 @@ namespace Assets.Scripts.UI.Viewer.Email
         /// <summary>获取所有奖励</summary>
         public void DoGetReward()
         {
-            UIBase ui = UI.UIManager.Instance.GetUI(Window.PanelViewName.GetRewardPanel);
+            UIBase ui = UI.UIManager.Instance.GetUI(PanelViewName.GetRewardPanel);
             if ((ui != null))
             {
                 // Cleared so that closing the popup later does not restart the walk.

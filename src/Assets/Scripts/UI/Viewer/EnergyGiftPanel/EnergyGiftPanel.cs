@@ -81,7 +81,7 @@ namespace Assets.Scripts.UI.Viewer.EnergyGiftPanel
             {
                 Close();
             }
-            leftTime.text = Util.GetTimeStrByTime(subTime);
+            leftTime.text = Util.GetTimeStrByTime(subTime).ToString();
         }
 
         void OnDestroy()

@@ -4,13 +4,13 @@ using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.UI.Component;
 using System.Collections.Generic;
 using UDCore.UD.Unity;
-using UDLayout.Scroller;
 using UnityEngine;
 using UnityEngine.UI;
 namespace Assets.Scripts.UI.Viewer.HandBook
 {
     public class HandBook_CustomerSpace : HandBook_BaseSpace
     {
+        public Material grayMaterial;
         public Image roleIcon;
         public Text serverNumText;
         public Text roleName;

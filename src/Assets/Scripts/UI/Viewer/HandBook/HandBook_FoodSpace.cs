@@ -4,13 +4,13 @@ using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.UI.Component;
 using System.Collections.Generic;
 using UDCore.UD.Unity;
-using UDLayout.Scroller;
 using UnityEngine;
 using UnityEngine.UI;
 namespace Assets.Scripts.UI.Viewer.HandBook
 {
     public class HandBook_FoodSpace : HandBook_BaseSpace
     {
+        public Material singleColorMaterial;
         public Text foodName;//食材名称
         public Text foodDes;//食材描述
         public Image foodIcon;//食材图标

@@ -6,7 +6,6 @@ using Assets.Scripts.UI.Data;
 using Assets.Scripts.Utils;
 using System.Collections.Generic;
 using UDCore.UD.Unity;
-using UDLayout.Scroller;
 using UnityEngine;
 using UnityEngine.UI;
 namespace Assets.Scripts.UI.Viewer.HandBook

@@ -6,7 +6,6 @@ using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;
 using UDCore.UD.Unity;
-using UDLayout.Scroller;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,6 +16,7 @@ namespace Assets.Scripts.UI.Viewer.HandBook
     /// </summary>
     public class HandBook_StorySpace : HandBook_BaseSpace
     {
+        public Material grayMaterial;
         public Text timeText;
         public GameObject arrowUp;
         public GameObject arrowDown;

@@ -1,4 +1,5 @@
 using Assets.Scripts.FrameWork.Managers;
+using UserData = Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.GameServer;
 using DG.Tweening;

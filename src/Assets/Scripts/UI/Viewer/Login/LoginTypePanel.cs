@@ -27,7 +27,7 @@ namespace Assets.Scripts.UI.Viewer.Login
 
 
         public Dropdown ServerSeleted;
-        private Dictionary<string, GetServerList.ServerInfo> mServerInfos;
+        private Dictionary<string, GameServer.Content.GetServerList.ServerInfo> mServerInfos;
         
         private void Start()
         {

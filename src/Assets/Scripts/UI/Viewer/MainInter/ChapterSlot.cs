@@ -20,6 +20,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
     /// </summary>
     public class ChapterSlot : UIScrollSlot
     {
+        public Material grayMaterial;
         public GameObject bkObj;
         public Text messageText;
         public Text nameText;

@@ -53,7 +53,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
                 gameObject.SetActive(false);
             }
 
-            leftTime.text = Util.GetTimeStrByTime(time);
+            leftTime.text = Util.GetTimeStrByTime(time).ToString();
         }
 
         private void OnDisable()

@@ -5,6 +5,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 {
     public partial class HandTip : MonoBehaviour
     {
+        private Vector2 rw;
         private Transform UnLockObjTransform;
         private bool isInit;
         private RectTransform rectTransform;

@@ -9,6 +9,8 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 {
     public partial class OrderGuest : MonoBehaviour
     {
+        [HideInInspector]
+        public Vector2 rw;
         public GameObject popItem;
         public GameObject handItem;
         public Transform contant;

@@ -133,9 +133,9 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			// A scene change restarts orders with endOrder false, while returning to the scene
 			// uses true. Only the scene change also refreshes the chapter name and dispatches
 			// TipPointUpBuild.
-			orderGuest.ReStart(endOrder: false);
+			orderGuest.ReStart(_isShow: false);
 			GetCurrentShopOutPut();
-			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.TipPointUpBuild, arg1: true));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.TipPointUpBuild, data: true));
 			Class_chapter obj = Class_chapter.Data[TSingleBehaviour<GameDataManager>.Instance.GetDataPlayer.currentShop.ToString()];
 			chapterNameText.text = TSingleBehaviour<LanguageManager>.Instance.GetLanguageStr(obj.Name);
 		}
@@ -145,7 +145,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 		{
 			canClickBtn = true;
 			infoBox.InitData();
-			orderGuest.ReStart(endOrder: true);
+			orderGuest.ReStart(_isShow: true);
 			GetCurrentShopOutPut();
 		}
 
@@ -177,11 +177,11 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 					// gap of exactly 600 hides it.
 					if (Util.GetCurServerTime - shopInfoByID.ProfitInfo.takeProfitTime > GameDataManager.OutputPreTime)
 					{
-						IncomeBtn.GetComponent<IncomeBtn>().SetShowType(isShow: true);
+						IncomeBtn.GetComponent<IncomeBtn>().SetShowType(canGet: true);
 					}
 					else
 					{
-						IncomeBtn.GetComponent<IncomeBtn>().SetShowType(isShow: false);
+						IncomeBtn.GetComponent<IncomeBtn>().SetShowType(canGet: false);
 					}
 				}
 			}
@@ -310,7 +310,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 				}
 				if (objData != null)
 				{
-					EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, arg1: true));
+					EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, data: true));
 					// Types 12 and 13 both lock the buttons and open the same unlock panel. Other
 					// types do nothing on release.
 					if (objData.InteractionType == 12)
@@ -486,7 +486,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			if (!isFade && canClickBtn)
 			{
 				ClickInteractionObj();
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, arg1: true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, data: true));
 				FadeOut(delegate
 				{
 					// The listener is added before the transition closes. OnEnterDungeonMap then
@@ -503,7 +503,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 		{
 			// Waits for the length of the transition clip before the 2D scene is unloaded
 			// underneath it.
-			yield return new WaitForSeconds(TSingleBehaviour<ManagerChangeAnimation>.Instance.AnimLength(open: true));
+			yield return new WaitForSeconds(TSingleBehaviour<ManagerChangeAnimation>.Instance.AnimLength(isClose: true));
 			OpenDungeonMap(chapterId);
 			yield return 0;
 		}
@@ -518,7 +518,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			UIManager.Instance.ShowUI(PanelViewName.DungeonMapPanel, delegate(UIOpenResult result)
 			{
 				((DungeonMapPanel)result.BaseView).Init(chapterId);
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.EnterDungeonMap, arg1: true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.EnterDungeonMap, data: true));
 			}, false, -1);
 		}
 
@@ -552,7 +552,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			if (!isFade && canClickBtn)
 			{
 				ClickInteractionObj();
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, arg1: true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, data: true));
 				FadeOut(delegate
 				{
 					UIManager.Instance.ShowUI(PanelViewName.ShopIncome, delegate(UIOpenResult result)
@@ -569,7 +569,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			if (!isFade && canClickBtn)
 			{
 				ClickInteractionObj();
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, arg1: true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, data: true));
 				StartCoroutine(WaitToShowAll());
 			}
 		}
@@ -592,7 +592,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			if (!isFade && canClickBtn)
 			{
 				ClickInteractionObj();
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, arg1: true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, data: true));
 				UIManager.Instance.ShowUI(PanelViewName.ChangeSceneBox, delegate(UIOpenResult result)
 				{
 					((ChangeSceneBox)result.BaseView).Reset(TSingleBehaviour<GameDataManager>.Instance.GetDataPlayer.currentShop, false);
@@ -609,7 +609,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			if (!isFade && canClickBtn)
 			{
 				ClickInteractionObj();
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, arg1: true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, data: true));
 				FadeOut(delegate
 				{
 					UIManager.Instance.ShowUI(PanelViewName.Scene2DBuildPanel, delegate(UIOpenResult result)

@@ -5,6 +5,7 @@ using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.UpgradeScene;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
+using Assets.Scripts.Scene2D;
 using Assets.Scripts.Scene2DObjData;
 using Assets.Scripts.TipPoint;
 using UDCore.UD.Single;

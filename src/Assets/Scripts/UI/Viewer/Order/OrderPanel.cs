@@ -250,7 +250,7 @@ namespace Assets.Scripts.UI.Viewer.Order
 			int left_spare = leftTime % 3600;
 			// Hours are not wrapped: leftTime 3725 shows 1 : 02 : 05, and 90000 shows 25 : 00 :
 			// 00.
-			leftTimeTip.text = "<color=#4E9ADB>" + LanguageManager.Instance.GetLanguageStr("order_time") +":</color>  " + leftTime / 3600 + " :  "  + (left_spare / 60).LessTenAdd0() + " :  " +  (leftTime % 60).LessTenAdd0();
+			leftTimeTip.text = "<color=#4E9ADB>" + LanguageManager.Instance.GetLanguageStr("order_time") +":</color>  " + leftTime / 3600 + " :  "  + Utils.Util.LessTenAdd0(left_spare / 60) + " :  " +  Utils.Util.LessTenAdd0(leftTime % 60);
 		}
 
 		//-------------点击-------

@@ -4,6 +4,7 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Pay;
 using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.GameServer;
+using MessageRegister = Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameServer.Content.TakePiggyDiamond;
 using Assets.Scripts.GameServer.Content.TradeOrderCreate;
 using Assets.Scripts.GameServer.Interface;

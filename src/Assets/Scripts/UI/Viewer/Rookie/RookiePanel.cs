@@ -1,6 +1,7 @@
 using Assets.Plugins.Common;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.GuideInfoUpdate;
 using Assets.Scripts.UI.Enum;
 using Assets.Scripts.UI.Viewer.DungeonMap;

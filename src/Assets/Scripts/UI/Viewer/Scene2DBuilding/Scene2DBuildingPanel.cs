@@ -1,6 +1,7 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer;
+using MessageRegister = Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameServer.Content.UnlockSceneObj;
 using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.Scene2DObjData;

@@ -13,6 +13,7 @@ using UnityEngine.UI;
 namespace Assets.Scripts.UI.Viewer.Set {
 
     public class SetPanel: UI_Panel_Base {
+        public Material grayMaterial;
         //标题
         public Button settingTab;
         public Button noticTab;

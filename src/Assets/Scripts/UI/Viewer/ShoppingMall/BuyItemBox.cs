@@ -5,7 +5,6 @@ using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.UI.Component;
 using System.Collections.Generic;
-using TResouceLoader;
 using UnityEngine;
 using UnityEngine.UI;
 using UDCore.UD.Single;

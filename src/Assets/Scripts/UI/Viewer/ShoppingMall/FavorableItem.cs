@@ -6,7 +6,6 @@ using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.Scene2D;
 using Assets.Scripts.UI.Component;
 using Assets.Scripts.Utils;
-using TResouceLoader;
 using UnityEngine;
 using UnityEngine.UI;
 using UDCore.UD.Single;

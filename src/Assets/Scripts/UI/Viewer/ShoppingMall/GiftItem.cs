@@ -5,7 +5,6 @@ using Assets.Scripts.GameServer.Content.TradeOrderCreate;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.Scene2D;
 using Assets.Scripts.Utils;
-using TResouceLoader;
 using UnityEngine;
 using UnityEngine.UI;
 using UDCore.UD.Single;

@@ -151,7 +151,7 @@ namespace Assets.Scripts.UI.Viewer.ShoppingMall
                 ServerManager.Instance.SendMessage(new Message_C2S_MallBuyGoods(dataC2S));
             }
         }
-        void OnS2CBuyGoods(Interface.IData tmpdata)
+        void OnS2CBuyGoods(GameServer.Interface.IData tmpdata)
         {
             // Unregistered at once so the handler serves exactly one reply per purchase.
             ServerManager.Instance.UnRegisterCallBack(EnumMessageID.S2C_MallBuyGoods);

@@ -51,7 +51,7 @@ namespace Assets.Scripts.UI.Viewer.ShoppingMall
         /// The selected tab is drawn wider (345 vs 270) with white text. Colours are 0–255 values
         /// divided by 255.
         /// </summary>
-        public void SetState(Sprite iconSpr, Sprite btnSpr, bool isSel)
+        public void SetState(Sprite iconSpr, Sprite btnSpr, bool isSel = false)
         {
             if (!isSel)
             {

@@ -9,7 +9,7 @@ using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.Network;
 using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.Event;
-using static Assets.Scripts.GameServer.Content;
+using GameLevelCustomerUnlock = Assets.Scripts.GameServer.Content.GameLevelCustomerUnlock;
 using Assets.Scripts.GameServer.MessageRegister;
 namespace Assets.Scripts.UI.Viewer.SpecialGuest
 {

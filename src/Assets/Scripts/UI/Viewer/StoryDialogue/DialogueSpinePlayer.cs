@@ -13,6 +13,7 @@ namespace Assets.Scripts.UI.Viewer.StoryDialogue
     /// </summary>
     public partial class DialogueSpinePlayer : MonoBehaviour
     {
+        private Material mMaterial;
         private Spine.Unity.SkeletonGraphic graphic;
         private string mLastAnimation;
         private List<string> mAnimations = new List<string>();

@@ -2,6 +2,7 @@ using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer;
+using MessageRegister = Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.GameServer.Content.KitchenToolCutRibbon;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.UI.Component;
