@@ -1,4 +1,4 @@
-using Assets.Scripts;
+using KitchensPanelClient = Assets.Scripts.KitchensPanelClient;
 using Assets.Scripts.kitchensPanelNew.Interface;
 using System;
 using UDCore.UD.Single;

@@ -170,7 +170,7 @@ namespace Assets.Scripts.KitchensLevelWindow
                     return;
                 }
                 // The purchase is always for one unit; BuyItem runs once the cost panel confirms.
-                UIManager.Instance.ShowCostCoinPanel(itemData.Value, itemData.ValueType, 1, int.Parse(itemData.ID), BuyItem);
+                UIManager.Instance.ShowCostCoinPanel(itemData.Value, itemData.ValueType, 1, int.Parse(itemData.ID), BuyItem, null);
 
                 return;
             }

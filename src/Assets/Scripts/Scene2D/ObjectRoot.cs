@@ -152,7 +152,7 @@ namespace Assets.Scripts.Scene2D
             {
                 // Only ObjType 1 entries are placed, and keys missing from the table are skipped.
                 // Without a skin, the building's tid is spawned rather than the key.
-                if (Class_scene_objs.Data.ContainsKey(kv.Key)&& Class_scene_objs.Data[kv.Key].ObjType == 1)
+                if (Class_scene_objs_1.Data.ContainsKey(kv.Key)&& Class_scene_objs_1.Data[kv.Key].ObjType == 1)
                 {
                     if (kv.Value.skinId==0)
                     {
@@ -195,16 +195,16 @@ namespace Assets.Scripts.Scene2D
 		}
 
         /// <summary>
-        /// Returns null for ids missing from Class_scene_objs. The pooled object is copied under
+        /// Returns null for ids missing from Class_scene_objs_1. The pooled object is copied under
         /// this root rather than used directly. The prefab must carry an ObjGroup.
         /// </summary>
         public GameObject AddPrefabToObjectRoot(int _id,bool isRigist=true)
         {
-            if (!Class_scene_objs.Data.ContainsKey(_id))
+            if (!Class_scene_objs_1.Data.ContainsKey(_id))
             {
                 return null;
             }
-            string tmpAbName = Class_scene_objs.Data[_id].SceneObjID;
+            string tmpAbName = Class_scene_objs_1.Data[_id].SceneObjID;
             GameObject gObj = TSingleBehaviour<PoolManager>.Instance.Spawn(tmpAbName, poolGroupName, typeof(GameObject)) as GameObject;
             if (gObj == null) {
                 Debug.LogError("null----id:" + _id);
@@ -227,11 +227,11 @@ namespace Assets.Scripts.Scene2D
         /// </summary>
         IEnumerator StartServingPrefabToObjectRoot(int _id) {
             #region 找镜头
-            if (!Class_scene_objs.Data.ContainsKey(_id))
+            if (!Class_scene_objs_1.Data.ContainsKey(_id))
             {
                 Debug.LogError("表里没有此id:" + _id);
             }
-            string tmpAbName = Class_scene_objs.Data[_id].SceneObjID;
+            string tmpAbName = Class_scene_objs_1.Data[_id].SceneObjID;
             GameObject tmpGObj = TSingleBehaviour<PoolManager>.Instance.Spawn(tmpAbName, poolGroupName, typeof(GameObject)) as GameObject;
             if (tmpGObj == null)
             {
@@ -279,7 +279,7 @@ namespace Assets.Scripts.Scene2D
             #region 是否需要换皮处理
             // When SkinGroup is nonzero, both panels are closed and the skin prompt opens.
             // Otherwise the shop panel fades back in and the upgrade events fire.
-            if (Class_scene_objs.Data[_id].SkinGroup != 0)
+            if (Class_scene_objs_1.Data[_id].SkinGroup != 0)
             {
                 UIManager.Instance.DelUIDontCheck(PanelViewName.Scene2DBuildPanel);
                 UIManager.Instance.DelUIDontCheck(PanelViewName.ShopInterFace);
@@ -305,7 +305,7 @@ namespace Assets.Scripts.Scene2D
         }
         public void TryMoveCameraToObjByID(int _id)
         {
-            string tmpAbName = Class_scene_objs.Data[_id].SceneObjID;
+            string tmpAbName = Class_scene_objs_1.Data[_id].SceneObjID;
             Debug.Log(tmpAbName);
             Transform tmpT = this.transform.Find(tmpAbName);
             // Nothing happens when no child has that name, no camera exists, or no SetLayer is
@@ -334,7 +334,7 @@ namespace Assets.Scripts.Scene2D
                 }
             }
            
-            string tmpAbName = Class_scene_objs.Data[_id].SceneObjID;
+            string tmpAbName = Class_scene_objs_1.Data[_id].SceneObjID;
             Transform tmpT = this.transform.Find(tmpAbName);
             if (tmpT != null )
             {

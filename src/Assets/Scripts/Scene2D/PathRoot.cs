@@ -166,7 +166,7 @@ namespace Assets.Scripts.Scene2D
                 // Objects in a skin group use the group number, so every skin of a group shares
                 // event ids. For example, group 7 with an object named "seat" gives "7_seat".
                 // Otherwise the ObjGroup name is used.
-                int tmpSt = Class_scene_objs.Data[tmpSOB.objGroup.id].SkinGroup;
+                int tmpSt = Class_scene_objs_1.Data[tmpSOB.objGroup.id].SkinGroup;
                 string tmpId = "";
                 if (tmpSt == 0)
                 {

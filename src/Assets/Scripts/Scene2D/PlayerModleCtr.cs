@@ -96,7 +96,7 @@ namespace Assets.Scripts.Scene2D
         {
             if (mountPoint != null)
             {
-                mountPoint.ClearChild();
+                UtilS2D.ClearChild(mountPoint);
             }
         }
 

@@ -115,6 +115,8 @@ namespace Assets.Scripts.kitchensPanel
 		public ItemIconImage CandyImage;
 		public Button ClearScreenButton;
 		public Button CandyButton;
+		// Gray look of a prop button the level locks.
+		public Material GrayMaterial;
 		public Class_task mTaskData;
 		public Image midBg;
 		private bool isShowSpecialModule = false;

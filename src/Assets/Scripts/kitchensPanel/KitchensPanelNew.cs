@@ -1,5 +1,4 @@
 using Assets.Scripts.Event;
-using Assets.Scripts.FixGameGuide;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.FrameWork.Managers.Pool;
@@ -10,12 +9,9 @@ using Assets.Scripts.GameServer.Content.KitchenToolCutRibbon;
 using Assets.Scripts.GameServer.Content.QuitLevel;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;
-using Assets.Scripts.GameServer.Network.Proto;
 using Assets.Scripts.GameServer.Network.UserData;
-using Assets.Scripts.LorroVo.Network;
 using Assets.Scripts.KitchensLevelWindow;
 using Assets.Scripts.kitchensPanel;
-using Assets.Scripts.kitchensPanel.KitchensClientSkill;
 using Assets.Scripts.kitchensPanelNew;
 using Assets.Scripts.kitchensPanelNew.LorroVo;
 using Assets.Scripts.kitchensPanelNew.Interface;
@@ -23,9 +19,7 @@ using Assets.Scripts.KitchensSkill.Client;
 using Assets.Scripts.LuaFw;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Enum;
-using Assets.Scripts.UI.Game;
 using Assets.Scripts.UI.KitchensSettle;
-using Assets.Scripts.UI.Popup;
 using Assets.Scripts.Utils;
 using DG.Tweening;
 using LuaFramework;
@@ -360,7 +354,7 @@ namespace Assets.Scripts.kitchensPanel
 			// its own after 1.5 s.
 			if (taskData.LevelGoalShow == 1)
 			{
-				UIManager.Instance.ShowUI(PanelViewName.KitchensEnterPanel, (result) => { ((result.BaseView as KitchensEnterPanel).InitPanel(StartThisSituation)); }, true);
+				UIManager.Instance.ShowUI(PanelViewName.KitchensEnterPanel, (result) => { (result.BaseView as KitchensEnterPanel).InitPanel(StartThisSituation); }, true);
 			}
 			else
 			{
@@ -409,7 +403,7 @@ namespace Assets.Scripts.kitchensPanel
 
 			// Challenge levels are not started here. OnModeSpine with a non-zero value calls
 			// InitKitchensShow later.
-			if (GameLevelManagerNew.Instance.ChallengeType == EnumKitChensChallengeType.Nomal)
+			if (GameLevelManagerNew.Instance.ChallengeType == EnumKitChensChallengeType.Common)
 			{
 				InitKitchensShow();
 			}

@@ -19,7 +19,7 @@ namespace Assets.Scripts.kitchensPanel
 			// The id must exist in Class_material.Data, or the lookup throws.
 			string resourceName = Class_material.Data[id].ResourceName;
 			// The sprite is loaded under the resource name with the "_e" suffix.
-			MaterialTex.sprite = TSingleBehaviour<PoolManager>.Instance.Spawn(resourceName + "_e", PanelViewName.KitchensMainUI, typeof(Sprite), autoActive: false) as Sprite;
+			MaterialTex.sprite = TSingleBehaviour<PoolManager>.Instance.Spawn(resourceName + "_e", PanelViewName.KitchensMainUI, typeof(Sprite), isInstantiate: false) as Sprite;
 			MaterialTex.SetNativeSize();
 		}
 	}

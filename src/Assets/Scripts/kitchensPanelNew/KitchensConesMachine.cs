@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.kitchensPanel;
 using UnityEngine;
 using UnityEngine.UI;

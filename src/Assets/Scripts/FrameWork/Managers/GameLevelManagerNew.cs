@@ -1210,7 +1210,7 @@ namespace Assets.Scripts.FrameWork.Managers
         /// <param name="type">Type.</param>
         /// <param name="pos">Position.</param>
         /// <param name="startData">Start data.</param>
-        public void DirectPlayGameLevel(int _levelid, int chapterId, int type, int pos, DataGamelevelStart startData)
+        public void DirectPlayGameLevel(int _levelid, int chapterId, int type, int pos, DataGamelevelStart startData = null)
         {
             FoodOrderManager.Instance.InitFoodList(_levelid.ToString());
             // Unlike ResetPlayGame, this opens no level window and builds the customers at once.

@@ -5,7 +5,6 @@ using Assets.Scripts.KitchensPanelClient;
 using Assets.Scripts.UI;
 using DG.Tweening;
 using KitchensDefine;
-using KitchensDefine.ClientOrder;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

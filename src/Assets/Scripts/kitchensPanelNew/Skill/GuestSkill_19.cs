@@ -2,7 +2,6 @@ using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using UDCore.UD.Single;
 using UnityEngine;
-using Assets.Scripts.KitchensPanelClient.Item.ClientFood;
 
 namespace Assets.Scripts.kitchensPanelNew.Skill
 {

@@ -34,7 +34,7 @@ namespace Assets.Scripts.kitchensPanelNew.Skill
                     var sv = SatisfactionValue[0];
                     if (sp >= sv[0] && sp <= sv[1])
                     {
-                        FmodManager.Instance.PlayAudio(AudioEventType.bankname_ui, AudioEventType.fx_theme_foodfinish, null);
+                        FmodManager.Instance.PlayAudio(AudioEventType.bankname_ui, AudioEventType.fx_theme_foodfinish);
                         if (!mClientItem.IsDestroying)
                         {
                             if (mClientViewItem.GraphicTarget != null)

@@ -15,7 +15,7 @@ namespace Assets.Scripts.kitchensPanelNew.Skill
         /// completeAction is passed in for the skill to signal completion. What datas contains
         /// depends on trackevent.
         /// </summary>
-        void Execute(EnumTrackEvent trackevent, Action completeAction, params object[] datas);
+        void Execute(EnumTrackEvent trackevent, Action completeAction = null, params object[] datas);
 
         string SkillID { get; }
 

@@ -81,7 +81,7 @@ namespace Assets.Scripts.kitchensPanelNew.Waffle
             this.mPlaceMaterialID = new List<string>(tool.PlaceMaterialID.Split(';'));
             this.mOutputMaterialIDArr = tool.OutputMaterialID.Split(';');
             this.mCreateTime = tool.MakingTime;
-            bool isPosition = tool.IsPosition;
+            bool isPosition = tool.IsPosition == 1;
             if (this.MachineImg != null)
             {
                 string resName = tool.ResourceName;
