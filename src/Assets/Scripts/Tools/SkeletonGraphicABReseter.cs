@@ -1,9 +1,7 @@
 using Assets.Scripts.FrameWork.Managers;
-using Assets.Scripts.GameLogic.Manager;
 using UDCore.UD.Unity;
 using Spine.Unity;
 using UnityEngine;
-using Assets.Scripts.GameLogic;
 
 namespace Assets.Scripts.Tools
 {

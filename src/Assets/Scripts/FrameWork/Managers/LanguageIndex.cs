@@ -1,5 +1,3 @@
-using Assets.Scripts.FrameWork.Managers.StaticData;
-using LuaInterface;
 
 namespace Assets.Scripts.FrameWork.Managers
 {

@@ -12,17 +12,12 @@ using UnityEngine.UI;
 namespace Assets.Scripts.FrameWork.Managers
 {
     using Assets.Scripts.Event;
-    using Assets.Scripts.Event.Model;
-    using Assets.Scripts.FrameWork.Enum;
     using Assets.Scripts.FrameWork.Managers.Audio;
     using Assets.Scripts.FrameWork.Managers.UserData;
-    using Assets.Scripts.FrameWork.Tools;
     using Assets.Scripts.GameServer;
     using Assets.Scripts.GameSetting;
     using Assets.Scripts.GameStart;
     using Assets.Scripts.LoadPage;
-    using Assets.Scripts.LogChange;
-    using Assets.Scripts.Manager;
     using Assets.Scripts.Scene2D;
     using Assets.Scripts.TipPoint;
     using Assets.Scripts.UI;

@@ -4,6 +4,7 @@ using UnityEngine;
 using UDCore.UD;
 using Assets.Scripts.GameServer.Network.UserData;
 using UDCore;
+using UD = UDCore.UD;
 
 
 namespace Assets.Scripts.FrameWork.Managers.UserData

@@ -3,6 +3,7 @@ using System;
 using UDCore.UD;
 using Assets.Scripts.GameServer.Network.UserData;
 using UDCore;
+using UD = UDCore.UD;
 
 namespace Assets.Scripts.FrameWork.Managers.UserData
 {

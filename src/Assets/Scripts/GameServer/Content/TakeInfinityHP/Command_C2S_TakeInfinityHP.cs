@@ -3,7 +3,6 @@ using LorroVo.Network;
 using LorroVo.Network.Proto;
 using UDCore;
 using UDCore.UD.Single;
-using global::data;
 using UnityEngine;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;

@@ -4,7 +4,6 @@ using LorroVo.Network.Proto;
 using UDCore;
 using UDCore.UD.Single;
 using UnityEngine;
-using global::data;
 using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.MessageRegister;

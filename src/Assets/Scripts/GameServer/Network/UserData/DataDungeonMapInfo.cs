@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using LorroVo.Network.Proto;
+using LogType = LorroVo.Network.Proto.LogType;
 using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.GameServer.Network;
 using Assets.Scripts.FrameWork.Managers;

@@ -5,6 +5,7 @@ using Assets.Scripts.GameServer.Content.GameInit;
 using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using Assets.Scripts.UI.Component;
 using LorroVo.Network.Proto;
+using LogType = LorroVo.Network.Proto.LogType;
 using UDCore.UD.Unity;
 using UnityEngine;
 

@@ -7,6 +7,7 @@ using Assets.Scripts.GameServer.Network.UserData.Interfaces;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Component;
 using LorroVo.Network.Proto;
+using LogType = LorroVo.Network.Proto.LogType;
 using UDCore.UD.Unity;
 using UnityEngine;
 
