@@ -984,32 +984,32 @@ namespace UnityEngine
             m_ClassName = className;
         }
 
-        private void Logged(string methodName)
+        // There is no Java here: a call is logged and gives the type's default, except that a Java
+        // object asked for is a stand-in of its own, so that calls on it log in turn.
+        private T Logged<T>(string methodName)
         {
             Debug.Log("AndroidJavaObject " + m_ClassName + "." + methodName);
+            return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(m_ClassName + "." + methodName) : default(T);
         }
 
         public void Call(string methodName, params object[] args)
         {
-            Logged(methodName);
+            Logged<object>(methodName);
         }
 
         public T Call<T>(string methodName, params object[] args)
         {
-            Logged(methodName);
-            return default(T);
+            return Logged<T>(methodName);
         }
 
         public T CallStatic<T>(string methodName, params object[] args)
         {
-            Logged(methodName);
-            return default(T);
+            return Logged<T>(methodName);
         }
 
         public T GetStatic<T>(string fieldName)
         {
-            Logged(fieldName);
-            return default(T);
+            return Logged<T>(fieldName);
         }
     }
 

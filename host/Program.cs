@@ -1,0 +1,58 @@
+// The host: Unity's part of starting the game. It builds the start scene in code (the objects the
+// start scene holds), hands it to the stand-in engine and then reads typed lines until "quit":
+//   click <path>, type <path> <text>, show [path], wait <seconds>, frames <n>, quit
+using System;
+using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.GameStart;
+using Assets.Scripts.TipPoint;
+using Assets.Scripts.UI;
+using Assets.Scripts.UI.Enum;
+using UnityEngine;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        BuildStartScene();
+        StandInPlayer.Run(Console.In, Console.Out);
+    }
+
+    // The start scene: UIManager with its camera and one canvas per layer, GameMaster, the entry,
+    // the network mask and the tip points. Every object is made inactive first and woken once all
+    // are there, as a scene load does.
+    public static void BuildStartScene()
+    {
+        StandInPlayer.BeginScene("main_video");
+        GameObject ui = new GameObject("UIManager");
+        ui.SetActive(false);
+        GameObject camera = new GameObject("Camera");
+        camera.AddComponent<Camera>();
+        camera.transform.SetParent(ui.transform, false);
+        foreach (EnumUILayer layer in Enum.GetValues(typeof(EnumUILayer)))
+        {
+            GameObject canvas = new GameObject("Canvas_" + layer);
+            canvas.AddComponent<Canvas>();
+            canvas.transform.SetParent(ui.transform, false);
+        }
+        ui.AddComponent<UIManager>();
+        GameObject master = Inactive("GameMaster");
+        master.AddComponent<GameMaster>();
+        GameObject entry = Inactive("ManagerGameEntry");
+        entry.AddComponent<ManagerGameEntry>();
+        GameObject mask = Inactive("OverAllMaskMgr");
+        mask.AddComponent<OverAllMaskMgr>();
+        GameObject tips = Inactive("TipPointManager");
+        tips.AddComponent<TipPointManager>();
+        foreach (GameObject go in new[] { ui, master, entry, mask, tips })
+        {
+            go.SetActive(true);
+        }
+    }
+
+    private static GameObject Inactive(string name)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+}
