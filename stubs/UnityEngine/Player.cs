@@ -61,12 +61,16 @@ namespace UnityEngine
             RunFrames(Math.Max(1, (int)Math.Ceiling(seconds / FrameStep - 1e-4)));
         }
 
-        // Runs frames until the condition holds or the time runs out; says whether it held.
+        // Runs frames until the condition holds or the time runs out; says whether it held. These
+        // frames keep to the clock, as Unity's do, so that what comes from outside (a server's reply)
+        // has the time to arrive.
         public static bool RunUntil(Func<bool> condition, float maxSeconds)
         {
             int frames = (int)Math.Ceiling(maxSeconds / FrameStep);
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
             for (int i = 0; i < frames && !condition(); i++)
             {
+                System.Threading.Thread.Sleep(Math.Max(0, (int)(i * FrameStep * 1000) - (int)clock.ElapsedMilliseconds));
                 RunFrames(1);
             }
             return condition();

@@ -59,7 +59,7 @@ namespace LorroVo.Network
 
         private static void OnChannelFailure(object sender, ErrorEventArgs e)
         {
-            SocketException socketError = e.Exception as SocketException;
+            SocketException socketError = (e.Exception as SocketException) ?? (e.Exception.InnerException as SocketException);
             int code = socketError != null ? socketError.ErrorCode : -1;
             EventMgr.Instance.DispatchEvent(new CoreEvent<NetworkFailureException>(EnumEventType.NetworkFailure, new NetworkFailureException("tipsbox_networkerror", code)));
         }
@@ -219,6 +219,7 @@ namespace LorroVo.Network
             UnityEngine.Object.DontDestroyOnLoad(mPump);
             mPump.AddComponent<Pump>().Channel = this;
             mSession = new AsyncTcpSession();
+            mSession.Proxy = new Connector();
             mSession.Connected += (s, e) => mReceived.Enqueue(SendUnsent);
             mSession.DataReceived += (s, e) => mReader.Add(e.Data, e.Offset, e.Length, (seq, name, payload) => mReceived.Enqueue(() => OnFrame(seq, name, payload)));
             mSession.Error += (s, e) => mReceived.Enqueue(() => Fail(e));
@@ -258,7 +259,7 @@ namespace LorroVo.Network
             int seq = ++mSeq;
             mCalls[seq] = new KeyValuePair<Type, RpcCallback>(msg.GetType(), callback);
             byte[] frame = GameChannelFrame.Encode(seq, msg);
-            if (mSession.IsConnected)
+            if (mSession.IsConnected && mUnsent.Count == 0)
             {
                 mSession.Send(frame, 0, frame.Length);
             }
@@ -324,6 +325,21 @@ namespace LorroVo.Network
             {
                 Debug.LogError(e.ToString());
                 EventMgr.Instance.DispatchEvent(new CoreEvent<Exception>(EnumEventType.RpcCallbackException, e));
+            }
+        }
+
+        /// <summary>
+        /// Connects the session's socket. SuperSocket's own connect drops a connect that completes at
+        /// once (it ignores Socket.ConnectAsync's result), and the session then never connects.
+        /// </summary>
+        private class Connector : IProxyConnector
+        {
+            public event EventHandler<ProxyEventArgs> Completed;
+
+            public void Connect(EndPoint remoteEndPoint)
+            {
+                Socket socket = new Socket(SocketType.Stream, ProtocolType.Tcp);
+                socket.ConnectAsync(remoteEndPoint).ContinueWith(t => Completed?.Invoke(this, t.IsFaulted ? new ProxyEventArgs(t.Exception.GetBaseException()) : new ProxyEventArgs(socket)));
             }
         }
 

@@ -156,8 +156,8 @@ namespace Assets.Scripts.Utils
 			sb.Append("/");
 			sb.Append(path);
 
-			//判断文件是否存在，不存在则不需要加载
-			if (new FileInfo(sb.ToString()).Exists == false)
+			//判断文件是否存在，不存在则不需要加载 (a bundle on the stand-in engine is a folder)
+			if (new FileInfo(sb.ToString()).Exists == false && !Directory.Exists(sb.ToString()))
 			{
 				return Util.GetStreamAssetsSyn(path);
 			}
