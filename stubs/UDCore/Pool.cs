@@ -49,11 +49,11 @@ namespace UDCore.UD.Unity.Load.Pool
             return mSources.ContainsKey(path);
         }
 
-        // Forgets the group; what no other group holds is unloaded.
+        // Forgets the group (none when null); what no other group holds is unloaded.
         public void DeleteGroup(string group)
         {
             HashSet<string> paths;
-            if (!mGroups.TryGetValue(group, out paths))
+            if (group == null || !mGroups.TryGetValue(group, out paths))
             {
                 return;
             }

@@ -2,8 +2,10 @@
 // is a folder named like the bundle, one file an asset), TextAsset, and the placeholder prefabs and
 // scenes that stand for the missing art and layout. A placeholder is a text file, one line per
 // object: its path under the root (empty for the root), ':', the component types on it; a Button
-// line may end '-> Component.Method', a handler that the prefab wired. '#' starts a comment.
+// line may end '-> Component.Method', a handler that the prefab wired. '#' starts a comment. An object
+// named '<field>[i]' is item i of that list or array field of its parent's component.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -245,6 +247,14 @@ namespace UnityEngine
             return all.ToArray();
         }
 
+        public static void UnloadAllAssetBundles(bool unloadAllObjects)
+        {
+            foreach (AssetBundle bundle in s_Loaded.ToArray())
+            {
+                bundle.Unload(unloadAllObjects);
+            }
+        }
+
         public void Unload(bool unloadAllLoadedObjects)
         {
             s_Loaded.Remove(this);
@@ -456,7 +466,7 @@ namespace UnityEngine
         }
 
         // A null serialized field of a component or GameObject type gets a blank child named after
-        // the field, holding that component.
+        // the field, holding that component; not one hidden from the Inspector, which no prefab wires.
         internal static void FillFields(Component c, int depth)
         {
             if (depth > 3 || c.GetType().Assembly == typeof(Engine).Assembly)
@@ -466,6 +476,15 @@ namespace UnityEngine
             foreach (FieldInfo f in Engine.SerializedFields(c.GetType()))
             {
                 Type t = f.FieldType;
+                if (f.IsDefined(typeof(HideInInspector), true))
+                {
+                    continue;
+                }
+                if (t.IsArray || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                {
+                    FillList(c, f, t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0], depth);
+                    continue;
+                }
                 bool isObject = t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
                 if (!isObject || f.GetValue(c) as Object != null)
                 {
@@ -488,6 +507,31 @@ namespace UnityEngine
                 {
                     FillFields(value, depth + 1);
                 }
+            }
+        }
+
+        // An empty list or array field of a component or GameObject type takes the children named
+        // '<field>[0]', '<field>[1]'... that the placeholder's lines made, in that order.
+        private static void FillList(Component c, FieldInfo f, Type item, int depth)
+        {
+            IList list = f.GetValue(c) as IList;
+            bool isObject = item == typeof(GameObject) || (typeof(Component).IsAssignableFrom(item) && !item.IsAbstract);
+            ArrayList items = new ArrayList();
+            Transform child;
+            while (isObject && (list == null || list.Count == 0) && (child = c.transform.FindExisting(f.Name + "[" + items.Count + "]")) != null)
+            {
+                if (item == typeof(GameObject))
+                {
+                    items.Add(child.gameObject);
+                    continue;
+                }
+                Component value = child.gameObject.GetComponent(item) ?? Engine.AddComponent(child.gameObject, item, false);
+                FillFields(value, depth + 1);
+                items.Add(value);
+            }
+            if (items.Count > 0)
+            {
+                f.SetValue(c, f.FieldType.IsArray ? items.ToArray(item) : Activator.CreateInstance(f.FieldType, new object[] { items.ToArray(item) }));
             }
         }
 

@@ -36,6 +36,7 @@ namespace UnityEngine
         public static void Reset()
         {
             Engine.Reset();
+            AssetBundle.UnloadAllAssetBundles(true);
             Application.s_QuitRequested = false;
             PlayerPrefs.Reload();
         }

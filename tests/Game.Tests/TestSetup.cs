@@ -1,6 +1,12 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
+using Assets.Scripts.Event;
+using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.UI;
+using Assets.Scripts.UI.Enum;
+using UnityEngine;
+using Xunit;
 
 namespace Game.Tests
 {
@@ -17,6 +23,67 @@ namespace Game.Tests
             if (Environment.GetEnvironmentVariable("GAME_BASE_URL") == null)
             {
                 Environment.SetEnvironmentVariable("GAME_BASE_URL", "http://127.0.0.1:1/");
+            }
+        }
+
+        // A fresh scene with the start scene's UIManager (its camera and one canvas per layer, as the
+        // host builds it) and GameMaster, and PoolManager's resource table read: Data/persistent, copied
+        // into the persistent folder, stands for the downloaded bundles (the table and the placeholder
+        // prefabs it names).
+        internal static UIManager StartUI()
+        {
+            StandInPlayer.BeginScene("test");
+            Time.timeScale = 1f;
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "Data", "persistent"), Application.persistentDataPath);
+            GameObject ui = new GameObject("UIManager");
+            ui.SetActive(false);
+            new GameObject("Camera").AddComponent<Camera>().transform.SetParent(ui.transform, false);
+            foreach (EnumUILayer layer in Enum.GetValues(typeof(EnumUILayer)))
+            {
+                new GameObject("Canvas_" + layer).AddComponent<Canvas>().transform.SetParent(ui.transform, false);
+            }
+            UIManager manager = ui.AddComponent<UIManager>();
+            ui.SetActive(true);
+            new GameObject("GameMaster").AddComponent<GameMaster>();
+
+            bool ready = false;
+            EventMgr.CoreEventDelegate<bool> onReady = e => ready = e.Data;
+            EventMgr.Instance.AddEventListener(EnumEventType.LoadManager_LoadReady, onReady);
+            PoolManager.Instance.Init();
+            StandInPlayer.RunUntil(() => ready, 1f);
+            EventMgr.Instance.RemoveEventListener(EnumEventType.LoadManager_LoadReady, onReady);
+            Assert.True(ready);
+            return manager;
+        }
+
+        // Takes out of the persistent folder what StartUI put there (tests that bring their own
+        // resource table expect none).
+        internal static void RemovePersistentData()
+        {
+            string from = Path.Combine(AppContext.BaseDirectory, "Data", "persistent");
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                File.Delete(Path.Combine(Application.persistentDataPath, Path.GetRelativePath(from, file)));
+            }
+            string[] folders = Directory.GetDirectories(from, "*", SearchOption.AllDirectories);
+            Array.Sort(folders, (a, b) => b.Length - a.Length);
+            foreach (string folder in folders)
+            {
+                string target = Path.Combine(Application.persistentDataPath, Path.GetRelativePath(from, folder));
+                if (Directory.Exists(target) && Directory.GetFileSystemEntries(target).Length == 0)
+                {
+                    Directory.Delete(target);
+                }
+            }
+        }
+
+        private static void CopyFolder(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, Path.GetRelativePath(from, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
             }
         }
     }

@@ -1959,6 +1959,7 @@ namespace Assets.Scripts.kitchensPanel
 				EventMgr.Instance.RemoveEventListener<int>(EnumEventType.Kitchens_UseGoods, OnKitChensUseGoods);
 				EventMgr.Instance.RemoveEventListener<int>(EnumEventType.Kitchens_ModeSpine, OnModeSpine);
 				EventMgr.Instance.RemoveEventListener<Vector3>(EnumEventType.ET_PlayerClickEffect, OnPlayerEffectClick);
+				EventMgr.Instance.RemoveEventListener<int>(EnumEventType.LoadLevelFouceTime, OnKitchenFouceTime);
 
 				GameLevelManagerNew.Instance.UsePropCarryGame -= UseEndProp;
 
