@@ -247,7 +247,7 @@ namespace UnityEngine
             return all.ToArray();
         }
 
-        public static void UnloadAllAssetBundles(bool unloadAllObjects)
+        internal static void UnloadAllAssetBundles(bool unloadAllObjects)
         {
             foreach (AssetBundle bundle in s_Loaded.ToArray())
             {
