@@ -19,7 +19,8 @@ public static class Program
 
     // The start scene: UIManager with its camera and one canvas per layer, GameMaster, the entry,
     // the network mask and the tip points. Every object is made inactive first and woken once all
-    // are there, as a scene load does.
+    // are there, as a scene load does. The mask and the tip points sit under UIManager, which
+    // outlives the start scene (the blank scene replaces it after the intro).
     public static void BuildStartScene()
     {
         StandInPlayer.BeginScene("main_video");
@@ -39,11 +40,13 @@ public static class Program
         master.AddComponent<GameMaster>();
         GameObject entry = Inactive("ManagerGameEntry");
         entry.AddComponent<ManagerGameEntry>();
-        GameObject mask = Inactive("OverAllMaskMgr");
+        GameObject mask = new GameObject("OverAllMaskMgr");
+        mask.transform.SetParent(ui.transform, false);
         mask.AddComponent<OverAllMaskMgr>();
-        GameObject tips = Inactive("TipPointManager");
+        GameObject tips = new GameObject("TipPointManager");
+        tips.transform.SetParent(ui.transform, false);
         tips.AddComponent<TipPointManager>();
-        foreach (GameObject go in new[] { ui, master, entry, mask, tips })
+        foreach (GameObject go in new[] { ui, master, entry })
         {
             go.SetActive(true);
         }

@@ -2,8 +2,10 @@
 // is a folder named like the bundle, one file an asset), TextAsset, and the placeholder prefabs and
 // scenes that stand for the missing art and layout. A placeholder is a text file, one line per
 // object: its path under the root (empty for the root), ':', the component types on it; a Button
-// line may end '-> Component.Method', a handler that the prefab wired. '#' starts a comment. An object
-// named '<field>[i]' is item i of that list or array field of its parent's component.
+// line may end '-> Component.Method', a handler that the prefab wired; 'field=path' among the types
+// points that field at another object of the prefab ('.' the root). '#' starts a comment. An object
+// named '<field>[i]' is item i of that list or array field of its parent's component. A field of a
+// project component type that an object above holds points at it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -418,6 +420,7 @@ namespace UnityEngine
         {
             List<KeyValuePair<GameObject, string>> handlers = new List<KeyValuePair<GameObject, string>>();
             List<Component> made = new List<Component>();
+            List<Tuple<GameObject, string>> references = new List<Tuple<GameObject, string>>();
             foreach (string raw in File.ReadAllLines(file))
             {
                 string line = raw.Trim();
@@ -441,6 +444,11 @@ namespace UnityEngine
                 }
                 foreach (string typeName in rest.Split(new[] { ',', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
+                    if (typeName.Contains("="))
+                    {
+                        references.Add(Tuple.Create(go, typeName));
+                        continue;
+                    }
                     Type type = FindType(typeName);
                     if (type == null)
                     {
@@ -453,6 +461,21 @@ namespace UnityEngine
                         c = Engine.AddComponent(go, type, false);
                     }
                     made.Add(c);
+                }
+            }
+            // 'field=path' on a line points that field of the line's components at the object at
+            // that path ('.' the root), or at its component of the field's type.
+            foreach (Tuple<GameObject, string> reference in references)
+            {
+                string[] parts = reference.Item2.Split(new[] { '=' }, 2);
+                GameObject target = parts[1].Trim('/') == "" || parts[1] == "." ? root : root.transform.Find(parts[1].Trim('/')).gameObject;
+                foreach (Component c in made.Where(m => m.gameObject == reference.Item1))
+                {
+                    FieldInfo f = Engine.SerializedFields(c.GetType()).FirstOrDefault(x => x.Name == parts[0]);
+                    if (f != null)
+                    {
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
+                    }
                 }
             }
             foreach (Component c in made.ToArray())
@@ -488,6 +511,18 @@ namespace UnityEngine
                 bool isObject = t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
                 if (!isObject || f.GetValue(c) as Object != null)
                 {
+                    continue;
+                }
+                // A field of a project component type that an object above holds points at it, as
+                // a prefab's part points at the panel it belongs to.
+                Component above = null;
+                for (Transform p = c.transform.parent; p != null && above == null && t != typeof(GameObject) && t.Assembly != typeof(Engine).Assembly; p = p.parent)
+                {
+                    above = p.gameObject.GetComponent(t);
+                }
+                if (above != null)
+                {
+                    f.SetValue(c, above);
                     continue;
                 }
                 Transform child = c.transform.FindExisting(f.Name) ?? Engine.NewPlaceholder(f.Name, c.transform);

@@ -984,11 +984,20 @@ namespace UnityEngine
             m_ClassName = className;
         }
 
+        // Android's device id (Settings.Secure.getString of ANDROID_ID) is one made for this run;
+        // the game keeps the first one it reads.
+        private static readonly string s_AndroidId = Guid.NewGuid().ToString("N").Substring(0, 16);
+
         // There is no Java here: a call is logged and gives the type's default, except that a Java
-        // object asked for is a stand-in of its own, so that calls on it log in turn.
+        // object asked for is a stand-in of its own and the device id is the one above, so that
+        // calls on them go on.
         private T Logged<T>(string methodName)
         {
             Debug.Log("AndroidJavaObject " + m_ClassName + "." + methodName);
+            if (m_ClassName == "android.provider.Settings$Secure" && methodName == "getString" && typeof(T) == typeof(string))
+            {
+                return (T)(object)s_AndroidId;
+            }
             return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(m_ClassName + "." + methodName) : default(T);
         }
 

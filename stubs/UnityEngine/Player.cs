@@ -3,7 +3,7 @@
 //   click <path>          click the Button, wired handler or IPointerClickHandler at that path
 //   type <path> <text>    fill the InputField at that path
 //   show [path]           print the active objects (under path) with their texts
-//   wait <seconds>        run that much game time
+//   wait <seconds>        run that much time, on the clock (replies from outside arrive)
 //   frames <n>            run n frames
 //   quit                  stop
 // A path starts with a root object's name: UIManager/Canvas_Base/Login(Clone)/BtnOk.
@@ -249,7 +249,7 @@ namespace UnityEngine
                     {
                         return "usage: wait <seconds>";
                     }
-                    RunSeconds(seconds);
+                    RunUntil(() => false, seconds);
                     return "";
                 case "frames":
                     int n;
@@ -267,17 +267,33 @@ namespace UnityEngine
             }
         }
 
-        // Reads typed lines until quit or the end of input; after each line a frame runs, so that
-        // what the line set off is seen by the next one.
+        // Reads typed lines until quit or the end of input. The frames run on the clock all the
+        // while, as Unity's do, and a line is carried out between two frames as it comes.
         public static void Run(TextReader input, TextWriter output)
         {
-            string line;
-            while (!Application.s_QuitRequested && (line = input.ReadLine()) != null)
+            System.Collections.Concurrent.BlockingCollection<string> lines = new System.Collections.Concurrent.BlockingCollection<string>();
+            System.Threading.Thread reader = new System.Threading.Thread(() =>
             {
-                string said = Execute(line);
-                if (said.Length > 0)
+                string read;
+                while ((read = input.ReadLine()) != null)
                 {
-                    output.WriteLine(said);
+                    lines.Add(read);
+                }
+                lines.CompleteAdding();
+            });
+            reader.IsBackground = true;
+            reader.Start();
+            while (!Application.s_QuitRequested && !lines.IsCompleted)
+            {
+                string line;
+                if (lines.TryTake(out line, (int)(FrameStep * 1000)))
+                {
+                    string said = Execute(line);
+                    if (said.Length > 0)
+                    {
+                        output.WriteLine(said);
+                        output.Flush();
+                    }
                 }
                 RunFrames(1);
             }

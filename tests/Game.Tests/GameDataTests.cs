@@ -45,6 +45,7 @@ namespace Game.Tests
             StandInPlayer.BeginScene("test");
             Class_gameparameter.Data = new Dictionary<string, Class_gameparameter> { ["actionmax"] = new Class_gameparameter { ID = "actionmax", Value = 30 } };
             Class_level.Data = new Dictionary<int, Class_level> { [1] = new Class_level { Level = 1, Exp = 100, ApMaxIncrease = 2, Reward = new Struct_Burst2Int[0] } };
+            Class_chapter.Data = new Dictionary<string, Class_chapter>();
             bool ready = false;
             List<LogType> changed = new List<LogType>();
             EventMgr.CoreEventDelegate<bool> onReady = e => ready = e.Data;

@@ -127,6 +127,7 @@ namespace Game.Tests
                 ["t2"] = Tool("t2", 2, 900),
             };
             File.WriteAllBytes(Path.Combine(folder, "Class_tools.txt"), new Class_tools().GetDicBytes());
+            Class_chapter.Data = new Dictionary<string, Class_chapter>();
         }
 
         private static Class_tools Tool(string id, int level, int gold)

@@ -58,6 +58,8 @@ namespace Assets.Scripts.FrameWork.Managers
             HpMax.Set(Class_gameparameter.Data["actionmax"].Value + Class_level.Data[playerLev].ApMaxIncrease);
             ExUserData = new ExUserData();
             ExUserData.Load();
+            // The map's per-chapter data (levels, stages, side paths) is built from the tables and the player's map.
+            ExUserData.chapter.LoadChapterDatas();
             EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.GameDataManager_DataReady, true));
         }
 

@@ -164,11 +164,13 @@ namespace Assets.Scripts.FrameWork.Managers.GameEntry
 
         void Preload()
         {
-            PoolManager.Instance.Spawn(PanelViewName.DungeonMapPanel, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject));
-            PoolManager.Instance.Spawn(PanelViewName.MainInterFace, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject));
+            // Loaded, not instantiated: a live copy left in the start scene would, when the blank
+            // scene replaces it, destroy the pools of the panel in use.
+            PoolManager.Instance.Spawn(PanelViewName.DungeonMapPanel, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject), false);
+            PoolManager.Instance.Spawn(PanelViewName.MainInterFace, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject), false);
 
-            PoolManager.Instance.Spawn(PanelViewName.KitchensMainUI, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject));
-            PoolManager.Instance.Spawn(PanelViewName.LevelWindowView, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject));
+            PoolManager.Instance.Spawn(PanelViewName.KitchensMainUI, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject), false);
+            PoolManager.Instance.Spawn(PanelViewName.LevelWindowView, PoolManager.Instance.mStaticSourceGroup, typeof(UnityEngine.GameObject), false);
 
             mTargetProgress += mPreLoadProgress;
             SetProgress();
