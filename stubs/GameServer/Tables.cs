@@ -65,8 +65,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The tables folder: src/Assets/StreamingAssets/public/ns/jsons/document.unity3d found by
-        /// walking up from here and from the program's folder.
+        /// The tables folder: public/ns/jsons/document.unity3d of the game's StreamingAssets.
         /// </summary>
         public static string FindTablesFolder()
         {
@@ -74,20 +73,11 @@ namespace GameServer
             return assets == null ? null : Path.Combine(assets, TablesPath);
         }
 
+        // The game's src/Assets, found as the engine finds Application.dataPath.
         public static string FindStreamingAssets()
         {
-            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
-            {
-                for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
-                {
-                    string assets = Path.Combine(dir.FullName, "src", "Assets");
-                    if (Directory.Exists(assets))
-                    {
-                        return Path.Combine(assets, "StreamingAssets");
-                    }
-                }
-            }
-            return null;
+            string assets = UnityEngine.Application.dataPath;
+            return Directory.Exists(assets) ? Path.Combine(assets, "StreamingAssets") : null;
         }
 
         public List<T> All<T>() where T : MsgBase
