@@ -24,18 +24,7 @@ public static class Program
     public static void BuildStartScene()
     {
         StandInPlayer.BeginScene("main_video");
-        GameObject ui = new GameObject("UIManager");
-        ui.SetActive(false);
-        GameObject camera = new GameObject("Camera");
-        camera.AddComponent<Camera>();
-        camera.transform.SetParent(ui.transform, false);
-        foreach (EnumUILayer layer in Enum.GetValues(typeof(EnumUILayer)))
-        {
-            GameObject canvas = new GameObject("Canvas_" + layer);
-            canvas.AddComponent<Canvas>();
-            canvas.transform.SetParent(ui.transform, false);
-        }
-        ui.AddComponent<UIManager>();
+        GameObject ui = BuildUIManager();
         GameObject master = Inactive("GameMaster");
         master.AddComponent<GameMaster>();
         GameObject entry = Inactive("ManagerGameEntry");
@@ -50,6 +39,23 @@ public static class Program
         {
             go.SetActive(true);
         }
+    }
+
+    // UIManager, still inactive, with its camera and one canvas per layer.
+    public static GameObject BuildUIManager()
+    {
+        GameObject ui = Inactive("UIManager");
+        GameObject camera = new GameObject("Camera");
+        camera.AddComponent<Camera>();
+        camera.transform.SetParent(ui.transform, false);
+        foreach (EnumUILayer layer in Enum.GetValues(typeof(EnumUILayer)))
+        {
+            GameObject canvas = new GameObject("Canvas_" + layer);
+            canvas.AddComponent<Canvas>();
+            canvas.transform.SetParent(ui.transform, false);
+        }
+        ui.AddComponent<UIManager>();
+        return ui;
     }
 
     private static GameObject Inactive(string name)

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.UI;
-using Assets.Scripts.UI.Enum;
 using UnityEngine;
 using Xunit;
 
@@ -35,14 +34,8 @@ namespace Game.Tests
             StandInPlayer.BeginScene("test");
             Time.timeScale = 1f;
             CopyFolder(Path.Combine(AppContext.BaseDirectory, "Data", "persistent"), Application.persistentDataPath);
-            GameObject ui = new GameObject("UIManager");
-            ui.SetActive(false);
-            new GameObject("Camera").AddComponent<Camera>().transform.SetParent(ui.transform, false);
-            foreach (EnumUILayer layer in Enum.GetValues(typeof(EnumUILayer)))
-            {
-                new GameObject("Canvas_" + layer).AddComponent<Canvas>().transform.SetParent(ui.transform, false);
-            }
-            UIManager manager = ui.AddComponent<UIManager>();
+            GameObject ui = Program.BuildUIManager();
+            UIManager manager = ui.GetComponent<UIManager>();
             ui.SetActive(true);
             new GameObject("GameMaster").AddComponent<GameMaster>();
 
