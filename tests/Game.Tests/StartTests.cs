@@ -17,7 +17,7 @@ namespace Game.Tests
         [Fact]
         public void TheStartReachesTheLoginScreenAndAGuestLoginGetsIntoTheGame()
         {
-            GameServerHost server = GameServerHost.Start(null);
+            GameServerHost server = TestSetup.StartServer();
             string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
             string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
             Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
@@ -45,7 +45,6 @@ namespace Game.Tests
             {
                 EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
                 NetworkBridgeManager.Instance.Clear();
-                server.Stop();
                 // The hot-update files the start downloaded, which other tests lay out themselves.
                 foreach (string folder in new[] { "public", "server_res" })
                 {

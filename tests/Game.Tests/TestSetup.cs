@@ -12,6 +12,14 @@ namespace Game.Tests
 {
     internal static class TestSetup
     {
+        // The server stand-in the tests that go through the start share: the game caches the
+        // addresses it reads first (StaticData), so one server serves every start of the run.
+        private static GameServer.GameServerHost s_Server;
+        internal static GameServer.GameServerHost StartServer()
+        {
+            return s_Server ?? (s_Server = GameServer.GameServerHost.Start(null));
+        }
+
         // The engine's persistentDataPath (PlayerPrefs, downloads) is a fresh folder for each test run.
         [ModuleInitializer]
         internal static void Init()

@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using Assets.Scripts.Event;
+using Assets.Scripts.FrameWork.Managers.UserData;
+using Assets.Scripts.GameServer.Network;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The login jobs from the program's start (the host's start scene against the server stand-in),
+    // driven by typed lines as a player would type them.
+    public class LoginJobTests
+    {
+        private const string L = "UIManager/Canvas_Base/login";
+        private const string Box = "UIManager/Canvas_Tip/MessageBoxPanel";
+
+        // Register (a mismatched repeat is refused first), into the game; a second start with the
+        // account form: a wrong password shows its error, the right one gets into the game.
+        [Fact]
+        public void RegisterThenLoginWithThatNameAndAWrongPasswordShowsItsError()
+        {
+            Run(() =>
+            {
+                string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                Start(true);
+                Click(L + "/LoginType/idLoginBtn");
+                Click(L + "/confirmBox/RegisteredButton");
+                Type(L + "/registerBox/IDInputField", name);
+                Type(L + "/registerBox/PWInputField", "pw1");
+                Type(L + "/registerBox/RPWInputField", "pw2");
+                Click(L + "/registerBox/RegisteredButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Box), 5f), Seen());
+                string mismatch = Text(Box + "/messageText");
+                Click(Box + "/confirmBtn");
+                Type(L + "/registerBox/RPWInputField", "pw1");
+                Click(L + "/registerBox/RegisteredButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Box) && Text(Box + "/messageText") != mismatch, 10f), Seen());
+                Assert.Equal(LanguageText("LoginUi_09"), Text(Box + "/messageText"));
+                string aid = CacheUserData.Account;
+                Assert.True(ReadyAfter(() => Click(Box + "/confirmBtn")), "no game after register" + Seen());
+
+                Start(true);
+                Click(L + "/LoginType/idLoginBtn");
+                Type(L + "/confirmBox/IDInputField", name);
+                Type(L + "/confirmBox/PWInputField", "wrong");
+                Click(L + "/confirmBox/LoginButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Box), 10f), Seen());
+                Assert.Equal(LanguageText("ERROR_ACCOUNT_PASSWORD_INCORRECT"), Text(Box + "/messageText"));
+                Click(Box + "/confirmBtn");
+                Type(L + "/confirmBox/PWInputField", "pw1");
+                Assert.True(ReadyAfter(() => Click(L + "/confirmBox/LoginButton")), "no game after login" + Seen());
+                Assert.Equal(aid, CacheUserData.Account);
+            });
+        }
+
+        // A guest's second start on the same device: the saved session logs the same guest in without
+        // a click; once the server no longer takes the token, its tip leads back to the login screen,
+        // where the guest button logs the same guest in again.
+        [Fact]
+        public void ASecondStartLogsTheSameGuestInAndAnExpiredSessionShowsTheLoginScreen()
+        {
+            Run(() =>
+            {
+                Start(true);
+                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game" + Seen());
+                string aid = CacheUserData.Account;
+
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                Assert.Equal(aid, CacheUserData.Account);
+
+                CacheUserData.Token = "stale";
+                Program.BuildStartScene();
+                string tip = "UIManager/Canvas_Tip/ExceptTip(Clone)/Btn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(tip), 60f), "no tip" + Seen());
+                Click(tip);
+                Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 10f), "no login screen" + Seen());
+                StandInPlayer.RunFrames(1);
+                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game again" + Seen());
+                Assert.Equal(aid, CacheUserData.Account);
+            });
+        }
+
+        // The start; with a fresh session it waits on the login screen.
+        internal static void Start(bool loginScreen)
+        {
+            if (loginScreen)
+            {
+                CacheUserData.Token = "";
+            }
+            Program.BuildStartScene();
+            if (loginScreen)
+            {
+                Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 60f), "no login screen" + Seen());
+                StandInPlayer.RunFrames(1);
+            }
+        }
+
+        internal static bool ReadyAfter(Action act)
+        {
+            bool ready = false;
+            EventMgr.CoreEventDelegate<bool> onReady = e => ready = true;
+            EventMgr.Instance.AddEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
+            try
+            {
+                act();
+                return StandInPlayer.RunUntil(() => ready, 60f);
+            }
+            finally
+            {
+                EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
+            }
+        }
+
+        internal static void Run(Action body)
+        {
+            GameServerHost server = TestSetup.StartServer();
+            string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
+            string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
+            Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
+            Environment.SetEnvironmentVariable("GAME_CDN_URL", server.CdnUrl);
+            try
+            {
+                body();
+                Assert.Empty(StandInPlayer.Exceptions);
+            }
+            finally
+            {
+                NetworkBridgeManager.Instance.Clear();
+                foreach (string folder in new[] { "public", "server_res" })
+                {
+                    string path = Path.Combine(Application.persistentDataPath, folder);
+                    if (Directory.Exists(path))
+                    {
+                        Directory.Delete(path, true);
+                    }
+                }
+                Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
+                Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
+            }
+        }
+
+        internal static void Click(string path)
+        {
+            StandInPlayer.RunFrames(1);
+            Assert.Equal("clicked " + path, StandInPlayer.Execute("click " + path));
+            StandInPlayer.RunFrames(1);
+        }
+
+        internal static void Type(string path, string text)
+        {
+            Assert.Equal("typed into " + path, StandInPlayer.Execute("type " + path + " " + text));
+        }
+
+        internal static string Text(string path)
+        {
+            return StandInPlayer.FindPath(path).GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        internal static string LanguageText(string key)
+        {
+            return Assets.Scripts.FrameWork.Managers.LanguageManager.Instance.GetLanguageStr(key);
+        }
+
+        internal static string Seen()
+        {
+            return "\n" + string.Join("\n", StandInPlayer.Exceptions) + "\n" + StandInPlayer.Show("UIManager");
+        }
+
+        internal static bool Active(string path)
+        {
+            GameObject go = StandInPlayer.FindPath(path);
+            return go != null && go.activeInHierarchy;
+        }
+    }
+}
