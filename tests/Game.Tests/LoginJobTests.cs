@@ -56,7 +56,7 @@ namespace Game.Tests
         }
 
         // A guest's second start on the same device: the saved session logs the same guest in without
-        // a click; once the server no longer takes the token, its tip leads back to the login screen,
+        // a click; once its token has expired, its tip leads back to the login screen,
         // where the guest button logs the same guest in again.
         [Fact]
         public void ASecondStartLogsTheSameGuestInAndAnExpiredSessionShowsTheLoginScreen()
@@ -70,12 +70,41 @@ namespace Game.Tests
                 Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
                 Assert.Equal(aid, CacheUserData.Account);
 
-                CacheUserData.Token = "stale";
+                // The token runs out on the server (the client only knows the server's time once logged in).
+                GameServer.Account account;
+                TestSetup.StartServer().Accounts.CheckToken(aid, CacheUserData.Token, out account);
+                account.ExpireTime = GameServer.Accounts.Now - 1;
                 Program.BuildStartScene();
                 string tip = "UIManager/Canvas_Tip/ExceptTip(Clone)/Btn";
                 Assert.True(StandInPlayer.RunUntil(() => Active(tip), 60f), "no tip" + Seen());
+                Assert.Equal(LanguageText("ERROR_TOKEN_EXPIRED"), Text("UIManager/Canvas_Tip/ExceptTip(Clone)/Tip"));
                 Click(tip);
                 Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 10f), "no login screen" + Seen());
+                StandInPlayer.RunFrames(1);
+                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game again" + Seen());
+                Assert.Equal(aid, CacheUserData.Account);
+            });
+        }
+
+        // Logout from the settings screen restarts to the login screen, where logging in again gets
+        // back into the game as the same player.
+        [Fact]
+        public void LogoutFromTheSettingsScreenShowsTheLoginScreenAndLoggingInAgainGetsIntoTheGame()
+        {
+            Run(() =>
+            {
+                Start(true);
+                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game" + Seen());
+                string aid = CacheUserData.Account;
+                string set = "UIManager/Canvas_Base/mainInterFace/setBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(set), 30f), "no main interface" + Seen());
+                StandInPlayer.RunSeconds(2f);
+                Click(set);
+                string logout = "UIManager/Canvas_Base/SetPanel/settingSpace/logoutBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(logout), 10f), "no settings" + Seen());
+                Click(logout);
+                Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 10f), "no login screen" + Seen());
+                Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_Base/mainInterFace"));
                 StandInPlayer.RunFrames(1);
                 Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game again" + Seen());
                 Assert.Equal(aid, CacheUserData.Account);
