@@ -75,6 +75,8 @@ namespace Game.Tests
 
         private static void LoadTables()
         {
+            // No chapter rows (an earlier test's start may have left the shipped ones, or none).
+            Class_chapter.Data = new Dictionary<string, Class_chapter>();
             Class_task.Data = new Dictionary<string, Class_task>
             {
                 ["101"] = new Class_task { ID = "101", End_Type = 2, End_Parameter = 2, Level_type = 1, Level_goal = 100,

@@ -93,11 +93,9 @@ namespace Game.Tests
         {
             Run(() =>
             {
-                Start(true);
-                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game" + Seen());
+                ReturningGuest();
                 string aid = CacheUserData.Account;
                 string set = "UIManager/Canvas_Base/mainInterFace/setBtn";
-                Assert.True(StandInPlayer.RunUntil(() => Active(set), 30f), "no main interface" + Seen());
                 StandInPlayer.RunSeconds(2f);
                 Click(set);
                 string logout = "UIManager/Canvas_Base/SetPanel/settingSpace/logoutBtn";
@@ -109,6 +107,40 @@ namespace Game.Tests
                 Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game again" + Seen());
                 Assert.Equal(aid, CacheUserData.Account);
             });
+        }
+
+        // A lost connection (the server stops) shows the restart tip with its reason; with the server
+        // back, the tip's button restarts to the login screen.
+        [Fact]
+        public void ALostConnectionShowsTheRestartTipAndRestartingReachesTheLoginScreen()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                string tip = "UIManager/Canvas_Tip/ExceptTip(Clone)";
+                TestSetup.RestartServer(() =>
+                {
+                    Assert.True(StandInPlayer.RunUntil(() => Active(tip), 30f), "no tip" + Seen());
+                });
+                Assert.StartsWith(LanguageText("tipsbox_networkerror").Split('{')[0], Text(tip + "/Tip"));
+                Click(tip + "/Btn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 40f), "no login screen" + Seen());
+                Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_Base/mainInterFace"));
+                // The game data the restart cleared, back for the tests after this one.
+                Start(true);
+                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game after a new start" + Seen());
+            });
+        }
+
+        // A guest past the intro (a new player's goes on to the first level), started again: the
+        // saved session gets the hall.
+        internal static void ReturningGuest()
+        {
+            Start(true);
+            Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game" + Seen());
+            Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchenspanel_mainui") || Active("UIManager/Canvas_Dungeon/dungeonMapPanel"), 30f), "no intro's end" + Seen());
+            Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+            Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/mainInterFace/setBtn"), 30f), "no hall" + Seen());
         }
 
         // The start; with a fresh session it waits on the login screen.

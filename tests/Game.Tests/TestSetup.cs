@@ -20,6 +20,16 @@ namespace Game.Tests
             return s_Server ?? (s_Server = GameServer.GameServerHost.Start(null));
         }
 
+        // The shared server stops (its players' connections are lost) and starts again on the same
+        // ports, with nobody logged in.
+        internal static void RestartServer(Action whileStopped)
+        {
+            GameServer.GameServerHost server = StartServer();
+            server.Stop();
+            whileStopped();
+            s_Server = GameServer.GameServerHost.Start(null, null, server.HttpPort, server.ChannelPort);
+        }
+
         // The engine's persistentDataPath (PlayerPrefs, downloads) is a fresh folder for each test run.
         [ModuleInitializer]
         internal static void Init()
