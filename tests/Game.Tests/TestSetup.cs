@@ -11,6 +11,24 @@ namespace Game.Tests
 {
     internal static class TestSetup
     {
+        // The server stand-in the tests that go through the start share: the game caches the
+        // addresses it reads first (StaticData), so one server serves every start of the run.
+        private static GameServer.GameServerHost s_Server;
+        internal static GameServer.GameServerHost StartServer()
+        {
+            return s_Server ?? (s_Server = GameServer.GameServerHost.Start(null));
+        }
+
+        // The shared server stops (its players' connections are lost) and starts again on the same
+        // ports, with nobody logged in.
+        internal static void RestartServer(Action whileStopped)
+        {
+            GameServer.GameServerHost server = StartServer();
+            server.Stop();
+            whileStopped();
+            s_Server = GameServer.GameServerHost.Start(null, null, server.HttpPort, server.ChannelPort);
+        }
+
         // The engine's persistentDataPath (PlayerPrefs, downloads) is a fresh folder for each test run.
         [ModuleInitializer]
         internal static void Init()
