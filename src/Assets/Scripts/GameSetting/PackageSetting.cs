@@ -16,7 +16,7 @@ namespace Assets.Scripts.GameSetting
 
 		public static string inclientversion = "1.1.4.08";
 
-		public static bool changelanguageenable = false;
+		public static bool changelanguageenable = true;
 
 		public static LanguageIndex language = LanguageIndex.Chinese;
 

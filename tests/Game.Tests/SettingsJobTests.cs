@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using Assets.Scripts.Event;
+using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.FrameWork.Managers.UserData;
+using Assets.Scripts.GameServer.Network;
+using GameServer;
+using UDCore.UD.Unity;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The settings jobs from the program's start (StartTests' way): the server stand-in in-process,
+    // the host's start scene, a guest login, then typed clicks on mainInterFace's setBtn and the
+    // settings screen (the placeholder SetPanel.prefab).
+    public class SettingsJobTests
+    {
+        private const string Set = "UIManager/Canvas_Base/SetPanel/";
+
+        [Fact]
+        public void TheSettingsScreenSwitchesLanguageSoundAndMusic()
+        {
+            InGame(() =>
+            {
+                OpenSettings();
+                // Sound and music: the switch is kept in PlayerPrefs (0 off, 1 on) and told to FMOD's buses.
+                Click(Set + "soundBtn");
+                Assert.Equal(0f, PlayerPrefs.GetFloat(FmodManager.soundVoulme));
+                Click(Set + "musicBtn");
+                Assert.Equal(0f, PlayerPrefs.GetFloat(FmodManager.bgmVoulme));
+                Click(Set + "musicBtn");
+                Assert.Equal(1f, PlayerPrefs.GetFloat(FmodManager.bgmVoulme));
+
+                // The current language's own slot (the harmless mistake) only closes the list.
+                int current = (int)LanguageManager.Instance.GetLanguageType;
+                int other = 1 - current;
+                Click(Set + "languageBtn");
+                Click(Set + "_lsLanguageSlots[" + current + "]");
+                Assert.Equal(current, PlayerPrefs.GetInt(LanguageManager.language));
+                Assert.False(StandInPlayer.FindPath(Set + "languageScroll").activeSelf);
+
+                // The other slot: the screens are built again with the other language's rows.
+                Click(Set + "languageBtn");
+                Click(Set + "_lsLanguageSlots[" + other + "]");
+                Assert.Equal(other, PlayerPrefs.GetInt(LanguageManager.language));
+                string title = other == 0 ? "Settings" : "设置";
+                Assert.True(StandInPlayer.RunUntil(() => Label(Set + "texts/title") == title, 10f), "no " + title + Seen());
+                Assert.Equal(other == 0 ? "Daily tasks" : "每日任务", Label("UIManager/Canvas_Base/mainInterFace/dailyText"));
+                LanguageManager.Instance.SetLanguageType(current);
+            });
+        }
+
+        private static void OpenSettings()
+        {
+            string setBtn = "UIManager/Canvas_Base/mainInterFace/setBtn";
+            Assert.True(StandInPlayer.RunUntil(() => Active(setBtn), 30f), "no mainInterFace" + Seen());
+            // The hall's fade-in and the new player's intro, over before a user clicks.
+            StandInPlayer.Execute("wait 10");
+            Click(setBtn);
+            Assert.True(StandInPlayer.RunUntil(() => Active(Set + "soundBtn"), 10f), "no settings screen" + Seen());
+            StandInPlayer.RunFrames(1);
+        }
+
+        // From the start with the server stand-in to the game after a guest login, then the job.
+        private static void InGame(Action job)
+        {
+            GameServerHost server = GameServerHost.Start(null);
+            string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
+            string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
+            Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
+            Environment.SetEnvironmentVariable("GAME_CDN_URL", server.CdnUrl);
+            bool ready = false;
+            EventMgr.CoreEventDelegate<bool> onReady = e => ready = true;
+            EventMgr.Instance.AddEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
+            try
+            {
+                Program.BuildStartScene();
+                CacheUserData.Token = "";
+                string guest = "UIManager/Canvas_Base/login/LoginType/guestLoginBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(guest), 60f), "no login screen" + Seen());
+                StandInPlayer.RunFrames(1);
+                Click(guest);
+                Assert.True(StandInPlayer.RunUntil(() => ready, 30f), "no game data" + Seen());
+                job();
+                Assert.Empty(StandInPlayer.Exceptions);
+            }
+            finally
+            {
+                EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
+                NetworkBridgeManager.Instance.Clear();
+                server.Stop();
+                foreach (string folder in new[] { "public", "server_res" })
+                {
+                    string path = Path.Combine(Application.persistentDataPath, folder);
+                    if (Directory.Exists(path))
+                    {
+                        Directory.Delete(path, true);
+                    }
+                }
+                Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
+                Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
+            }
+        }
+
+        private static void Click(string path)
+        {
+            Assert.Equal("clicked " + path, StandInPlayer.Execute("click " + path));
+        }
+
+        private static string Label(string path)
+        {
+            GameObject go = StandInPlayer.FindPath(path);
+            return go == null ? null : go.GetComponent<Text>()?.text;
+        }
+
+        private static string Seen()
+        {
+            return "\n" + string.Join("\n", StandInPlayer.Exceptions) + "\n" + StandInPlayer.Show("UIManager");
+        }
+
+        private static bool Active(string path)
+        {
+            GameObject go = StandInPlayer.FindPath(path);
+            return go != null && go.activeInHierarchy;
+        }
+    }
+}
