@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer.Network;
 using GameServer;
@@ -24,9 +25,25 @@ namespace Game.Tests
         {
             InGame(() =>
             {
+                // The kitchen's (or the hall's) music was asked of FMOD from the bank in the resource table.
+                Assert.False(string.IsNullOrEmpty(FmodManager.Instance.GetCurBgAudio));
                 OpenSettings();
-                // Sound and music: the switch is kept in PlayerPrefs (0 off, 1 on) and told to FMOD's buses.
-                Click(Set + "soundBtn");
+                // Sound and music: the switch is kept in PlayerPrefs (0 off, 1 on); the button's click
+                // sound reaches FMOD (the stand-in's log, which the game turned off at its start).
+                TextWriter stderr = Console.Error;
+                StringWriter log = new StringWriter();
+                Debug.unityLogger.logEnabled = true;
+                Console.SetError(log);
+                try
+                {
+                    Click(Set + "soundBtn");
+                }
+                finally
+                {
+                    Console.SetError(stderr);
+                    Debug.unityLogger.logEnabled = false;
+                }
+                Assert.Contains("FMOD " + AudioEventType.fx_generalclick + " start", log.ToString());
                 Assert.Equal(0f, PlayerPrefs.GetFloat(FmodManager.soundVoulme));
                 Click(Set + "musicBtn");
                 Assert.Equal(0f, PlayerPrefs.GetFloat(FmodManager.bgmVoulme));
