@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
@@ -69,6 +70,91 @@ namespace Game.Tests
             });
         }
 
+        [Fact]
+        public void TheHotUpdateDownloadsTheChangedFilesOnceAndAFailureShowsTheRetryTip()
+        {
+            string root = Path.Combine(Application.persistentDataPath, "public");
+            string login = "UIManager/Canvas_Base/login/LoginType/guestLoginBtn";
+            float most = 0f;
+            EventMgr.CoreEventDelegate<float> onProgress = e => most = Math.Max(most, e.Data);
+            EventMgr.Instance.AddEventListener<float>(EnumEventType.DownLoadManager_Progress, onProgress);
+            try
+            {
+                // A first start on a new device: the changed files land in persistentDataPath, the bar fills.
+                FromStart(null, () =>
+                {
+                    Assert.True(StandInPlayer.RunUntil(() => Active(login), 60f), "no login screen" + Seen());
+                    Assert.Equal(1f, most);
+                    Assert.True(File.Exists(Path.Combine(root, "ns", "ui", "setpanel.unity3d", "SetPanel.prefab")));
+                });
+                // A second start downloads nothing.
+                DateTime before = DateTime.UtcNow;
+                FromStart(null, () =>
+                {
+                    Assert.True(StandInPlayer.RunUntil(() => Active(login), 60f), "no login screen" + Seen());
+                    // (FMOD banks are extracted again: FModInit's refresh flag from the first start stays set in this process.)
+                    Assert.Equal("", string.Join(" ", Array.FindAll(Directory.GetFiles(root, "*", SearchOption.AllDirectories), f => File.GetLastWriteTimeUtc(f) >= before && !f.EndsWith(".bank"))));
+                });
+            }
+            finally
+            {
+                EventMgr.Instance.RemoveEventListener<float>(EnumEventType.DownLoadManager_Progress, onProgress);
+                Clean();
+            }
+            // A server without the files: the retry tip instead of the login screen.
+            FromStart("nocdn/", () =>
+            {
+                string tip = "UIManager/Canvas_Tip/ExceptTip(Clone)/Tip";
+                Assert.True(StandInPlayer.RunUntil(() => Active(tip), 30f), "no tip" + Seen());
+                Assert.Equal(EmbedLanguageManager.Instance.GetLanguageStr("tipsbox_getverfail"), Label(tip));
+                Assert.False(Active(login));
+            });
+            Clean();
+        }
+
+        // The start against the server stand-in (its files under cdn, or another folder), then the job.
+        private static void FromStart(string cdn, Action job)
+        {
+            GameServerHost server = StartServer();
+            string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
+            string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
+            Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
+            Environment.SetEnvironmentVariable("GAME_CDN_URL", cdn == null ? server.CdnUrl : server.BaseUrl + cdn);
+            try
+            {
+                Program.BuildStartScene();
+                CacheUserData.Token = "";
+                job();
+            }
+            finally
+            {
+                NetworkBridgeManager.Instance.Clear();
+                server.Stop();
+                Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
+                Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
+            }
+        }
+
+        // The server stand-in on the port the game's addresses already name (StaticData keeps each
+        // address from its first use, so later starts in this process go to that port), else any.
+        internal static GameServerHost StartServer()
+        {
+            string used = typeof(StaticData).GetField("mVersionInfo", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as string;
+            return GameServerHost.Start(null, null, string.IsNullOrEmpty(used) ? 0 : new Uri(used).Port);
+        }
+
+        private static void Clean()
+        {
+            foreach (string folder in new[] { "public", "server_res" })
+            {
+                string path = Path.Combine(Application.persistentDataPath, folder);
+                if (Directory.Exists(path))
+                {
+                    Directory.Delete(path, true);
+                }
+            }
+        }
+
         private static void OpenSettings()
         {
             string setBtn = "UIManager/Canvas_Base/mainInterFace/setBtn";
@@ -83,7 +169,7 @@ namespace Game.Tests
         // From the start with the server stand-in to the game after a guest login, then the job.
         private static void InGame(Action job)
         {
-            GameServerHost server = GameServerHost.Start(null);
+            GameServerHost server = StartServer();
             string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
             string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
             Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);

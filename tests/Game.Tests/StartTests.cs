@@ -17,7 +17,7 @@ namespace Game.Tests
         [Fact]
         public void TheStartReachesTheLoginScreenAndAGuestLoginGetsIntoTheGame()
         {
-            GameServerHost server = GameServerHost.Start(null);
+            GameServerHost server = SettingsJobTests.StartServer();
             string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
             string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
             Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
