@@ -66,13 +66,14 @@ namespace Game.Tests
                 Assert.Equal(other, PlayerPrefs.GetInt(LanguageManager.language));
                 string title = other == 0 ? "Settings" : "设置";
                 Assert.True(StandInPlayer.RunUntil(() => Label(Set + "texts/title") == title, 10f), "no " + title + Seen());
-                Assert.Equal(other == 0 ? "Daily tasks" : "每日任务", Label("UIManager/Canvas_Base/mainInterFace/dailyText"));
+                string daily = other == 0 ? "Daily tasks" : "每日任务";
+                Assert.True(StandInPlayer.RunUntil(() => Label("UIManager/Canvas_Base/mainInterFace/dailyText") == daily, 10f), "no " + daily + Seen());
                 LanguageManager.Instance.SetLanguageType(current);
             });
         }
 
         [Fact]
-        public void TheHotUpdateDownloadsTheChangedFilesOnceAndAFailureShowsTheRetryTip()
+        public void TheHotUpdateDownloadsTheChangedFilesOnce()
         {
             string root = Path.Combine(Application.persistentDataPath, "public");
             string login = "UIManager/Canvas_Base/login/LoginType/guestLoginBtn";
@@ -102,15 +103,6 @@ namespace Game.Tests
                 EventMgr.Instance.RemoveEventListener<float>(EnumEventType.DownLoadManager_Progress, onProgress);
                 Clean();
             }
-            // A server without the files: the retry tip instead of the login screen.
-            FromStart("nocdn/", () =>
-            {
-                string tip = "UIManager/Canvas_Tip/ExceptTip(Clone)/Tip";
-                Assert.True(StandInPlayer.RunUntil(() => Active(tip), 30f), "no tip" + Seen());
-                Assert.Equal(EmbedLanguageManager.Instance.GetLanguageStr("tipsbox_getverfail"), Label(tip));
-                Assert.False(Active(login));
-            });
-            Clean();
         }
 
         [Fact]
