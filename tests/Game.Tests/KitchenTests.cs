@@ -75,6 +75,9 @@ namespace Game.Tests
 
         private static void LoadTables()
         {
+            // The shipped chapters and their tasks, which the game data reads (a start test may have left them unread).
+            Class_chapter.Load(System.IO.File.ReadAllBytes(System.IO.Path.Combine(GameServer.Tables.FindTablesFolder(), "Class_chapter.txt")));
+            Class_chaptertask.Load(System.IO.File.ReadAllBytes(System.IO.Path.Combine(GameServer.Tables.FindTablesFolder(), "Class_chaptertask.txt")));
             Class_task.Data = new Dictionary<string, Class_task>
             {
                 ["101"] = new Class_task { ID = "101", End_Type = 2, End_Parameter = 2, Level_type = 1, Level_goal = 100,
