@@ -98,7 +98,7 @@ namespace Game.Tests
                 string set = "UIManager/Canvas_Base/mainInterFace/setBtn";
                 StandInPlayer.RunSeconds(2f);
                 Click(set);
-                string logout = "UIManager/Canvas_Base/SetPanel/settingSpace/logoutBtn";
+                string logout = "UIManager/Canvas_Base/SetPanel/logoutBtn";
                 Assert.True(StandInPlayer.RunUntil(() => Active(logout), 10f), "no settings" + Seen());
                 Click(logout);
                 Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 10f), "no login screen" + Seen());
