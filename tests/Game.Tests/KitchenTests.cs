@@ -64,8 +64,8 @@ namespace Game.Tests
                 adData = new AdData(), activityData = new ActivityData { energyData = new EnergyData() }, mallData = new MallData(),
                 miscData = new MiscData { ngpData = new NgpData(), piggyData = new PiggyData() } } }));
             GameLevelManagerNew.Instance.DirectPlayGameLevel(101, 1, 0, 1);
-            // The kitchen opens and starts 1.5 s later.
-            StandInPlayer.RunSeconds(1.6f);
+            // The kitchen opens (a few frames) and starts 1.5 s later.
+            StandInPlayer.RunSeconds(1.7f);
             KitchensPanelNew kitchen = (KitchensPanelNew)ui.GetUI("kitchen_test");
             customer = kitchen.GetComponentInChildren<KitchensClientItemNew>();
             Assert.True(customer.isIn);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
