@@ -74,7 +74,7 @@ namespace Game.Tests
                 GameServer.Account account;
                 TestSetup.StartServer().Accounts.CheckToken(aid, CacheUserData.Token, out account);
                 account.ExpireTime = GameServer.Accounts.Now - 1;
-                Program.BuildStartScene();
+                TestSetup.BuildStartScene();
                 string tip = "UIManager/Canvas_Tip/ExceptTip(Clone)/Btn";
                 Assert.True(StandInPlayer.RunUntil(() => Active(tip), 60f), "no tip" + Seen());
                 Assert.Equal(LanguageText("ERROR_TOKEN_EXPIRED"), Text("UIManager/Canvas_Tip/ExceptTip(Clone)/Tip"));
@@ -150,7 +150,7 @@ namespace Game.Tests
             {
                 CacheUserData.Token = "";
             }
-            Program.BuildStartScene();
+            TestSetup.BuildStartScene();
             if (loginScreen)
             {
                 Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 60f), "no login screen" + Seen());

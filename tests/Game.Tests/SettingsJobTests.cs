@@ -113,7 +113,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_CDN_URL", cdn == null ? server.CdnUrl : server.BaseUrl + cdn);
             try
             {
-                Program.BuildStartScene();
+                TestSetup.BuildStartScene();
                 CacheUserData.Token = "";
                 job();
             }
@@ -162,7 +162,7 @@ namespace Game.Tests
             EventMgr.Instance.AddEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
             try
             {
-                Program.BuildStartScene();
+                TestSetup.BuildStartScene();
                 CacheUserData.Token = "";
                 string guest = "UIManager/Canvas_Base/login/LoginType/guestLoginBtn";
                 Assert.True(StandInPlayer.RunUntil(() => Active(guest), 60f), "no login screen" + Seen());

@@ -27,7 +27,7 @@ namespace Game.Tests
             EventMgr.Instance.AddEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
             try
             {
-                Program.BuildStartScene();
+                TestSetup.BuildStartScene();
                 // No saved session (an earlier test may have left one), so the login screen waits for a click.
                 CacheUserData.Token = "";
                 string guest = "UIManager/Canvas_Base/login/LoginType/guestLoginBtn";

@@ -49,6 +49,7 @@ namespace Game.Tests
         // prefabs it names).
         internal static UIManager StartUI()
         {
+            ForgetDestroyedListeners();
             StandInPlayer.BeginScene("test");
             Time.timeScale = 1f;
             CopyFolder(Path.Combine(AppContext.BaseDirectory, "Data", "persistent"), Application.persistentDataPath);
@@ -65,6 +66,24 @@ namespace Game.Tests
             EventMgr.Instance.RemoveEventListener(EnumEventType.LoadManager_LoadReady, onReady);
             Assert.True(ready);
             return manager;
+        }
+
+        // The start scene as the host builds it, after an earlier start's objects (destroyed with their
+        // scene) have been taken off EventMgr: in one process, their listeners would answer this start's events.
+        internal static void BuildStartScene()
+        {
+            ForgetDestroyedListeners();
+            Program.BuildStartScene();
+        }
+
+        private static void ForgetDestroyedListeners()
+        {
+            var listeners = (System.Collections.Generic.Dictionary<EnumEventType, System.Collections.Generic.List<Delegate>>)typeof(EventMgr)
+                .GetField("mListeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(EventMgr.Instance);
+            foreach (System.Collections.Generic.List<Delegate> list in listeners.Values)
+            {
+                list.RemoveAll(d => d.Target is UnityEngine.Object o && o == null);
+            }
         }
 
         // Takes out of the persistent folder what StartUI put there (tests that bring their own
