@@ -30,9 +30,11 @@ namespace GameServer
         public int Port { get; private set; }
 
         /// <summary>
-        /// The channel address serverinfo hands out.
+        /// The channel addresses serverinfo hands out, one a server, and the notices it carries
+        /// (subject, textContent).
         /// </summary>
-        public string ChannelUrl;
+        public List<string> ChannelUrls = new List<string>();
+        public List<Dictionary<string, string>> Notices = new List<Dictionary<string, string>>();
 
         public Http(Accounts accounts, string streamingAssets, int port)
         {
@@ -188,13 +190,17 @@ namespace GameServer
             {
                 case "serverinfo":
                     {
-                        string[] hostPort = ChannelUrl.Split(':');
-                        Dictionary<string, object> server = new Dictionary<string, object>
+                        List<Dictionary<string, object>> servers = new List<Dictionary<string, object>>();
+                        foreach (string url in ChannelUrls)
                         {
-                            { "sid", 1 }, { "state", 1 }, { "host", hostPort[0] }, { "port", int.Parse(hostPort[1], CultureInfo.InvariantCulture) },
-                            { "name", "local" }, { "url", ChannelUrl },
-                        };
-                        return Reply(ErrorCode.ERROR_OK, new Dictionary<string, object> { { "noticeInfos", new object[0] }, { "serverInfos", new[] { server } } });
+                            string[] hostPort = url.Split(':');
+                            servers.Add(new Dictionary<string, object>
+                            {
+                                { "sid", servers.Count + 1 }, { "state", 1 }, { "host", hostPort[0] }, { "port", int.Parse(hostPort[1], CultureInfo.InvariantCulture) },
+                                { "name", "local " + (servers.Count + 1) }, { "url", url },
+                            });
+                        }
+                        return Reply(ErrorCode.ERROR_OK, new Dictionary<string, object> { { "noticeInfos", Notices.ToArray() }, { "serverInfos", servers } });
                     }
                 case "versioninfo":
                     return Reply(ErrorCode.ERROR_OK, new Dictionary<string, object> { { "hotfixVersion", Version() } });

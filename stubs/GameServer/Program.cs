@@ -4,9 +4,10 @@
 // the protobuf RPC channel, answering every wrapper message from each player's state kept in memory
 // and the game's own config tables. Payment orders are created and never confirmed.
 //
-//   dotnet run --project stubs/GameServer -- [--http <port>] [--channel <port>] [--tables <dir>] [--assets <dir>]
+//   dotnet run --project stubs/GameServer -- [--http <port>] [--channel <port>] [--tables <dir>] [--assets <dir>] [--notice <subject>|<text>]...
 //
-// Port 0 takes any free port; without --http the port of GAME_BASE_URL (else 8100) is used. The
+// Its server list names two servers of the one world (two channel ports, the first --channel)
+// and carries the notices given. Port 0 takes any free port; without --http the port of GAME_BASE_URL (else 8100) is used. The
 // ports are printed at start. The client is pointed at it with GAME_BASE_URL=http://127.0.0.1:<http>/
 // and GAME_CDN_URL=http://127.0.0.1:<http>/cdn/.
 using System;
@@ -22,6 +23,7 @@ namespace GameServer
     {
         private Http mHttp;
         private Channel mChannel;
+        private Channel mSecondChannel;
 
         public int HttpPort
         {
@@ -31,6 +33,11 @@ namespace GameServer
         public int ChannelPort
         {
             get { return mChannel.Port; }
+        }
+
+        public int SecondChannelPort
+        {
+            get { return mSecondChannel.Port; }
         }
 
         public string BaseUrl
@@ -46,6 +53,14 @@ namespace GameServer
         public Accounts Accounts { get; private set; }
 
         /// <summary>
+        /// The notices the server list carries (subject, textContent).
+        /// </summary>
+        public System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> Notices
+        {
+            get { return mHttp.Notices; }
+        }
+
+        /// <summary>
         /// Starts a server on free ports with the tables of tablesFolder (null: the game's own) and
         /// the hot-update files of streamingAssets (null: the game's own).
         /// </summary>
@@ -54,10 +69,14 @@ namespace GameServer
             Tables tables = Tables.Load(tablesFolder ?? Tables.FindTablesFolder());
             GameServerHost host = new GameServerHost();
             host.Accounts = new Accounts(tables);
-            host.mChannel = new Channel(new Handlers(tables, host.Accounts), channelPort);
+            Handlers handlers = new Handlers(tables, host.Accounts);
+            host.mChannel = new Channel(handlers, channelPort);
             host.mChannel.Start();
+            host.mSecondChannel = new Channel(handlers, 0);
+            host.mSecondChannel.Start();
             host.mHttp = new Http(host.Accounts, streamingAssets ?? Tables.FindStreamingAssets(), httpPort);
-            host.mHttp.ChannelUrl = "127.0.0.1:" + host.mChannel.Port;
+            host.mHttp.ChannelUrls.Add("127.0.0.1:" + host.mChannel.Port);
+            host.mHttp.ChannelUrls.Add("127.0.0.1:" + host.mSecondChannel.Port);
             host.mHttp.Start();
             return host;
         }
@@ -66,6 +85,7 @@ namespace GameServer
         {
             mHttp.Stop();
             mChannel.Stop();
+            mSecondChannel.Stop();
         }
     }
 
@@ -77,6 +97,7 @@ namespace GameServer
             int channelPort = 0;
             string tables = null;
             string assets = null;
+            System.Collections.Generic.List<string> notices = new System.Collections.Generic.List<string>();
             for (int i = 0; i < args.Length; i++)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : null;
@@ -98,12 +119,21 @@ namespace GameServer
                         assets = value;
                         i++;
                         break;
+                    case "--notice":
+                        notices.Add(value);
+                        i++;
+                        break;
                     default:
-                        Console.Error.WriteLine("usage: GameServer [--http <port>] [--channel <port>] [--tables <dir>] [--assets <dir>]");
+                        Console.Error.WriteLine("usage: GameServer [--http <port>] [--channel <port>] [--tables <dir>] [--assets <dir>] [--notice <subject>|<text>]...");
                         return 2;
                 }
             }
             GameServerHost host = GameServerHost.Start(tables, assets, httpPort, channelPort);
+            foreach (string notice in notices)
+            {
+                string[] parts = notice.Split(new[] { '|' }, 2);
+                host.Notices.Add(new System.Collections.Generic.Dictionary<string, string> { { "subject", parts[0] }, { "textContent", parts.Length > 1 ? parts[1] : "" } });
+            }
             Console.WriteLine("http://127.0.0.1:" + host.HttpPort + "/ channel 127.0.0.1:" + host.ChannelPort);
             Console.WriteLine("cdn " + host.CdnUrl);
             Console.Out.Flush();

@@ -1,10 +1,11 @@
 // The stand-in engine's player loop (not a Unity API): runs frames of a fixed time step and turns
 // typed lines into input, for host/ and the tests.
 //   click <path>          click the Button, wired handler or IPointerClickHandler at that path
-//   type <path> <text>    fill the InputField at that path
+//   type <path> <text>    fill the InputField at that path, or pick the Dropdown option with that text
 //   show [path]           print the active objects (under path) with their texts
 //   wait <seconds>        run that much time, on the clock (replies from outside arrive)
 //   frames <n>            run n frames
+//   pause / resume        the application goes to the background / comes back (OnApplicationPause)
 //   quit                  stop
 // A path starts with a root object's name: UIManager/Canvas_Base/Login(Clone)/BtnOk.
 using System;
@@ -152,6 +153,17 @@ namespace UnityEngine
         public static string Type(string path, string text)
         {
             GameObject go = FindPath(path);
+            Dropdown dropdown = go == null ? null : go.GetComponents<Component>().OfType<Dropdown>().FirstOrDefault();
+            if (dropdown != null)
+            {
+                int index = dropdown.options.FindIndex(o => o.text == text);
+                if (index < 0)
+                {
+                    return "no option " + text + " at " + path;
+                }
+                dropdown.value = index;
+                return "picked " + text + " at " + path;
+            }
             InputField field = go == null ? null : go.GetComponent<InputField>();
             if (field == null)
             {
@@ -215,6 +227,10 @@ namespace UnityEngine
             {
                 return toggle.isOn ? "[on]" : "[off]";
             }
+            if (c is Dropdown dropdown && dropdown.options.Count > 0)
+            {
+                return "[" + string.Join(" | ", dropdown.options.Select(o => o.text)) + ": " + dropdown.options[dropdown.value].text + "]";
+            }
             if (c is Slider slider)
             {
                 return "[" + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + "]";
@@ -258,6 +274,10 @@ namespace UnityEngine
                         return "usage: frames <n>";
                     }
                     RunFrames(n);
+                    return "";
+                case "pause":
+                case "resume":
+                    SetApplicationPaused(words[0] == "pause");
                     return "";
                 case "quit":
                     Application.Quit();

@@ -96,10 +96,8 @@ namespace Game.Tests
                 ReturningGuest();
                 string aid = CacheUserData.Account;
                 string set = "UIManager/Canvas_Base/mainInterFace/setBtn";
-                StandInPlayer.RunSeconds(2f);
-                Click(set);
                 string logout = "UIManager/Canvas_Base/SetPanel/logoutBtn";
-                Assert.True(StandInPlayer.RunUntil(() => Active(logout), 10f), "no settings" + Seen());
+                ClickUntil(set, logout);
                 Click(logout);
                 Assert.True(StandInPlayer.RunUntil(() => Active(L + "/LoginType/guestLoginBtn"), 10f), "no login screen" + Seen());
                 Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_Base/mainInterFace"));
@@ -129,6 +127,60 @@ namespace Game.Tests
                 // The game data the restart cleared, back for the tests after this one.
                 Start(true);
                 Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game after a new start" + Seen());
+            });
+        }
+
+        // The server list's notices open on the login screen; its second server, picked in the
+        // login-type panel, is the one the guest login then goes through.
+        [Fact]
+        public void TheServerListsNoticesOpenAndAnotherServerCanBeChosen()
+        {
+            Run(() =>
+            {
+                GameServerHost server = TestSetup.StartServer();
+                server.Notices.Add(new System.Collections.Generic.Dictionary<string, string> { { "subject", "Maintenance" }, { "textContent", "Tonight at ten." } });
+                try
+                {
+                    Start(true);
+                }
+                finally
+                {
+                    server.Notices.Clear();
+                }
+                string notices = "UIManager/Canvas_complete/noticPanel";
+                Assert.True(StandInPlayer.RunUntil(() => Active(notices + "/grid/item(Clone)"), 10f), "no notices" + Seen());
+                Assert.Equal("Tonight at ten.", Text(notices + "/textPart/text"));
+                Assert.Equal("Maintenance", Text(notices + "/grid/item(Clone)/typeSelct/Text"));
+                Click(notices + "/closeBtn");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(notices) == null, 5f), "notices stay" + Seen());
+
+                Assert.Equal("picked local 2 at " + L + "/LoginType/ServerSeleted", StandInPlayer.Execute("type " + L + "/LoginType/ServerSeleted local 2"));
+                Assert.Equal("127.0.0.1:" + server.SecondChannelPort, Assets.Scripts.FrameWork.Managers.StaticData.ServerRootUrl);
+                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game through the second server" + Seen());
+            });
+        }
+
+        // Back from the background, the game asks the server's time (GameFocus) and hands the time
+        // spent away to the level, the intro and the story.
+        [Fact]
+        public void ResumingAsksTheServersTimeAndReportsTheTimeAway()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                int away = -1;
+                EventMgr.CoreEventDelegate<int> onAway = e => away = e.Data;
+                EventMgr.Instance.AddEventListener<int>(EnumEventType.LoadLevelFouceTime, onAway);
+                try
+                {
+                    StandInPlayer.Execute("pause");
+                    StandInPlayer.Execute("resume");
+                    Assert.True(StandInPlayer.RunUntil(() => away >= 0, 10f), "no server time" + Seen());
+                }
+                finally
+                {
+                    EventMgr.Instance.RemoveEventListener<int>(EnumEventType.LoadLevelFouceTime, onAway);
+                }
             });
         }
 
@@ -206,6 +258,13 @@ namespace Game.Tests
         {
             StandInPlayer.RunFrames(1);
             Assert.Equal("clicked " + path, StandInPlayer.Execute("click " + path));
+            StandInPlayer.RunFrames(1);
+        }
+
+        // Taps the button again until what it opens shows (a hall still fading in ignores taps).
+        internal static void ClickUntil(string path, string shown)
+        {
+            Assert.True(StandInPlayer.RunUntil(() => Active(shown) || StandInPlayer.Execute("click " + path) == null, 15f), "no " + shown + Seen());
             StandInPlayer.RunFrames(1);
         }
 

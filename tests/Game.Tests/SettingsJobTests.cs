@@ -142,11 +142,7 @@ namespace Game.Tests
         {
             string setBtn = "UIManager/Canvas_Base/mainInterFace/setBtn";
             Assert.True(StandInPlayer.RunUntil(() => Active(setBtn), 30f), "no mainInterFace" + Seen());
-            // The hall's fade-in and the new player's intro, over before a user clicks.
-            StandInPlayer.Execute("wait 10");
-            Click(setBtn);
-            Assert.True(StandInPlayer.RunUntil(() => Active(Set + "soundBtn"), 10f), "no settings screen" + Seen());
-            StandInPlayer.RunFrames(1);
+            LoginJobTests.ClickUntil(setBtn, Set + "soundBtn");
         }
 
         // From the start with the server stand-in to the game after a guest login, then the job.

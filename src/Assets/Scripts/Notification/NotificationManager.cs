@@ -80,11 +80,9 @@ namespace Assets.Scripts.Notification
                     // without a key check.
                     Class_chapter mapMsg = Class_chapter.Data[item.Tid.ToString()];
                     string mapName = LanguageManager.Instance.GetLanguageStr(mapMsg.Name);
-                    // The key checked here differs from the key read on the next line; a missing
-                    // 802002 row still throws when 801000 exists.
                     if (Class_push.Data.ContainsKey(801000.ToString()))
                     {
-                        tip = string.Format(LanguageManager.Instance.GetLanguageStr(Class_push.Data[802002.ToString()].Push_language), mapName);
+                        tip = string.Format(LanguageManager.Instance.GetLanguageStr(Class_push.Data[801000.ToString()].Push_language), mapName);
                     }
                     // Id 801000 + Tid keeps one pending reminder per shop, the same id
                     // ClearNotification cancels.

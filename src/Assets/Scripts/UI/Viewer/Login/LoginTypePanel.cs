@@ -41,6 +41,15 @@ namespace Assets.Scripts.UI.Viewer.Login
 
         private void InitServers()
         {
+            var serverData = TSingle<ChannelDataManager>.Instance.ServerData;
+            if (serverData == null)
+            {
+                return;
+            }
+            mServerInfos = serverData.ServerInfos;
+            ServerSeleted.ClearOptions();
+            ServerSeleted.AddOptions(serverData.Options);
+            ServerSeleted.gameObject.SetActive(serverData.Options.Count > 1);
         }
 
 
