@@ -5,6 +5,7 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.Audio;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer.Network;
+using Assets.Scripts.Statistics;
 using GameServer;
 using UDCore.UD.Unity;
 using UnityEngine;
@@ -101,6 +102,32 @@ namespace Game.Tests
                 EventMgr.Instance.RemoveEventListener<float>(EnumEventType.DownLoadManager_Progress, onProgress);
                 Clean();
             }
+        }
+
+        [Fact]
+        public void TheStartPostsItsLaunchAndLoadingStatisticsToTheServer()
+        {
+            // The server stand-in logs each statinfo post it gets on stderr.
+            TextWriter stderr = Console.Error;
+            StringWriter log = new StringWriter();
+            Console.SetError(TextWriter.Synchronized(log));
+            try
+            {
+                FromStart(null, () =>
+                {
+                    string login = "UIManager/Canvas_Base/login/LoginType/guestLoginBtn";
+                    Assert.True(StandInPlayer.RunUntil(() => Active(login) && log.ToString().Contains("\"progress\":100"), 60f), "no login screen or loading post" + Seen());
+                });
+            }
+            finally
+            {
+                Console.SetError(stderr);
+                Clean();
+            }
+            string device = "\"deviceId\":\"" + DeviceInfo.GetDeviceID + "\"";
+            Assert.Contains("GameServer: statinfo/launch {" + device, log.ToString());
+            Assert.Contains("GameServer: statinfo/loading {" + device + ",\"progress\":0}", log.ToString());
+            Assert.Contains("GameServer: statinfo/loading {" + device + ",\"progress\":100}", log.ToString());
         }
 
         // The start against the server stand-in (its files under cdn, or another folder), then the job.

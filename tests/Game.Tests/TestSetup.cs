@@ -36,11 +36,10 @@ namespace Game.Tests
             string path = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
             Directory.CreateDirectory(path);
             Environment.SetEnvironmentVariable("GAME_PERSISTENT_PATH", path);
-            // The game's statistics posts (StaticsManager) go to a closed local port, never to the code's own address.
-            if (Environment.GetEnvironmentVariable("GAME_BASE_URL") == null)
-            {
-                Environment.SetEnvironmentVariable("GAME_BASE_URL", "http://127.0.0.1:1/");
-            }
+            // Every address the game reads (it keeps each from its first use) is the shared server
+            // stand-in's, never the code's own.
+            Environment.SetEnvironmentVariable("GAME_BASE_URL", StartServer().BaseUrl);
+            Environment.SetEnvironmentVariable("GAME_CDN_URL", StartServer().CdnUrl);
         }
 
         // A fresh scene with the start scene's UIManager (its camera and one canvas per layer, as the
@@ -49,8 +48,8 @@ namespace Game.Tests
         // prefabs it names).
         internal static UIManager StartUI()
         {
-            ForgetDestroyedListeners();
             StandInPlayer.BeginScene("test");
+            ForgetDestroyedListeners();
             Time.timeScale = 1f;
             CopyFolder(Path.Combine(AppContext.BaseDirectory, "Data", "persistent"), Application.persistentDataPath);
             GameObject ui = Program.BuildUIManager();
@@ -72,6 +71,7 @@ namespace Game.Tests
         // scene) have been taken off EventMgr: in one process, their listeners would answer this start's events.
         internal static void BuildStartScene()
         {
+            StandInPlayer.Reset();
             ForgetDestroyedListeners();
             Program.BuildStartScene();
         }
