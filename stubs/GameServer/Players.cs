@@ -55,7 +55,6 @@ namespace GameServer
                     account = Create(null, null);
                     account.IsGuest = true;
                     account.DeviceId = deviceId;
-                    account.Username = "guest" + account.Aid;
                     mByDevice[deviceId] = account;
                 }
                 NewToken(account);

@@ -572,7 +572,8 @@ namespace UnityEngine
 
         private static void Wire(string file, GameObject root, GameObject go, string handler)
         {
-            int dot = handler.LastIndexOf('.');
+            int paren = handler.IndexOf('(');
+            int dot = (paren < 0 ? handler : handler.Substring(0, paren)).LastIndexOf('.');
             Component target = null;
             if (dot > 0)
             {

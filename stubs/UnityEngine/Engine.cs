@@ -313,7 +313,12 @@ namespace UnityEngine
             }
             try
             {
-                object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
+                ParameterInfo[] parameters = m.GetParameters();
+                if (value is string text && parameters.Length == 1 && parameters[0].ParameterType != typeof(string))
+                {
+                    value = Convert.ChangeType(text, parameters[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+                }
+                object[] args = parameters.Length == 0 ? null : new[] { value };
                 return m.Invoke(mb, args);
             }
             catch (Exception e)

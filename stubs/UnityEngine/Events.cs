@@ -28,7 +28,9 @@ namespace UnityEngine.Events
             {
                 if (call.Key is MonoBehaviour mb && mb)
                 {
-                    Engine.CallByName(mb, call.Value, arg);
+                    // A call wired with its own argument, Method(2), passes that instead.
+                    int paren = call.Value.IndexOf('(');
+                    Engine.CallByName(mb, paren < 0 ? call.Value : call.Value.Substring(0, paren), paren < 0 ? arg : call.Value.Substring(paren + 1).TrimEnd(')'));
                 }
             }
         }

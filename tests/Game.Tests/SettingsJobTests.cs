@@ -130,6 +130,40 @@ namespace Game.Tests
             Assert.Contains("GameServer: statinfo/loading {" + device + ",\"progress\":100}", log.ToString());
         }
 
+        // The account tab binds the guest to a name and password (a mismatched repeat is refused
+        // first); the account form then logs that name in as the same player.
+        [Fact]
+        public void TheAccountTabBindsTheGuestAndItsNameLogsTheSamePlayerIn()
+        {
+            LoginJobTests.Run(() =>
+            {
+                LoginJobTests.ReturningGuest();
+                OpenSettings();
+                string aid = CacheUserData.Account;
+                string name = "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                string box = "UIManager/Canvas_Tip/MessageBoxPanel";
+                LoginJobTests.Click(Set + "tabs/commun/communTab");
+                LoginJobTests.Type(Set + "communSpace/Id", name);
+                LoginJobTests.Type(Set + "communSpace/Pw", "pw1");
+                LoginJobTests.Type(Set + "communSpace/RePw", "pw2");
+                LoginJobTests.Click(Set + "communSpace/confirmButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(box), 5f), Seen());
+                Assert.Equal(LoginJobTests.LanguageText("LoginUi_18"), Label(box + "/messageText"));
+                LoginJobTests.Click(box + "/confirmBtn");
+                LoginJobTests.Type(Set + "communSpace/RePw", "pw1");
+                LoginJobTests.Click(Set + "communSpace/confirmButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(box) && Label(box + "/messageText") == LoginJobTests.LanguageText("LoginUi_15"), 10f), Seen());
+
+                LoginJobTests.Start(true);
+                string form = "UIManager/Canvas_Base/login/confirmBox/";
+                LoginJobTests.Click("UIManager/Canvas_Base/login/LoginType/idLoginBtn");
+                LoginJobTests.Type(form + "IDInputField", name);
+                LoginJobTests.Type(form + "PWInputField", "pw1");
+                Assert.True(LoginJobTests.ReadyAfter(() => LoginJobTests.Click(form + "LoginButton")), "no game" + Seen());
+                Assert.Equal(aid, CacheUserData.Account);
+            });
+        }
+
         // The start against the server stand-in (its files under cdn, or another folder), then the job.
         private static void FromStart(string cdn, Action job)
         {
