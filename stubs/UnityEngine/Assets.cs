@@ -5,10 +5,12 @@
 // line may end '-> Component.Method', a handler that the prefab wired; 'field=path' among the types
 // points that field at another object of the prefab ('.' the root). '#' starts a comment. An object
 // named '<field>[i]' is item i of that list or array field of its parent's component. A field of a
-// project component type that an object above holds points at it.
+// project component type that an object above holds points at it. 'member=x;y[;z]' (numbers) sets
+// that vector of the object's transform (sizeDelta, localPosition): layout the code reads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -446,7 +448,10 @@ namespace UnityEngine
                 {
                     if (typeName.Contains("="))
                     {
-                        references.Add(Tuple.Create(go, typeName));
+                        if (!SetVector(go, typeName))
+                        {
+                            references.Add(Tuple.Create(go, typeName));
+                        }
                         continue;
                     }
                     Type type = FindType(typeName);
@@ -486,6 +491,30 @@ namespace UnityEngine
             {
                 Wire(file, root, handler.Key, handler.Value);
             }
+        }
+
+        // 'member=x;y[;z]' (numbers) sets that vector of the object's transform, a RectTransform
+        // for its size: the layout of the missing art, where the code reads it.
+        private static bool SetVector(GameObject go, string text)
+        {
+            string[] parts = text.Split(new[] { '=' }, 2);
+            float[] n = parts[1].Split(';').Select(x => float.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
+            if (n.Length < 2 || n.Any(float.IsNaN))
+            {
+                return false;
+            }
+            if (typeof(RectTransform).GetProperty(parts[0]) != null)
+            {
+                Engine.MakeRect(go);
+            }
+            PropertyInfo p = go.transform.GetType().GetProperty(parts[0]);
+            if (p == null)
+            {
+                Debug.LogError("Placeholder: no vector " + parts[0]);
+                return true;
+            }
+            p.SetValue(go.transform, p.PropertyType == typeof(Vector2) ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0f));
+            return true;
         }
 
         // A null serialized field of a component or GameObject type gets a blank child named after
@@ -567,6 +596,21 @@ namespace UnityEngine
             if (items.Count > 0)
             {
                 f.SetValue(c, f.FieldType.IsArray ? items.ToArray(item) : Activator.CreateInstance(f.FieldType, new object[] { items.ToArray(item) }));
+            }
+            // A sized array's empty item i takes the child '<field>[i]' too.
+            for (int i = 0; isObject && list is Array && i < list.Count; i++)
+            {
+                if (list[i] as Object == null && (child = c.transform.FindExisting(f.Name + "[" + i + "]")) != null)
+                {
+                    if (item == typeof(GameObject))
+                    {
+                        list[i] = child.gameObject;
+                        continue;
+                    }
+                    Component value = child.gameObject.GetComponent(item) ?? Engine.AddComponent(child.gameObject, item, false);
+                    FillFields(value, depth + 1);
+                    list[i] = value;
+                }
             }
         }
 

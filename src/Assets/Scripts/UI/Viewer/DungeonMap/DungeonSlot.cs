@@ -60,7 +60,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap {
 
         public string[] _arryAnimName = new string[8];
 
-        public string[] _arryEffectName = new string[7];
+        public string[] _arryEffectName = new string[8];
 
         [HideInInspector]
         public TemplateEffectCachePlay effect;
