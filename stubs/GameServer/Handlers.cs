@@ -764,7 +764,7 @@ namespace GameServer
                 return resp;
             }
             c.Pay(costs);
-            ChapterInfo chapter = new ChapterInfo { tid = r.chapterId };
+            ChapterInfo chapter = new ChapterInfo { tid = r.chapterId, unlockedPhase = { 1 } };
             c.P.Chapters[r.chapterId] = chapter;
             LogChapter(c, chapter);
             if (!c.P.Shops.ContainsKey(r.chapterId))

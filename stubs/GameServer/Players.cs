@@ -264,7 +264,7 @@ namespace GameServer
                 }
             }
             p.Items[HpId] = p.HpMax(tables);
-            p.Chapters[chapter] = new ChapterInfo { tid = chapter };
+            p.Chapters[chapter] = new ChapterInfo { tid = chapter, unlockedPhase = { 1 } };
             p.Shops[chapter] = NewShop(chapter, tables, now);
             foreach (Class_achievements row in tables.All<Class_achievements>())
             {

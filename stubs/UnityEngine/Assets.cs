@@ -5,8 +5,9 @@
 // line may end '-> Component.Method', a handler that the prefab wired; 'field=path' among the types
 // points that field at another object of the prefab ('.' the root). '#' starts a comment. An object
 // named '<field>[i]' is item i of that list or array field of its parent's component. A field of a
-// project component type that an object above holds points at it. 'member=x;y[;z]' (numbers) sets
-// that vector of the object's transform (sizeDelta, localPosition): layout the code reads.
+// project component type that an object above holds points at it. 'member=n' (a number) sets that
+// field of a component named before it on the line, 'member=x;y[;z]' that vector of the object's
+// transform (sizeDelta, localPosition): values the code reads from the missing art and layout.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -448,7 +449,7 @@ namespace UnityEngine
                 {
                     if (typeName.Contains("="))
                     {
-                        if (!SetVector(go, typeName))
+                        if (!SetValue(go, typeName))
                         {
                             references.Add(Tuple.Create(go, typeName));
                         }
@@ -493,24 +494,34 @@ namespace UnityEngine
             }
         }
 
-        // 'member=x;y[;z]' (numbers) sets that vector of the object's transform, a RectTransform
-        // for its size: the layout of the missing art, where the code reads it.
-        private static bool SetVector(GameObject go, string text)
+        // 'member=n' or 'member=x;y[;z]' (numbers) sets that number field of a component named
+        // before it on the line (a prefab's kitchenId), else that vector of the object's transform,
+        // a RectTransform for its size: values the code reads from the missing art and layout.
+        private static bool SetValue(GameObject go, string text)
         {
             string[] parts = text.Split(new[] { '=' }, 2);
             float[] n = parts[1].Split(';').Select(x => float.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
-            if (n.Length < 2 || n.Any(float.IsNaN))
+            if (n.Any(float.IsNaN))
             {
                 return false;
+            }
+            foreach (Component c in go.m_Components)
+            {
+                FieldInfo f = c.GetType().GetField(parts[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null && (f.FieldType == typeof(int) || f.FieldType == typeof(float)))
+                {
+                    f.SetValue(c, Convert.ChangeType(n[0], f.FieldType, CultureInfo.InvariantCulture));
+                    return true;
+                }
             }
             if (typeof(RectTransform).GetProperty(parts[0]) != null)
             {
                 Engine.MakeRect(go);
             }
             PropertyInfo p = go.transform.GetType().GetProperty(parts[0]);
-            if (p == null)
+            if (p == null || n.Length < 2)
             {
-                Debug.LogError("Placeholder: no vector " + parts[0]);
+                Debug.LogError("Placeholder: no number or vector " + parts[0]);
                 return true;
             }
             p.SetValue(go.transform, p.PropertyType == typeof(Vector2) ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0f));

@@ -616,7 +616,8 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Engine).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    bool serialized = engine || ((f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsNotSerialized);
+                    // Unity serializes no dictionary: the copy keeps the one its constructor made.
+                    bool serialized = engine || ((f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsNotSerialized && !typeof(IDictionary).IsAssignableFrom(f.FieldType));
                     if (serialized && !f.IsInitOnly)
                     {
                         f.SetValue(to, CopyValue(f.GetValue(from), map, 0));

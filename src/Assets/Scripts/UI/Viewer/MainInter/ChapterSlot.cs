@@ -251,10 +251,11 @@ namespace Assets.Scripts.UI.Viewer.MainInter
                     }
                     else
                     {
-                        // A chapter that costs something only plays the click sound here.
+                        // A chapter that costs something is bought first; the reply changes to it.
                         if (isNeedBuy)
                         {
                             EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.Audio_PlayBtnClickAudio, true));
+                            DoBuyScene();
                         }
                         else
                         {
