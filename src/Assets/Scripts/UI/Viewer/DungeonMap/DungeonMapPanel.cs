@@ -189,9 +189,10 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             contentSize = new Vector2(scrollView.content.sizeDelta.x, scrollView.content.sizeDelta.y);
             LoadDungeonPosSpace();
             LoadDungeonPosSlot();
-            LoadSpecialDungeonSlot();
             LoadFinishEffectSlot();
             ResetCurPos(curLevel);
+            // After ResetCurPos, which puts new backgrounds on the pages: their side slots.
+            LoadSpecialDungeonSlot();
             ResetUnlockItem();
             ResetSpecialDungeonSlot();
             scrollView.scrollView.onValueChanged.AddListener(OnDragScrollView);
