@@ -189,10 +189,9 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             contentSize = new Vector2(scrollView.content.sizeDelta.x, scrollView.content.sizeDelta.y);
             LoadDungeonPosSpace();
             LoadDungeonPosSlot();
+            LoadSpecialDungeonSlot();
             LoadFinishEffectSlot();
             ResetCurPos(curLevel);
-            // After ResetCurPos, which puts new backgrounds on the pages: their side slots.
-            LoadSpecialDungeonSlot();
             ResetUnlockItem();
             ResetSpecialDungeonSlot();
             scrollView.scrollView.onValueChanged.AddListener(OnDragScrollView);
@@ -531,6 +530,10 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             {
                 item3.GetComponent<DungeonPosSlot>().CheckPos();
             }
+            // The pages have new backgrounds: their side slots take the place of the old ones.
+            _lstSpecialDungeonSlot.Clear();
+            LoadSpecialDungeonSlot();
+            ResetSpecialDungeonSlot();
         }
 
         public void ResetSlotBtnAct(bool act)
