@@ -115,13 +115,14 @@ namespace Game.Tests
                 }
                 finally
                 {
-                    EventMgr.Instance.RemoveEventListener(EnumEventType.ET_Scene_StatusChange, onCurtain);
-                    // Back to chapter 1 for the tests after this one.
+                    // Back to chapter 1 for the tests after this one, the curtain open again.
                     if (GameDataManager.Instance.GetDataPlayer.currentShop == 2)
                     {
+                        int changes = curtain.Count;
                         DungeonMapAnimManager.Instance.ChangeScene(1, null);
-                        StandInPlayer.RunUntil(() => Active(Slot(1, 1)), 10f);
+                        StandInPlayer.RunUntil(() => Active(Slot(1, 1)) && curtain.Count == changes + 2, 10f);
                     }
+                    EventMgr.Instance.RemoveEventListener(EnumEventType.ET_Scene_StatusChange, onCurtain);
                 }
             });
         }
