@@ -530,6 +530,10 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             {
                 item3.GetComponent<DungeonPosSlot>().CheckPos();
             }
+            // The pages have new backgrounds: their side slots take the place of the old ones.
+            _lstSpecialDungeonSlot.Clear();
+            LoadSpecialDungeonSlot();
+            ResetSpecialDungeonSlot();
         }
 
         public void ResetSlotBtnAct(bool act)
