@@ -17,16 +17,16 @@ public static class Program
         StandInPlayer.Run(Console.In, Console.Out);
     }
 
-    // The start scene: UIManager with its camera and one canvas per layer, GameMaster, the entry,
-    // the network mask and the tip points. Every object is made inactive first and woken once all
-    // are there, as a scene load does. The mask and the tip points sit under UIManager, which
+    // The start scene: UIManager with its camera and one canvas per layer, GameMaster (its tutorial
+    // switch on), the entry, the network mask and the tip points. Every object is made inactive
+    // first and woken once all are there, as a scene load does. The mask and the tip points sit under UIManager, which
     // outlives the start scene (the blank scene replaces it after the intro).
     public static void BuildStartScene()
     {
         StandInPlayer.BeginScene("main_video");
         GameObject ui = BuildUIManager();
         GameObject master = Inactive("GameMaster");
-        master.AddComponent<GameMaster>();
+        master.AddComponent<GameMaster>().isRookie = true;
         GameObject entry = Inactive("ManagerGameEntry");
         entry.AddComponent<ManagerGameEntry>();
         GameObject mask = new GameObject("OverAllMaskMgr");

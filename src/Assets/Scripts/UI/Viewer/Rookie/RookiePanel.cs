@@ -407,7 +407,7 @@ namespace Assets.Scripts.UI.Viewer.Rookie
         {
             Debug.Log("指引完结！");
             Data_C2S_GuideInfoUpdate data_C2S_GuideInfoUpdate = new Data_C2S_GuideInfoUpdate();
-            data_C2S_GuideInfoUpdate.guideId = TSingleBehaviour<RookieManager>.Instance.rookieID;
+            data_C2S_GuideInfoUpdate.guideId = int.Parse(rookieId);
             data_C2S_GuideInfoUpdate.taskID = TSingleBehaviour<RookieManager>.Instance.currentTaskId;
 
             data_C2S_GuideInfoUpdate.step = 0;
@@ -440,7 +440,7 @@ namespace Assets.Scripts.UI.Viewer.Rookie
             if (rookieData.SpecialStep == 1)
             {
                 Data_C2S_GuideInfoUpdate data_C2S_GuideInfoUpdate = new Data_C2S_GuideInfoUpdate();
-                data_C2S_GuideInfoUpdate.guideId = TSingleBehaviour<RookieManager>.Instance.rookieID;
+                data_C2S_GuideInfoUpdate.guideId = int.Parse(rookieId);
                 data_C2S_GuideInfoUpdate.taskID = TSingleBehaviour<RookieManager>.Instance.currentTaskId;
                 data_C2S_GuideInfoUpdate.step = 0;
                 TSingle<ServerManager>.Instance.SendMessage(new Message_C2S_GuideInfoUpdate(data_C2S_GuideInfoUpdate));

@@ -1,0 +1,60 @@
+using System.Linq;
+using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.FrameWork.Managers.UserData;
+using UnityEngine;
+using Xunit;
+using static Game.Tests.LoginJobTests;
+
+namespace Game.Tests
+{
+    // The tutorial, the intro, the story dialogues and the tip points from the program's start (the
+    // host's start scene against the server stand-in), driven by typed lines.
+    public class RookieJobTests
+    {
+        private const string L = "UIManager/Canvas_Base/login";
+        private const string Panel = "UIManager/Canvas_Rookie/rookiepanel/";
+
+        // A new guest's first level opens the tutorial of level 101 (Class_rookie: guide 1001 in two
+        // steps, the second saved on the server, then guide 1002). A tap on the mask beside the
+        // highlighted target does not go on; a start after the saved step resumes with guide 1002.
+        [Fact]
+        public void ANewPlayersTutorialGoesStepByStepAndAStartAfterASavedStepResumesThere()
+        {
+            Run(() =>
+            {
+                Start(true);
+                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active(Panel + "uiRookiTip") && Text(Panel + "uiRookiTip/Text") == LanguageText("rookie_1001_1"), 30f), "no tutorial" + Seen());
+                StandInPlayer.RunSeconds(0.3f);
+                Click(Panel + "btnAllSreen");
+                Assert.True(StandInPlayer.RunUntil(() => Text(Panel + "uiRookiTip/Text") == LanguageText("rookie_1001_2"), 2f), Seen());
+                StandInPlayer.RunSeconds(0.3f);
+                Click(Panel + "BlackMaskHole");
+                StandInPlayer.RunSeconds(0.5f);
+                Assert.Equal(LanguageText("rookie_1001_2"), Text(Panel + "uiRookiTip/Text"));
+                Click("UIManager/Canvas_Base/kitchenspanel_mainui/objGuide");
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataGuide.CheckHasGuided(1001), 5f), Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Text(Panel + "uiRookiTip/Text") == LanguageText("rookie_1002_1"), 2f), Seen());
+
+                // Started again before the last step: the map, with guide 1001 known and 1002 not.
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                Assert.True(GameDataManager.Instance.GetDataGuide.CheckHasGuided(1001));
+                Assert.False(GameDataManager.Instance.GetDataGuide.CheckHasGuided(1002));
+                Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/mainInterFace/setBtn"), 30f), "no hall" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                // The level as the map's level slot would start it (the new player's own way in).
+                GameLevelManagerNew.Instance.DirectPlayGameLevel(101, 1, 0, 1);
+                Assert.True(StandInPlayer.RunUntil(() => Active(Panel + "uiRookiTip") && Text(Panel + "uiRookiTip/Text") == LanguageText("rookie_1002_1"), 10f), "no tutorial" + Seen());
+                StandInPlayer.RunSeconds(0.3f);
+                Click(Panel + "btnAllSreen");
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataGuide.CheckHasGuided(1002), 5f), Seen());
+                StandInPlayer.RunFrames(2);
+                Assert.False(Active("UIManager/Canvas_Rookie/rookiepanel"));
+                Assert.False(RookieManager.Instance.isRookie);
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out GameServer.Account account);
+                Assert.Equal(new[] { 1001, 1002 }, account.Player.Guide.guideInfos.Select(g => g.guideId).OrderBy(g => g));
+                Assert.Contains(101, account.Player.Guide.taskList);
+            });
+        }
+    }
+}
