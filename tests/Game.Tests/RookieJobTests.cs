@@ -1,4 +1,5 @@
 using System.Linq;
+using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using UnityEngine;
@@ -22,8 +23,7 @@ namespace Game.Tests
         {
             Run(() =>
             {
-                Start(true);
-                Assert.True(ReadyAfter(() => Click(L + "/LoginType/guestLoginBtn")), "no game" + Seen());
+                NewPlayer();
                 Assert.True(StandInPlayer.RunUntil(() => Active(Panel + "uiRookiTip") && Text(Panel + "uiRookiTip/Text") == LanguageText("rookie_1001_1"), 30f), "no tutorial" + Seen());
                 StandInPlayer.RunSeconds(0.3f);
                 Click(Panel + "btnAllSreen");
@@ -55,6 +55,23 @@ namespace Game.Tests
                 Assert.Equal(new[] { 1001, 1002 }, account.Player.Guide.guideInfos.Select(g => g.guideId).OrderBy(g => g));
                 Assert.Contains(101, account.Player.Guide.taskList);
             });
+        }
+
+        // A new account (the device's guest may have played in an earlier test of the run) in the game.
+        internal static void NewPlayer()
+        {
+            // What the starts of earlier tests left waiting for (their objects went with their scene).
+            EventMgr.Instance.CleanEventListener(EnumEventType.ET_Scene_StatusChange);
+            EventMgr.Instance.CleanEventListener(EnumEventType.Game_StartNow);
+            Start(true);
+            Click(L + "/LoginType/idLoginBtn");
+            Click(L + "/confirmBox/RegisteredButton");
+            Type(L + "/registerBox/IDInputField", "r" + System.Guid.NewGuid().ToString("N").Substring(0, 8));
+            Type(L + "/registerBox/PWInputField", "pw");
+            Type(L + "/registerBox/RPWInputField", "pw");
+            Click(L + "/registerBox/RegisteredButton");
+            Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Tip/MessageBoxPanel"), 10f), Seen());
+            Assert.True(ReadyAfter(() => Click("UIManager/Canvas_Tip/MessageBoxPanel/confirmBtn")), "no game" + Seen());
         }
     }
 }
