@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
+using Assets.Scripts.GameServer;
+using Assets.Scripts.GameServer.Content.MailMarkAsRead;
+using LorroVo.Network.Proto;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.LoginJobTests;
@@ -54,6 +58,27 @@ namespace Game.Tests
                 TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out GameServer.Account account);
                 Assert.Equal(new[] { 1001, 1002 }, account.Player.Guide.guideInfos.Select(g => g.guideId).OrderBy(g => g));
                 Assert.Contains(101, account.Player.Guide.taskList);
+                // The intro's story, its movie seen to the end, was finished on the server before all this.
+                Assert.Contains(1, account.Player.Guide.storyList.Select(st => st.tid));
+            });
+        }
+
+        // The mail button's red dot: shown at a start while a mail is unread, cleared once the
+        // server reports it read.
+        [Fact]
+        public void TheMailButtonsRedDotShowsForAnUnreadMailAndClearsOnceItIsRead()
+        {
+            Run(() =>
+            {
+                NewPlayer();
+                const string Dot = "UIManager/Canvas_Base/mainInterFace/mailBtn/objTip";
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out GameServer.Account account);
+                account.Player.Mails.Add(new MailInfo { uid = 1, tid = 1, status = 0 });
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active(Dot), 30f), "no dot" + Seen());
+
+                ServerManager.Instance.SendMessage(new Message_C2S_MailMarkAsRead(new Data_C2S_MailMarkAsRead { markAll = true, mailList = new List<int>() }));
+                Assert.True(StandInPlayer.RunUntil(() => !Active(Dot), 5f), "the dot stays" + Seen());
             });
         }
 
