@@ -4,6 +4,7 @@ using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer;
+using Assets.Scripts.GameServer.Content.GMMessage;
 using Assets.Scripts.GameServer.Content.MailMarkAsRead;
 using LorroVo.Network.Proto;
 using UnityEngine;
@@ -80,6 +81,43 @@ namespace Game.Tests
                 ServerManager.Instance.SendMessage(new Message_C2S_MailMarkAsRead(new Data_C2S_MailMarkAsRead { markAll = true, mailList = new List<int>() }));
                 Assert.True(StandInPlayer.RunUntil(() => !Active(Dot), 5f), "the dot stays" + Seen());
             });
+        }
+
+        // The level-up box, which the hall opens when the server's change log raises the player's
+        // level (here through the game's GM message; a won level's exp does the same): too little exp
+        // opens nothing, enough shows the new level and the stamina the level row gave.
+        [Fact]
+        public void EnoughExpForTheNextLevelOpensTheLevelUpBoxWhichItsButtonCloses()
+        {
+            Run(() =>
+            {
+                NewPlayer();
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/mainInterFace/setBtn"), 30f), "no hall" + Seen());
+                const string Box = "UIManager/Canvas_Tip/LevUpPanel/";
+                AddExp(50);
+                StandInPlayer.RunSeconds(1f);
+                Assert.False(Active(Box + "NextButton"));
+                Assert.Equal(1, GameDataManager.Instance.GetDataPlayer.level);
+
+                int hp = GameDataManager.Instance.GetDataItem.GetHPNum();
+                AddExp(60);
+                Assert.True(StandInPlayer.RunUntil(() => Active(Box + "NextButton"), 5f), "no level-up box" + Seen());
+                StandInPlayer.RunSeconds(0.5f);
+                Assert.Equal("2", Text(Box + "LevNum"));
+                Assert.Equal((hp + 30).ToString(), Text(Box + "phyStrangthNowNum"));
+                Assert.Equal(hp.ToString(), Text(Box + "phyStrangthLastNum"));
+                Click(Box + "NextButton");
+                Assert.True(StandInPlayer.RunUntil(() => !Active(Box + "NextButton"), 5f), "the box stays" + Seen());
+                Assert.False(GameDataManager.Instance.GetDataPlayer.isLevUp);
+            });
+        }
+
+        private static void AddExp(int exp)
+        {
+            Data_C2S_GMMessage gm = new Data_C2S_GMMessage { cmd = "AddExp" };
+            gm.AddArgs(exp.ToString());
+            ServerManager.Instance.SendMessage(new Message_C2S_GMMessage(gm));
         }
 
         // A new account (the device's guest may have played in an earlier test of the run) in the game.

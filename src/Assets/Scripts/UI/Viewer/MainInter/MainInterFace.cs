@@ -140,6 +140,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
             TSingle<ServerManager>.Instance.RegisterCallBack(EnumMessageID.S2C_TakePiggyDiamond, OnS2CPiggyDiamondCallBack);
             EventMgr.Instance.AddEventListener<bool>(EnumEventType.Piggy_DataChanged, OnPiggyDataChanged);
             EventMgr.Instance.AddEventListener<bool>(EnumEventType.NGP_DataChanged, OnNGPDataChanged);
+            EventMgr.Instance.AddEventListener<int>(EnumEventType.LevUp, OnLevUp);
             UpdateNotiveGiftActive();
             // Polls once per second so the piggy button appears and disappears at the server-time
             // window boundaries without any event.
@@ -300,6 +301,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
             TSingle<ServerManager>.Instance.UnRegisterCallBack(EnumMessageID.S2C_TakePiggyDiamond, OnS2CPiggyDiamondCallBack);
             EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.Piggy_DataChanged, OnPiggyDataChanged);
             EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.NGP_DataChanged, OnNGPDataChanged);
+            EventMgr.Instance.RemoveEventListener<int>(EnumEventType.LevUp, OnLevUp);
             CancelInvoke("LoadPiggyBtn");
             CancelInvoke("ResetClickState");
         }
@@ -315,6 +317,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
         {
             if (TSingleBehaviour<GameDataManager>.Instance.GetDataPlayer.isLevUp && gameObject.activeInHierarchy)
             {
+                UIManager.Instance.ShowUI(PanelViewName.LevUpPanel);
             }
         }
 
