@@ -123,9 +123,6 @@ namespace Game.Tests
         // A new account (the device's guest may have played in an earlier test of the run) in the game.
         internal static void NewPlayer()
         {
-            // What the starts of earlier tests left waiting for (their objects went with their scene).
-            EventMgr.Instance.CleanEventListener(EnumEventType.ET_Scene_StatusChange);
-            EventMgr.Instance.CleanEventListener(EnumEventType.Game_StartNow);
             Start(true);
             Click(L + "/LoginType/idLoginBtn");
             Click(L + "/confirmBox/RegisteredButton");
