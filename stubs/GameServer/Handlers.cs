@@ -92,7 +92,7 @@ namespace GameServer
 
         /// <summary>
         /// Adds experience. Class_level's row of a level holds the step up from it: Exp needed,
-        /// ApRecover HP restored, Reward given.
+        /// ApRecover HP restored, Reward given; the functions of Class_unlock open at the new level.
         /// </summary>
         public void AddExp(int exp)
         {
@@ -114,6 +114,12 @@ namespace GameServer
                     SetCount(Player.HpId, Count(Player.HpId) + row.ApRecover);
                 }
                 Give(Tables.Items(row.Reward));
+                foreach (Class_unlock open in T.All<Class_unlock>().Where(u => u.unlocklevel == b.level))
+                {
+                    int tid = int.Parse(open.ID, CultureInfo.InvariantCulture);
+                    P.Functions.Add(tid);
+                    Log(LogType.LT_GameFunctionChanged, e => e.GameFunctionChanged = new GameFunctionChangedLog { tid = tid });
+                }
             }
             Log(LogType.LT_ExpChanged, e => e.ExpChanged = new ExpChangedLog { exp = b.exp, level = b.level });
         }

@@ -225,7 +225,8 @@ namespace GameServer
         /// <summary>
         /// A new player: level 1 (or the first Class_level row), the first Class_chapter row's
         /// chapter with its shop, the starting items of the Class_gameinfo row if the tables have
-        /// one, HP at "actionmax".
+        /// one, HP at "actionmax", the functions of Class_unlock open at its level, the first
+        /// Class_mapad row's spot on the map.
         /// </summary>
         public static Player Create(long uid, string account, Tables tables)
         {
@@ -234,6 +235,7 @@ namespace GameServer
             Class_level firstLevel = tables.All<Class_level>().OrderBy(l => l.Level).FirstOrDefault();
             Class_chapter firstChapter = tables.All<Class_chapter>().FirstOrDefault();
             Class_gameinfo info = tables.All<Class_gameinfo>().OrderBy(g => g.ID).FirstOrDefault();
+            Class_mapad firstAd = tables.All<Class_mapad>().OrderBy(m => m.AdId).FirstOrDefault();
             int chapter = firstChapter != null ? IntOf(firstChapter.ID) : 1;
             if (info != null && info.chapter_id > 0 && tables.Find<Class_chapter>(c => c.ID == info.chapter_id.ToString(CultureInfo.InvariantCulture)) != null)
             {
@@ -262,6 +264,7 @@ namespace GameServer
                     p.Give(item.tid, item.count);
                 }
             }
+            p.Functions.AddRange(tables.All<Class_unlock>().Where(u => u.unlocklevel <= p.Base.level).Select(u => IntOf(u.ID)));
             p.Items[HpId] = p.HpMax(tables);
             p.Chapters[chapter] = new ChapterInfo { tid = chapter, unlockedPhase = { 1 } };
             p.Shops[chapter] = NewShop(chapter, tables, now);
@@ -277,7 +280,7 @@ namespace GameServer
             p.Sign = new SignData { totalSignCount = 0, freeSignCount = 0, paySignCount = 0, monthlyFreeSignCount = 0, nextUpdateTime = NextMidnight(now) };
             p.Orders = new OrderData { nextGenerateTime = now, nextUpdateTime = now };
             p.Illus = new IllusData { chefLvInfo = new ChefLvInfo { level = 1, exp = 0 }, chefGiftInfo = new ChefGiftInfo { tid = 0, chefLv = 0 } };
-            p.Ad = new AdData { mainAdWatchCount = 0, mainAdCooldown = 0, levelAdWatchCount = 0, nextUpdateTime = NextMidnight(now), signAdWatchCount = 0, mapAdId = 0, mapAdCooldown = 0 };
+            p.Ad = new AdData { mainAdWatchCount = 0, mainAdCooldown = 0, levelAdWatchCount = 0, nextUpdateTime = NextMidnight(now), signAdWatchCount = 0, mapAdId = firstAd != null ? firstAd.AdId : 0, mapAdCooldown = 0 };
             p.Misc = new MiscData
             {
                 ngpData = new NgpData { status = 0, packId = 0, type = 0, nextUpdateTime = NextMidnight(now) },

@@ -43,7 +43,10 @@ namespace Game.Tests
         public void AGameInitReplyIsReadBackAndAnItemLogChangesItsCount()
         {
             StandInPlayer.BeginScene("test");
-            Class_gameparameter.Data = new Dictionary<string, Class_gameparameter> { ["actionmax"] = new Class_gameparameter { ID = "actionmax", Value = 30 } };
+            Class_gameparameter.Data = new Dictionary<string, Class_gameparameter> { ["actionmax"] = new Class_gameparameter { ID = "actionmax", Value = 30 },
+                ["doublecoin_time"] = new Class_gameparameter { ID = "doublecoin_time", Value = 0 }, ["SignAdsRewardTimes"] = new Class_gameparameter { ID = "SignAdsRewardTimes", Value = 0 } };
+            Class_advertisement.Data = new Dictionary<int, Class_advertisement>();
+            Class_mapdapos.Data = new Dictionary<int, Class_mapdapos>();
             Class_level.Data = new Dictionary<int, Class_level> { [1] = new Class_level { Level = 1, Exp = 100, ApMaxIncrease = 2, Reward = new Struct_Burst2Int[0] } };
             Class_chapter.Data = new Dictionary<string, Class_chapter>();
             bool ready = false;

@@ -109,6 +109,8 @@ namespace Game.Tests
             Class_gameparameter.Data = new Dictionary<string, Class_gameparameter>
             {
                 ["actionmax"] = new Class_gameparameter { ID = "actionmax", Value = 30 },
+                ["doublecoin_time"] = new Class_gameparameter { ID = "doublecoin_time", Value = 0 },
+                ["SignAdsRewardTimes"] = new Class_gameparameter { ID = "SignAdsRewardTimes", Value = 0 },
             };
             File.WriteAllBytes(Path.Combine(folder, "Class_gameparameter.txt"), new Class_gameparameter().GetDicBytes());
             Class_level.Data = new Dictionary<int, Class_level>
@@ -128,6 +130,8 @@ namespace Game.Tests
             };
             File.WriteAllBytes(Path.Combine(folder, "Class_tools.txt"), new Class_tools().GetDicBytes());
             Class_chapter.Data = new Dictionary<string, Class_chapter>();
+            Class_advertisement.Data = new Dictionary<int, Class_advertisement>();
+            Class_mapdapos.Data = new Dictionary<int, Class_mapdapos>();
         }
 
         private static Class_tools Tool(string id, int level, int gold)

@@ -103,7 +103,8 @@ namespace Game.Tests
             Class_level.Data = new Dictionary<int, Class_level> { [1] = new Class_level { Level = 1, Reward = new Struct_Burst2Int[0] } };
             Class_gameparameter.Data = new Dictionary<string, Class_gameparameter>();
             foreach (KeyValuePair<string, int> p in new Dictionary<string, int> { ["actionmax"] = 30, ["SatisfactionValue"] = 2, ["SatisfactionBounce"] = 0,
-                ["GuestFinishRefreshTime"] = 500, ["ComboEffectiveTime"] = 3, ["combo1"] = 0 })
+                ["GuestFinishRefreshTime"] = 500, ["ComboEffectiveTime"] = 3, ["combo1"] = 0,
+                ["doublecoin_time"] = 0, ["SignAdsRewardTimes"] = 0 })
             {
                 Class_gameparameter.Data[p.Key] = new Class_gameparameter { ID = p.Key, Value = p.Value };
             }
@@ -114,6 +115,8 @@ namespace Game.Tests
             Class_shopbuild.Data = new Dictionary<string, Class_shopbuild>();
             Class_sign.Data = new Dictionary<string, Class_sign>();
             Class_story.Data = new Dictionary<int, Class_story>();
+            Class_advertisement.Data = new Dictionary<int, Class_advertisement>();
+            Class_mapdapos.Data = new Dictionary<int, Class_mapdapos>();
         }
     }
 }

@@ -60,6 +60,8 @@ namespace Assets.Scripts.FrameWork.Managers
             ExUserData.Load();
             // The map's per-chapter data (levels, stages, side paths) is built from the tables and the player's map.
             ExUserData.chapter.LoadChapterDatas();
+            // The advert counts from the server's data, the ad slots and the map's ad positions from the tables.
+            ExUserData.advert.LoadAdvertDatas();
             EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.GameDataManager_DataReady, true));
         }
 
