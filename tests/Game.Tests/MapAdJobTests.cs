@@ -7,14 +7,18 @@ using Assets.Scripts.UpSDK;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.LoginJobTests;
+using static Game.Tests.MapJobTests;
 
 namespace Game.Tests
 {
-    // The chapter map's ad spot (issue 16) from the start: a player at level 1 has function 115
-    // (Class_unlock) and the first Class_mapad row's spot, which chapter 1's map puts on its first
-    // page (Class_mapdapos). The shipped tables and placeholders; the ad stand-in answers "not watched".
+    // The chapter map's ad spot and chests (issue 16) from the start: a player at level 1 has
+    // function 115 (Class_unlock) and the first Class_mapad row's spot, which chapter 1's map puts on
+    // its first page (Class_mapdapos); the map's gift positions hold chapter 1's two chests, open
+    // from 0 and from 99 of its item 11. The shipped tables and placeholders; the ad stand-in
+    // answers "not watched".
     public class MapAdJobTests
     {
+        private const string Chest = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstGiftPos[{0}]/ChapterGiftSlot_map1(Clone)/btn";
         private const string Spot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/mapBkSlot_1/mapBk_1_1/mapAdSlot(Clone)/btn";
 
         [Fact]
@@ -46,6 +50,23 @@ namespace Game.Tests
                 {
                     EventMgr.Instance.RemoveEventListener(EnumEventType.ET_AD_RESULT, onResult);
                 }
+            });
+        }
+
+        // A chest short of its count says how many are had and needed; an open one asks the server,
+        // which refuses it (the request names no chest) and the message says so.
+        [Fact]
+        public void ALockedChestShowsItsCountAndAnOpenOnesRequestIsRefused()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                Assert.True(StandInPlayer.RunUntil(() => Active(string.Format(Chest, 1)), 10f), "no chest" + Seen());
+                DungeonMapPanel map = (DungeonMapPanel)UIManager.Instance.GetUI(PanelViewName.DungeonMapPanel);
+                int items = GameDataManager.Instance.GetDataItem.GetItemCount(11);
+                Assert.True(Said(LanguageText("msg_chaptererror") + map.curItemNum + "/99", () => MapClick(string.Format(Chest, 1))), "no count" + Seen());
+                Assert.True(Said(string.Format(LanguageText("msg_chapterunlockerror"), 0, ""), () => MapClick(string.Format(Chest, 0))), "no refusal" + Seen());
+                Assert.Equal(items, GameDataManager.Instance.GetDataItem.GetItemCount(11));
             });
         }
     }

@@ -147,7 +147,7 @@ namespace Game.Tests
         }
 
         // A click on the map once it takes clicks again (its effects and requests over).
-        private static void MapClick(string path)
+        internal static void MapClick(string path)
         {
             DungeonMapPanel map = (DungeonMapPanel)UIManager.Instance.GetUI(PanelViewName.DungeonMapPanel);
             Assert.True(StandInPlayer.RunUntil(() => !map.isFade && map.CheckMainInterCanclick(), 5f), "the map is busy" + Seen());
@@ -163,7 +163,7 @@ namespace Game.Tests
         }
 
         // A rising message with that text shows (the roll word lasts a frame or two).
-        private static bool Said(string text, System.Action act = null)
+        internal static bool Said(string text, System.Action act = null)
         {
             act?.Invoke();
             return StandInPlayer.RunUntil(() => StandInPlayer.Show("UIManager/Canvas_Tip").Contains(text), 5f);

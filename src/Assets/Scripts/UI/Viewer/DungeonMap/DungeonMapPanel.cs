@@ -437,6 +437,14 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             }
             foreach (Transform item2 in component._lstGiftPos)
             {
+                // Each gift position holds the chapter's chest of that index (Level's count, Gift's id).
+                ChapterGiftSlot gift = PoolManager.Instance.GetCache(giftSlotRes + mapData.chapterId, EnumPoolGroupName.PoolGroup_DungeonSlots).GetComponent<ChapterGiftSlot>();
+                gift.transform.SetParent(item2);
+                gift.transform.localScale = Vector3.one;
+                gift.transform.localPosition = Vector3.zero;
+                gift.parentUI = this;
+                gift.Init(_lstGiftPos.Count, mapData.giftIdList[_lstGiftPos.Count]);
+                _lstGiftSlot.Add(gift);
                 _lstGiftPos.Add(item2);
             }
         }
