@@ -116,6 +116,23 @@ namespace GameServer
                 Give(Tables.Items(row.Reward));
             }
             Log(LogType.LT_ExpChanged, e => e.ExpChanged = new ExpChangedLog { exp = b.exp, level = b.level });
+            UnlockFunctions(true);
+        }
+
+        /// <summary>
+        /// The game functions (Class_unlock rows) whose unlocklevel the player has reached.
+        /// </summary>
+        public void UnlockFunctions(bool log)
+        {
+            foreach (Class_unlock row in T.All<Class_unlock>().Where(u => u.unlocklevel <= P.Base.level && !P.Functions.Contains(Player.IntOf(u.ID))))
+            {
+                int tid = Player.IntOf(row.ID);
+                P.Functions.Add(tid);
+                if (log)
+                {
+                    Log(LogType.LT_GameFunctionChanged, e => e.GameFunctionChanged = new GameFunctionChangedLog { tid = tid });
+                }
+            }
         }
 
         public void Log(LogType type, Action<LogEntry> fill)
@@ -333,6 +350,7 @@ namespace GameServer
         {
             Player p = c.P;
             DailyReset(c, false);
+            c.UnlockFunctions(false);
             GameInitResponse resp = new GameInitResponse { errorCode = ErrorCode.ERROR_OK, baseInfo = p.Base };
             resp.itemData.AddRange(p.Items.Select(i => new ItemInfo { tid = i.Key, count = i.Value }));
             resp.toolData.AddRange(p.Tools.Values);

@@ -225,8 +225,8 @@ namespace GameServer
 
         /// <summary>
         /// A new player: level 1 (or the first Class_level row), the first Class_chapter row's
-        /// chapter with its shop, the starting items of the Class_gameinfo row if the tables have
-        /// one, HP at "actionmax".
+        /// chapter with its shop, the starting items and scene objects of the Class_gameinfo row if
+        /// the tables have one, HP at "actionmax".
         /// </summary>
         public static Player Create(long uid, string account, Tables tables)
         {
@@ -266,6 +266,11 @@ namespace GameServer
             p.Items[HpId] = p.HpMax(tables);
             p.Chapters[chapter] = new ChapterInfo { tid = chapter };
             p.Shops[chapter] = NewShop(chapter, tables, now);
+            if (info != null)
+            {
+                // The starting scene objects of the first shop.
+                p.Shops[chapter].buildings.AddRange(Tables.ParseInts(info.scene_obj).Select(id => new BuildingInfo { tid = id, skinId = id }));
+            }
             foreach (Class_achievements row in tables.All<Class_achievements>())
             {
                 p.Achievements.Add(new AchievementInfo { tid = IntOf(row.ID), progress = 0, status = 0 });

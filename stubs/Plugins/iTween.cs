@@ -216,7 +216,8 @@ public class iTweenPath : MonoBehaviour
             Debug.LogError("iTweenPath: no path named " + requestedName);
             return null;
         }
-        return path.nodes.ToArray();
+        // A placeholder path has no nodes set (the layout is missing): it stays at its object.
+        return path.nodes.Count > 0 ? path.nodes.ToArray() : new[] { path.transform.position, path.transform.position };
     }
 
     public static Vector3[] GetPathReversed(string requestedName)

@@ -3,7 +3,8 @@
 // scenes that stand for the missing art and layout. A placeholder is a text file, one line per
 // object: its path under the root (empty for the root), ':', the component types on it; a Button
 // line may end '-> Component.Method', a handler that the prefab wired; 'field=path' among the types
-// points that field at another object of the prefab ('.' the root). '#' starts a comment. An object
+// points that field at another object of the prefab ('.' the root) or sets a text field to that
+// text, 'tag=name' gives the object its tag. '#' starts a comment. An object
 // named '<field>[i]' is item i of that list or array field of its parent's component. A field of a
 // project component type that an object above holds points at it.
 using System;
@@ -464,17 +465,27 @@ namespace UnityEngine
                 }
             }
             // 'field=path' on a line points that field of the line's components at the object at
-            // that path ('.' the root), or at its component of the field's type.
+            // that path ('.' the root), or at its component of the field's type; a text field
+            // takes the text itself; 'tag=name' sets the object's tag.
             foreach (Tuple<GameObject, string> reference in references)
             {
                 string[] parts = reference.Item2.Split(new[] { '=' }, 2);
-                GameObject target = parts[1].Trim('/') == "" || parts[1] == "." ? root : root.transform.Find(parts[1].Trim('/')).gameObject;
+                if (parts[0] == "tag")
+                {
+                    reference.Item1.tag = parts[1];
+                    continue;
+                }
+                Func<GameObject> target = () => parts[1].Trim('/') == "" || parts[1] == "." ? root : root.transform.Find(parts[1].Trim('/')).gameObject;
                 foreach (Component c in made.Where(m => m.gameObject == reference.Item1))
                 {
                     FieldInfo f = Engine.SerializedFields(c.GetType()).FirstOrDefault(x => x.Name == parts[0]);
-                    if (f != null)
+                    if (f != null && f.FieldType == typeof(string))
                     {
-                        f.SetValue(c, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
+                        f.SetValue(c, parts[1]);
+                    }
+                    else if (f != null)
+                    {
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? target() : (object)target().GetComponent(f.FieldType));
                     }
                 }
             }

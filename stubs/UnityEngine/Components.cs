@@ -103,9 +103,10 @@ namespace UnityEngine
             m_Depth = depth;
         }
 
-        public RenderTexture(RenderTexture textureToCopy) : this(textureToCopy.width, textureToCopy.height, textureToCopy.m_Depth)
+        // A placeholder's texture field is unset (the art is missing): copying it gives a blank texture.
+        public RenderTexture(RenderTexture textureToCopy) : this(textureToCopy?.width ?? 0, textureToCopy?.height ?? 0, textureToCopy?.m_Depth ?? 0)
         {
-            dimension = textureToCopy.dimension;
+            dimension = textureToCopy?.dimension ?? Rendering.TextureDimension.Tex2D;
         }
 
         public static RenderTexture active { get; set; }
