@@ -27,7 +27,7 @@ namespace Game.Tests
         {
             Run(() =>
             {
-                Player p = InShop(0, 0);
+                Player p = InShop(0, 0, 0);
                 Assert.True(Active(Objects + "s1_floor"), Seen());
                 Assert.False(Active(Objects + "s1_table"));
                 Click(Shop + "decorationBtn");
@@ -45,8 +45,10 @@ namespace Game.Tests
                 Assert.Equal(50, p.Count(9));
 
                 Click(Skin + "Content/1102/buyButton");
-                Assert.True(StandInPlayer.RunUntil(() => p.Shops[1].skinList.Contains(1102), 5f), "skin not bought" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Assets.Scripts.FrameWork.Managers.GameDataManager.Instance.currentCSI.isHaveSkin(1102), 5f), "skin not bought" + Seen());
+                Assert.Contains(1102, p.Shops[1].skinList);
                 Assert.Equal(0, p.Count(9));
+                StandInPlayer.RunFrames(2);
                 Click(Skin + "Content/1102/button");
                 Assert.True(Active(Objects + "s1_table_blue"), Seen());
                 Click(Skin + "ConfirmButton");
@@ -54,9 +56,66 @@ namespace Game.Tests
             });
         }
 
-        // The returning guest's shop 1 set to a fresh one (its floor only) with the given vouchers
-        // and nails, the game started again with it, and the shop scene opened from the hall.
-        internal static Player InShop(int vouchers, int nails)
+        // The shop's upgrade window: refused without the nails and bricks of its level's costs,
+        // done with them (the next level's output shown before).
+        [Fact]
+        public void UpgradingTheShopNeedsItsLevelsCosts()
+        {
+            Run(() =>
+            {
+                Player p = InShop(0, 0, 0);
+                Click(Shop + "decorationBtn");
+                string up = Build + "upgradeWindow/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(up + "UpgradeButton"), 10f), "no upgrade window" + Seen());
+                StandInPlayer.RunSeconds(2f);
+                Assert.Equal("60", Text(up + "GoldTip/LeftNum"));
+                Assert.Equal("120", Text(up + "GoldTip/RightNum"));
+                Click(up + "UpgradeButton");
+                Assert.True(StandInPlayer.RunUntil(() => RollWord(LanguageText("msg_upgradefailed")), 5f), "no refusal" + Seen());
+                Assert.Equal(1, p.Shops[1].level);
+
+                p.Items[7] = 10;
+                p.Items[8] = 25;
+                Click(up + "UpgradeButton");
+                Assert.True(StandInPlayer.RunUntil(() => p.Shops[1].level == 2 && !Active(Build + "upgradeWindow") && Active(Shop + "decorationBtn"), 10f), "no upgrade" + Seen());
+                Assert.Equal(0, p.Count(7));
+                Assert.Equal(5, p.Count(8));
+                Assert.Equal(2, Assets.Scripts.FrameWork.Managers.GameDataManager.Instance.currentSceneLev);
+            });
+        }
+
+        // The shop's income: too early, its screen only closes; once its time is up, collecting it
+        // gives the level's output in gold.
+        [Fact]
+        public void CollectingTheShopsIncomeGivesItsOutputOnceItsTimeIsUp()
+        {
+            Run(() =>
+            {
+                Player p = InShop(0, 0, 0);
+                int gold = p.Count(1);
+                Click(Shop + "IncomeBtn");
+                string panel = Base + "shopIncomePanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(panel + "ClickBtn"), 10f), "no income screen" + Seen());
+                Assert.True(Active(panel + "type2"));
+                StandInPlayer.RunSeconds(2f);
+                Click(panel + "ClickBtn");
+                Assert.True(StandInPlayer.RunUntil(() => !Active(panel + "ClickBtn") && Active(Shop + "IncomeBtn"), 10f), "not closed" + Seen());
+                Assert.Equal(gold, p.Count(1));
+
+                p = InShop(0, 0, Assets.Scripts.FrameWork.Managers.GameDataManager.OutputPreTime + 60);
+                Click(Shop + "IncomeBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(panel + "type1"), 10f), "no income ready" + Seen());
+                StandInPlayer.RunSeconds(2f);
+                Click(panel + "ClickBtn");
+                Assert.True(StandInPlayer.RunUntil(() => p.Count(1) == gold + 60, 5f), "no income" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active(Shop + "IncomeBtn"), 10f), "not back" + Seen());
+            });
+        }
+
+        // The returning guest's shop 1 set to a fresh one (its floor only) with the given vouchers,
+        // nails and bricks, its income last taken profitAge seconds ago, the game started again with
+        // it, and the shop scene opened from the hall.
+        internal static Player InShop(int vouchers, int nails, int profitAge)
         {
             ReturningGuest();
             Account account;
@@ -67,16 +126,25 @@ namespace Game.Tests
             shop.buildings.RemoveAll(b => b.tid != 1001);
             shop.skinList.Clear();
             shop.orderList.Clear();
-            shop.profitInfo.takeProfitTime = Accounts.Now;
+            shop.profitInfo.takeProfitTime = Accounts.Now - profitAge;
             p.Items[9] = vouchers;
             p.Items[7] = nails;
             p.Items[8] = nails;
             Assert.True(ReadyAfter(() => Start(false)), "no restart" + Seen());
             string decorate = Base + "mainInterFace/decorationBtn";
             Assert.True(StandInPlayer.RunUntil(() => Active(decorate), 30f), "no hall" + Seen());
-            StandInPlayer.RunSeconds(2f);
-            Click(decorate);
-            Assert.True(StandInPlayer.RunUntil(() => Active(Shop + "decorationBtn") && Active(Objects + "s1_floor"), 20f), "no shop" + Seen());
+            // The hall takes clicks once its opening fades are over.
+            bool open = false;
+            for (int i = 0; i < 5 && !open; i++)
+            {
+                StandInPlayer.RunSeconds(1f);
+                if (Active(decorate))
+                {
+                    Click(decorate);
+                }
+                open = StandInPlayer.RunUntil(() => Active(Shop + "decorationBtn") && Active(Objects + "s1_floor"), 5f);
+            }
+            Assert.True(open, "no shop" + Seen());
             // The shop's screen fades in before its buttons answer.
             StandInPlayer.RunSeconds(2f);
             return p;
