@@ -216,8 +216,9 @@ public class iTweenPath : MonoBehaviour
             Debug.LogError("iTweenPath: no path named " + requestedName);
             return null;
         }
-        // A placeholder path has no nodes set (the layout is missing): it stays at its object.
-        return path.nodes.Count > 0 ? path.nodes.ToArray() : new[] { path.transform.position, path.transform.position };
+        // A placeholder path has no nodes set (the layout is missing): it is a walk of 10 units
+        // along x from its object.
+        return path.nodes.Count > 0 ? path.nodes.ToArray() : new[] { path.transform.position, path.transform.position + new Vector3(10f, 0f, 0f) };
     }
 
     public static Vector3[] GetPathReversed(string requestedName)

@@ -4,7 +4,7 @@
 // object: its path under the root (empty for the root), ':', the component types on it; a Button
 // line may end '-> Component.Method', a handler that the prefab wired; 'field=path' among the types
 // points that field at another object of the prefab ('.' the root) or sets a text field to that
-// text, 'tag=name' gives the object its tag. '#' starts a comment. An object
+// text, 'tag=name' gives the object its tag, 'inactive' leaves it inactive. '#' starts a comment. An object
 // named '<field>[i]' is item i of that list or array field of its parent's component. A field of a
 // project component type that an object above holds points at it.
 using System;
@@ -422,6 +422,7 @@ namespace UnityEngine
             List<KeyValuePair<GameObject, string>> handlers = new List<KeyValuePair<GameObject, string>>();
             List<Component> made = new List<Component>();
             List<Tuple<GameObject, string>> references = new List<Tuple<GameObject, string>>();
+            List<GameObject> inactive = new List<GameObject>();
             foreach (string raw in File.ReadAllLines(file))
             {
                 string line = raw.Trim();
@@ -445,6 +446,11 @@ namespace UnityEngine
                 }
                 foreach (string typeName in rest.Split(new[] { ',', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
+                    if (typeName == "inactive")
+                    {
+                        inactive.Add(go);
+                        continue;
+                    }
                     if (typeName.Contains("="))
                     {
                         references.Add(Tuple.Create(go, typeName));
@@ -496,6 +502,10 @@ namespace UnityEngine
             foreach (KeyValuePair<GameObject, string> handler in handlers)
             {
                 Wire(file, root, handler.Key, handler.Value);
+            }
+            foreach (GameObject go in inactive)
+            {
+                go.m_ActiveSelf = false;
             }
         }
 

@@ -112,10 +112,49 @@ namespace Game.Tests
             });
         }
 
+        // Two order guests walk in with their orders: the second's lacks its items, so it only
+        // shows have/need, and is refused; the first's (gold) is delivered for its reward (vouchers).
+        [Fact]
+        public void AnOrderLackingItsItemsIsRefusedAndAnOrderIsDeliveredForItsReward()
+        {
+            Run(() =>
+            {
+                Player p = InShop(0, 0, 0, 9001, 9002);
+                string contant = Shop + "orderGuest/contant";
+                Assert.True(StandInPlayer.RunUntil(() => Active(contant + "/handItem(Clone)"), 10f), "no order guests" + Seen());
+                // The two hand buttons (one a guest, in the orders' order) named apart to click each.
+                Transform hands = StandInPlayer.FindPath(contant).transform;
+                Assert.Equal(2, hands.childCount);
+                hands.GetChild(0).name = "hand0";
+                hands.GetChild(1).name = "hand1";
+                string order = Base + "OrderPanel/";
+                StandInPlayer.RunSeconds(1f);
+                Click(contant + "/hand1");
+                Assert.True(StandInPlayer.RunUntil(() => Active(order + "taskContent/taskItem(Clone)/Value/Num"), 10f), "no order" + Seen());
+                Assert.False(Active(order + "orderBtn"));
+                Assert.True(Active(order + "noFinishTip"));
+                Assert.Equal("0/3", Text(order + "taskContent/taskItem(Clone)/Value/Num"));
+                StandInPlayer.RunSeconds(1f);
+                Click(order + "cancelBtn");
+                Assert.True(StandInPlayer.RunUntil(() => p.Shops[1].orderList.Count == 1 && !Active(Base + "OrderPanel") && !Active(contant + "/hand1"), 5f), "not refused" + Seen());
+                Assert.Equal(9001, p.Shops[1].orderList[0].orderId);
+
+                StandInPlayer.RunSeconds(1f);
+                Click(contant + "/hand0");
+                Assert.True(StandInPlayer.RunUntil(() => Active(order + "orderBtn") && Active(order + "rewardItem/Num"), 10f), "no second order" + Seen());
+                Assert.Equal("150", Text(order + "rewardItem/Num"));
+                StandInPlayer.RunSeconds(1f);
+                Click(order + "orderBtn");
+                Assert.True(StandInPlayer.RunUntil(() => p.Shops[1].orderList.Count == 0 && !Active(contant + "/hand0"), 5f), "not delivered" + Seen());
+                Assert.Equal(150, p.Count(9));
+                Assert.Equal(50, p.Count(1));
+            });
+        }
+
         // The returning guest's shop 1 set to a fresh one (its floor only) with the given vouchers,
         // nails and bricks, its income last taken profitAge seconds ago, the game started again with
-        // it, and the shop scene opened from the hall.
-        internal static Player InShop(int vouchers, int nails, int profitAge)
+        // it, 100 gold and the given orders (brought by guest 200), and the shop scene opened from the hall.
+        internal static Player InShop(int vouchers, int nails, int profitAge, params int[] orders)
         {
             ReturningGuest();
             Account account;
@@ -130,6 +169,8 @@ namespace Game.Tests
             p.Items[9] = vouchers;
             p.Items[7] = nails;
             p.Items[8] = nails;
+            p.Items[1] = 100;
+            shop.orderList.AddRange(orders.Select(o => new OrderInfo { shopId = 1, customerId = 200, orderId = o, expireTime = Accounts.Now + 3600 }));
             Assert.True(ReadyAfter(() => Start(false)), "no restart" + Seen());
             string decorate = Base + "mainInterFace/decorationBtn";
             Assert.True(StandInPlayer.RunUntil(() => Active(decorate), 30f), "no hall" + Seen());
@@ -138,11 +179,11 @@ namespace Game.Tests
             for (int i = 0; i < 5 && !open; i++)
             {
                 StandInPlayer.RunSeconds(1f);
-                if (Active(decorate))
+                if (Active(decorate) && StandInPlayer.FindPath("SceneRoot") == null)
                 {
                     Click(decorate);
                 }
-                open = StandInPlayer.RunUntil(() => Active(Shop + "decorationBtn") && Active(Objects + "s1_floor"), 5f);
+                open = StandInPlayer.RunUntil(() => Active(Shop + "decorationBtn") && Active(Objects + "s1_floor"), 8f);
             }
             Assert.True(open, "no shop" + Seen());
             // The shop's screen fades in before its buttons answer.

@@ -15,7 +15,9 @@ namespace Assets.Scripts.Scene2D
         }
         void OnMoveEnd()
         {
-            Destroy(pslg.popItem.gameObject);
+            // Gone at once: the bubble follows its guest every frame and would look up the guest
+            // removed next.
+            DestroyImmediate(pslg.popItem.gameObject);
      
             // The guest is removed here and FinishBehavious is called without BehaviousEnd, so no
             // further behaviour is requested.
