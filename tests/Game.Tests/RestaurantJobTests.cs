@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.Scene2D;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using GameServer;
 using LorroVo.Network.Proto;
@@ -148,6 +150,29 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => p.Shops[1].orderList.Count == 0 && !Active(contant + "/hand0"), 5f), "not delivered" + Seen());
                 Assert.Equal(150, p.Count(9));
                 Assert.Equal(50, p.Count(1));
+            });
+        }
+
+        // The shop's guests: Amy works the ice cream machine while a guest (walked in as the shop
+        // opened) queues, buys and, with no object to use, walks out on its paths back into the pool.
+        [Fact]
+        public void AGuestWalksInQueuesBuysAndLeaves()
+        {
+            Run(() =>
+            {
+                InShop(0, 0, 0);
+                PlayerRoot players = SceneRoot.instance.playerRoot;
+                Assert.IsType<WorkIceMashineBehavious>(players.amyPB.playerCtr.GetComponent<BaseBehavious>());
+                HashSet<string> seen = new HashSet<string>();
+                Assert.True(StandInPlayer.RunUntil(() =>
+                {
+                    foreach (PlayerBase guest in players.dicPlayer.Values.Where(g => g != players.amyPB))
+                    {
+                        seen.UnionWith(guest.playerCtr.GetComponentsInChildren<BaseBehavious>().Select(b => b.GetType().Name));
+                    }
+                    return players.dicPlayerPool.Count > 0;
+                }, 30f), "no guest back in the pool: " + string.Join(",", seen) + Seen());
+                Assert.Superset(new HashSet<string> { "LineUpBehavious", "BuyIceBehavious", "OutShopBehavious" }, seen);
             });
         }
 
