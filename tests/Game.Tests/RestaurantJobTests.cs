@@ -153,6 +153,24 @@ namespace Game.Tests
             });
         }
 
+        // The shop's order timers (every 30 s): a due new order is generated (one not already
+        // there) and an order whose time is over is dropped, on the server and in the game's data.
+        [Fact]
+        public void OrdersAreGeneratedAndExpiredOnTheirTimers()
+        {
+            Run(() =>
+            {
+                Player p = InShop(0, 0, 0);
+                p.Shops[1].orderList.Add(new OrderInfo { shopId = 1, customerId = 200, orderId = 9002, expireTime = Accounts.Now - 1 });
+                p.Orders.nextGenerateTime = Accounts.Now - 1;
+                StandInPlayer.RunSeconds(31f);
+                Func<List<OrderInfo>> orders = () => Assets.Scripts.FrameWork.Managers.GameDataManager.Instance.GetDataOrderInfo.GetOrderInfosByShop(1);
+                Assert.True(StandInPlayer.RunUntil(() => orders().Count == 1 && orders()[0].orderId == 9001, 5f), "orders " + string.Join(",", orders().Select(o => o.orderId)) + Seen());
+                Assert.Equal(new[] { 9001 }, p.Shops[1].orderList.Select(o => o.orderId));
+                Assert.True(p.Orders.nextGenerateTime > Accounts.Now);
+            });
+        }
+
         // The shop's guests: Amy works the ice cream machine while a guest (walked in as the shop
         // opened) queues, buys and, with no object to use, walks out on its paths back into the pool.
         [Fact]
