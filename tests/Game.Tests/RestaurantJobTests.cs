@@ -72,6 +72,8 @@ namespace Game.Tests
                 StandInPlayer.RunSeconds(2f);
                 Assert.Equal("60", Text(up + "GoldTip/LeftNum"));
                 Assert.Equal("120", Text(up + "GoldTip/RightNum"));
+                Assert.Equal("10", Text(up + "NailTip/RightNum"));
+                Assert.Equal("20", Text(up + "BrickTip/RightNum"));
                 Click(up + "UpgradeButton");
                 Assert.True(StandInPlayer.RunUntil(() => RollWord(LanguageText("msg_upgradefailed")), 5f), "no refusal" + Seen());
                 Assert.Equal(1, p.Shops[1].level);

@@ -158,20 +158,20 @@ namespace Assets.Scripts.UI.Viewer.Scene2DBuilding
         }
 
         /// <summary>
-        /// Left is the nails the player holds. Right is Cost1 from the current level's entry, not
+        /// Left is the nails the player holds. Right is Cost1's count from the current level's entry, not
         /// the next level's. For example, at level 2 it shows held nails against
         /// dicShopBuild[2].Cost1.
         /// </summary>
         private void UpdateCost1()
         {
             nailTipLeft.text = UDCore.UD.Unity.TSingleBehaviour<Assets.Scripts.FrameWork.Managers.GameDataManager>.Instance.GetDataItem.GetNailNum().ToString();
-            nailTipRight.text = S2DBV.GetCurrentOADS().dicShopBuild[UDCore.UD.Unity.TSingleBehaviour<Assets.Scripts.FrameWork.Managers.GameDataManager>.Instance.currentSceneLev].Cost1.ToString();
+            nailTipRight.text = S2DBV.GetCurrentOADS().dicShopBuild[UDCore.UD.Unity.TSingleBehaviour<Assets.Scripts.FrameWork.Managers.GameDataManager>.Instance.currentSceneLev].Cost1.Value.ToString();
         }
 
         private void UpdateCost2()
         {
             brickTipLeft.text = UDCore.UD.Unity.TSingleBehaviour<Assets.Scripts.FrameWork.Managers.GameDataManager>.Instance.GetDataItem.GetBrickNum().ToString();
-            brickTipRight.text = S2DBV.GetCurrentOADS().dicShopBuild[UDCore.UD.Unity.TSingleBehaviour<Assets.Scripts.FrameWork.Managers.GameDataManager>.Instance.currentSceneLev].Cost2.ToString();
+            brickTipRight.text = S2DBV.GetCurrentOADS().dicShopBuild[UDCore.UD.Unity.TSingleBehaviour<Assets.Scripts.FrameWork.Managers.GameDataManager>.Instance.currentSceneLev].Cost2.Value.ToString();
         }
 
         // Update is called once per frame
