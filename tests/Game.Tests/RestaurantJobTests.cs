@@ -58,14 +58,23 @@ namespace Game.Tests
             });
         }
 
-        // The shop's upgrade window: refused without the nails and bricks of its level's costs,
-        // done with them (the next level's output shown before).
+        // The next level's area: the building list's unlock button points the hand at it; the shop's
+        // upgrade window: refused without the nails and bricks of its level's costs, done with them.
         [Fact]
         public void UpgradingTheShopNeedsItsLevelsCosts()
         {
             Run(() =>
             {
                 Player p = InShop(0, 0, 0);
+                Assert.False(Active(Shop + "HandTip"));
+                Click(Shop + "decorationBtn");
+                // The next level's building offers its area's unlock: the hand points at it.
+                string unlock = Build + "scrollView/content/1/box/Mask/UnClockButton";
+                Assert.True(StandInPlayer.RunUntil(() => Active(unlock), 10f), "no unlock button" + Seen());
+                StandInPlayer.RunSeconds(2f);
+                Click(unlock);
+                Assert.True(StandInPlayer.RunUntil(() => Active(Shop + "HandTip") && !Active(Base + "Scene2DBuildingPanel"), 10f), "no hand" + Seen());
+                StandInPlayer.RunSeconds(2f);
                 Click(Shop + "decorationBtn");
                 string up = Build + "upgradeWindow/";
                 Assert.True(StandInPlayer.RunUntil(() => Active(up + "UpgradeButton"), 10f), "no upgrade window" + Seen());
@@ -207,7 +216,7 @@ namespace Game.Tests
             Player p = account.Player;
             ShopInfo shop = p.Shops[1];
             shop.level = 1;
-            shop.buildings.RemoveAll(b => b.tid != 1001);
+            shop.buildings.RemoveAll(b => b.tid != 1001 && b.tid != 1401);
             shop.skinList.Clear();
             shop.orderList.Clear();
             shop.profitInfo.takeProfitTime = Accounts.Now - profitAge;
