@@ -224,9 +224,8 @@ namespace GameServer
 
         /// <summary>
         /// A new player: level 1 (or the first Class_level row), the first Class_chapter row's
-        /// chapter with its shop, the starting items of the Class_gameinfo row if the tables have
-        /// one, HP at "actionmax", the functions of Class_unlock open at its level, the first
-        /// Class_mapad row's spot on the map.
+        /// chapter with its shop, the starting items and scene objects of the Class_gameinfo row if
+        /// the tables have one, HP at "actionmax", the first Class_mapad row's spot on the map.
         /// </summary>
         public static Player Create(long uid, string account, Tables tables)
         {
@@ -264,10 +263,14 @@ namespace GameServer
                     p.Give(item.tid, item.count);
                 }
             }
-            p.Functions.AddRange(tables.All<Class_unlock>().Where(u => u.unlocklevel <= p.Base.level).Select(u => IntOf(u.ID)));
             p.Items[HpId] = p.HpMax(tables);
             p.Chapters[chapter] = new ChapterInfo { tid = chapter, unlockedPhase = { 1 } };
             p.Shops[chapter] = NewShop(chapter, tables, now);
+            if (info != null)
+            {
+                // The starting scene objects of the first shop.
+                p.Shops[chapter].buildings.AddRange(Tables.ParseInts(info.scene_obj).Select(id => new BuildingInfo { tid = id, skinId = id }));
+            }
             foreach (Class_achievements row in tables.All<Class_achievements>())
             {
                 p.Achievements.Add(new AchievementInfo { tid = IntOf(row.ID), progress = 0, status = 0 });
