@@ -224,6 +224,9 @@ namespace Game.Tests
             p.Items[7] = nails;
             p.Items[8] = nails;
             p.Items[1] = 100;
+            // What an earlier test of the run may have left: items of order 9002, another chapter.
+            p.Items[11] = 0;
+            p.Base.chapterId = 1;
             shop.orderList.AddRange(orders.Select(o => new OrderInfo { shopId = 1, customerId = 200, orderId = o, expireTime = Accounts.Now + 3600 }));
             Assert.True(ReadyAfter(() => Start(false)), "no restart" + Seen());
             string decorate = Base + "mainInterFace/decorationBtn";
