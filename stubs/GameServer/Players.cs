@@ -185,6 +185,9 @@ namespace GameServer
         public const int NailId = 7;
         public const int BrickId = 8;
 
+        public const int MailDays = 7;
+        public static readonly Dictionary<string, string> StartingMailItems = new Dictionary<string, string> { { "1", "1_100|2_10" }, { "2", "3_5" } };
+
         public PlayerBaseInfo Base;
         public bool NewFlag = true;
         public readonly SortedDictionary<int, int> Items = new SortedDictionary<int, int>();
@@ -274,6 +277,16 @@ namespace GameServer
             foreach (Class_7daygoal row in tables.All<Class_7daygoal>())
             {
                 p.SevenDay.questInfos.Add(new SevenDayQuestInfo { tid = IntOf(row.Id), progress = 0, status = 0 });
+            }
+            // Nothing in the game sends mail, so a new player finds the Class_mail rows in the
+            // mailbox: system mails (type 1, their texts from the table) kept MailDays days, each
+            // with the attachment StartingMailItems names for it (the table has no reward column).
+            foreach (Class_mail row in tables.All<Class_mail>())
+            {
+                string items;
+                MailInfo mail = new MailInfo { uid = p.NextMailUid++, tid = IntOf(row.Id), type = 1, sender = 1, subject = "", content = "", createTime = now, expireTime = now + MailDays * 86400, status = 0, attachmentStatus = 0 };
+                mail.attachedItems.AddRange(Tables.ParseItems(StartingMailItems.TryGetValue(row.Id, out items) ? items : ""));
+                p.Mails.Add(mail);
             }
             p.Sign = new SignData { totalSignCount = 0, freeSignCount = 0, paySignCount = 0, monthlyFreeSignCount = 0, nextUpdateTime = NextMidnight(now) };
             p.Orders = new OrderData { nextGenerateTime = now, nextUpdateTime = now };
