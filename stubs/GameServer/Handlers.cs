@@ -114,6 +114,13 @@ namespace GameServer
                     SetCount(Player.HpId, Count(Player.HpId) + row.ApRecover);
                 }
                 Give(Tables.Items(row.Reward));
+                // The main screen's functions of Class_unlock open at their level.
+                foreach (Class_unlock unlock in T.All<Class_unlock>().Where(u => u.unlocklevel <= b.level && !P.Functions.Contains(Player.IntOf(u.ID))))
+                {
+                    int function = Player.IntOf(unlock.ID);
+                    P.Functions.Add(function);
+                    Log(LogType.LT_GameFunctionChanged, e => e.GameFunctionChanged = new GameFunctionChangedLog { tid = function });
+                }
             }
             Log(LogType.LT_ExpChanged, e => e.ExpChanged = new ExpChangedLog { exp = b.exp, level = b.level });
         }
@@ -646,6 +653,8 @@ namespace GameServer
             }
             c.Log(LogType.LT_GameLevelChanged, e => e.GameLevelChanged = new GameLevelChangedLog { tid = info.tid, count = info.count, status = info.status });
             IllusFromStat(c, stat);
+            DailyProgress(c, 1, 1);
+            DailyProgress(c, 2, stat.totalFoodServed);
             return resp;
         }
 
@@ -1499,6 +1508,27 @@ namespace GameServer
                 {
                     c.Log(LogType.LT_DailyQuestSlotChanged, e => e.DailyQuestSlotChanged = new DailyQuestSlotChangedLog { slotInfo = fresh });
                 }
+            }
+        }
+
+        /// <summary>
+        /// A won level counts for the started daily quests of its Class_dailytask Type: 1 the
+        /// levels won, 2 the foods served; a quest is done (status 1) at its Para1.
+        /// </summary>
+        private void DailyProgress(Ctx c, int type, int amount)
+        {
+            foreach (DailyQuestSlotInfo slot in c.P.Daily.slotInfos.Where(s => s.status == 1 && s.questInfo != null && s.questInfo.status == 0 && amount > 0))
+            {
+                Class_dailytask row = T.Find<Class_dailytask>(q => q.Id == Str(slot.questInfo.tid));
+                if (row == null || row.Type != type)
+                {
+                    continue;
+                }
+                DailyQuestInfo quest = slot.questInfo;
+                quest.progress = Math.Min(quest.condition.param1, quest.progress + amount);
+                quest.status = quest.progress >= quest.condition.param1 ? 1 : 0;
+                int slotId = slot.slotId;
+                c.Log(LogType.LT_DailyQuestInfoChanged, e => e.DailyQuestInfoChanged = new DailyQuestInfoChangedLog { slotId = slotId, progress = quest.progress, status = quest.status });
             }
         }
 

@@ -267,6 +267,7 @@ namespace GameServer
                 }
             }
             p.Items[HpId] = p.HpMax(tables);
+            p.Functions.AddRange(tables.All<Class_unlock>().Where(u => u.unlocklevel <= p.Base.level).Select(u => IntOf(u.ID)));
             p.Chapters[chapter] = new ChapterInfo { tid = chapter };
             p.Shops[chapter] = NewShop(chapter, tables, now);
             foreach (Class_achievements row in tables.All<Class_achievements>())
