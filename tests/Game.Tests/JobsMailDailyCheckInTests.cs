@@ -172,6 +172,46 @@ namespace Game.Tests
             });
         }
 
+        // Day 1's goals: one not done offers its go button (which closes the screen); done (the GM
+        // command), it is claimed: its reward, the goal marked done; day 2's tab is not open yet.
+        [Fact]
+        public void SevenDayGoalIsClaimedOnItsDay()
+        {
+            Run(() =>
+            {
+                Player p = InHall();
+                const string Seven = "UIManager/Canvas_Base/sevenDayPanel/";
+                const string Slot = Seven + "questView/slotParentTrans/viewSlot(Clone)/";
+                Click(Main + "sevenDayBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Slot + "content"), 10f), "no seven-day goals" + Seen());
+                Assert.Equal(LanguageText("sevenday_desc_1"), Text(Slot + "content"));
+                Assert.False(Active(Seven + "dayItems[1]/btn"));
+                Assert.False(Active(Slot + "getBtn"));
+                StandInPlayer.RunSeconds(1f);
+                Click(Slot + "gotoBtn");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(Seven.TrimEnd('/')) == null, 10f), "the go button leaves it open" + Seen());
+                Assert.Equal(0, p.SevenDay.questInfos[0].status);
+
+                Data_C2S_GMMessage gm = new Data_C2S_GMMessage();
+                gm.cmd = GMCMD.AchvDone;
+                ServerManager.Instance.SendMessage(new Message_C2S_GMMessage(gm));
+                Assert.True(StandInPlayer.RunUntil(() => p.SevenDay.questInfos[0].status == 1, 10f), Seen());
+                StandInPlayer.RunSeconds(1.5f);
+                int gold = p.Count(Player.GoldId);
+                Click(Main + "sevenDayBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Slot + "getBtn"), 10f), "no claim button" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(Slot + "getBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Reward + "getBtn"), 10f), "no rewards box" + Seen());
+                Assert.Equal(gold + 100, p.Count(Player.GoldId));
+                Assert.Equal(2, p.SevenDay.questInfos[0].status);
+                StandInPlayer.RunSeconds(0.5f);
+                Click(Reward + "getBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Text(Slot + "target") == LanguageText("done"), 10f), "not marked done" + Seen());
+                Assert.False(Active(Slot + "getBtn"));
+            });
+        }
+
         // The device's guest with a new player's state (its starting mails, unsigned, fresh daily
         // quests), past the intro, logged in: the hall.
         internal static Player InHall()

@@ -60,6 +60,8 @@ namespace Assets.Scripts.FrameWork.Managers
             ExUserData.Load();
             // The map's per-chapter data (levels, stages, side paths) is built from the tables and the player's map.
             ExUserData.chapter.LoadChapterDatas();
+            // So are the seven-day goals (their days and the player's progress).
+            ExUserData.sevenDayQuest.LoadSevenDayQuestDatas();
             EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.GameDataManager_DataReady, true));
         }
 
