@@ -664,6 +664,8 @@ namespace GameServer
             }
             c.Log(LogType.LT_GameLevelChanged, e => e.GameLevelChanged = new GameLevelChangedLog { tid = info.tid, count = info.count, status = info.status });
             IllusFromStat(c, stat);
+            DailyProgress(c, 1, 1);
+            DailyProgress(c, 2, stat.totalFoodServed);
             return resp;
         }
 
@@ -1517,6 +1519,27 @@ namespace GameServer
                 {
                     c.Log(LogType.LT_DailyQuestSlotChanged, e => e.DailyQuestSlotChanged = new DailyQuestSlotChangedLog { slotInfo = fresh });
                 }
+            }
+        }
+
+        /// <summary>
+        /// A won level counts for the started daily quests of its Class_dailytask Type: 1 the
+        /// levels won, 2 the foods served; a quest is done (status 1) at its Para1.
+        /// </summary>
+        private void DailyProgress(Ctx c, int type, int amount)
+        {
+            foreach (DailyQuestSlotInfo slot in c.P.Daily.slotInfos.Where(s => s.status == 1 && s.questInfo != null && s.questInfo.status == 0 && amount > 0))
+            {
+                Class_dailytask row = T.Find<Class_dailytask>(q => q.Id == Str(slot.questInfo.tid));
+                if (row == null || row.Type != type)
+                {
+                    continue;
+                }
+                DailyQuestInfo quest = slot.questInfo;
+                quest.progress = Math.Min(quest.condition.param1, quest.progress + amount);
+                quest.status = quest.progress >= quest.condition.param1 ? 1 : 0;
+                int slotId = slot.slotId;
+                c.Log(LogType.LT_DailyQuestInfoChanged, e => e.DailyQuestInfoChanged = new DailyQuestInfoChangedLog { slotId = slotId, progress = quest.progress, status = quest.status });
             }
         }
 

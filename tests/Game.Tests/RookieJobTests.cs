@@ -72,7 +72,7 @@ namespace Game.Tests
             Run(() =>
             {
                 NewPlayer();
-                const string Dot = "UIManager/Canvas_Base/mainInterFace/mailBtn/objTip";
+                const string Dot = "UIManager/Canvas_Base/mainInterFace/mailBtn/tipPoint/objTip";
                 TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out GameServer.Account account);
                 account.Player.Mails.Add(new MailInfo { uid = 1, tid = 1, status = 0 });
                 Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());

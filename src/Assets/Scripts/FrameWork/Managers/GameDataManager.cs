@@ -62,6 +62,8 @@ namespace Assets.Scripts.FrameWork.Managers
             ExUserData.chapter.LoadChapterDatas();
             // The advert counts from the server's data, the ad slots and the map's ad positions from the tables.
             ExUserData.advert.LoadAdvertDatas();
+            // So are the seven-day goals (their days and the player's progress).
+            ExUserData.sevenDayQuest.LoadSevenDayQuestDatas();
             EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.GameDataManager_DataReady, true));
         }
 
