@@ -4,6 +4,7 @@
 using System;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameStart;
+using Assets.Scripts.Pay;
 using Assets.Scripts.TipPoint;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Enum;
@@ -29,13 +30,15 @@ public static class Program
         master.AddComponent<GameMaster>();
         GameObject entry = Inactive("ManagerGameEntry");
         entry.AddComponent<ManagerGameEntry>();
+        GameObject pay = Inactive("WhyPay");
+        pay.AddComponent<WhyPay>();
         GameObject mask = new GameObject("OverAllMaskMgr");
         mask.transform.SetParent(ui.transform, false);
         mask.AddComponent<OverAllMaskMgr>();
         GameObject tips = new GameObject("TipPointManager");
         tips.transform.SetParent(ui.transform, false);
         tips.AddComponent<TipPointManager>();
-        foreach (GameObject go in new[] { ui, master, entry })
+        foreach (GameObject go in new[] { ui, master, entry, pay })
         {
             go.SetActive(true);
         }

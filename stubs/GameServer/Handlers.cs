@@ -67,7 +67,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Gives items; item 10 is the player's experience, as the level window lists it.
+        /// Gives items; item 10 is the player's experience, as the level window lists it; item 5
+        /// is unlimited HP for its Class_item Effect_Value2 hours each (as the game's bag counts
+        /// it), from now or from the end of the time left.
         /// </summary>
         public void Give(IEnumerable<ItemInfo> items)
         {
@@ -76,6 +78,13 @@ namespace GameServer
                 if (item.tid == Handlers.ExpItemId)
                 {
                     AddExp(item.count);
+                }
+                else if (item.tid == Handlers.InfinityHPItemId)
+                {
+                    Class_item row = T.Find<Class_item>(i => i.ID == "5");
+                    int end = Math.Max(P.Base.infinityHPTime, Now) + (row == null ? 0 : row.Effect_Value2) * item.count * 3600;
+                    P.Base.infinityHPTime = end;
+                    Log(LogType.LT_InfinityHPTimeChanged, e => e.InfinityHPTimeChanged = new InfinityHPTimeChangedLog { infinityHPTime = end });
                 }
                 else
                 {
@@ -116,6 +125,26 @@ namespace GameServer
                 Give(Tables.Items(row.Reward));
             }
             Log(LogType.LT_ExpChanged, e => e.ExpChanged = new ExpChangedLog { exp = b.exp, level = b.level });
+            UnlockFunctions(true);
+        }
+
+        /// <summary>
+        /// The main screen's functions (Class_unlock) open at their unlocklevel.
+        /// </summary>
+        public void UnlockFunctions(bool log)
+        {
+            foreach (Class_unlock row in T.All<Class_unlock>().Where(u => u.unlocklevel <= P.Base.level))
+            {
+                int tid = Player.IntOf(row.ID);
+                if (!P.Functions.Contains(tid))
+                {
+                    P.Functions.Add(tid);
+                    if (log)
+                    {
+                        Log(LogType.LT_GameFunctionChanged, e => e.GameFunctionChanged = new GameFunctionChangedLog { tid = tid });
+                    }
+                }
+            }
         }
 
         public void Log(LogType type, Action<LogEntry> fill)
@@ -129,6 +158,7 @@ namespace GameServer
     public class Handlers
     {
         public const int ExpItemId = 10;
+        public const int InfinityHPItemId = 5;
         public const int DailySlots = 3;
         public const int OrdersPerShop = 3;
         public const int OrderInterval = 300;
@@ -333,6 +363,7 @@ namespace GameServer
         {
             Player p = c.P;
             DailyReset(c, false);
+            c.UnlockFunctions(false);
             GameInitResponse resp = new GameInitResponse { errorCode = ErrorCode.ERROR_OK, baseInfo = p.Base };
             resp.itemData.AddRange(p.Items.Select(i => new ItemInfo { tid = i.Key, count = i.Value }));
             resp.toolData.AddRange(p.Tools.Values);
@@ -2147,8 +2178,9 @@ namespace GameServer
 
         /// <summary>
         /// A payment order for a product of the table its type names (1 Class_rechargeinfo, 2
-        /// Class_rechargecommongift, 5 Class_piggybank, 3, 4, 6, 7 Class_rechargeoutlet). It is
-        /// created and never paid: no payment channel reaches this machine.
+        /// Class_rechargecommongift, 5 Class_piggybank, 3, 4, 6, 7, 8 Class_rechargeoutlet). It is
+        /// created and never paid: no payment channel reaches this machine, and the WeChat
+        /// parameters it carries name only the order.
         /// </summary>
         private TradeOrderCreateResponse TradeOrderCreate(Ctx c, TradeOrderCreateRequest r)
         {
@@ -2178,6 +2210,7 @@ namespace GameServer
                 case 4:
                 case 6:
                 case 7:
+                case 8:
                     {
                         Class_rechargeoutlet row = T.Find<Class_rechargeoutlet>(x => x.ID == r.productTid);
                         price = row == null ? null : row.GiftPrice;
@@ -2198,6 +2231,7 @@ namespace GameServer
                 resp.payAmount = amount;
             }
             resp.tradeNo = "T" + c.P.Base.uid + "-" + c.P.NextTradeNo++;
+            resp.wxPayParam = new WxPayParam { appid = "", partnerid = "", prepayid = resp.tradeNo, noncestr = "", timestamp = Str(c.Now), sign = "" };
             resp.errorCode = ErrorCode.ERROR_OK;
             c.P.TradeOrders[resp.tradeNo] = resp;
             return resp;
