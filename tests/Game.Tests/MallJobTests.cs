@@ -1,0 +1,195 @@
+using System;
+using System.Linq;
+using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.FrameWork.Managers.UserData;
+using Assets.Scripts.GameServer;
+using Assets.Scripts.GameServer.Content.TradeOrderCheck;
+using Assets.Scripts.GameServer.MessageRegister;
+using Assets.Scripts.Pay;
+using Assets.Scripts.UI.Viewer.ShoppingMall;
+using UDCore.UD.Unity;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Game.Tests.LoginJobTests;
+
+namespace Game.Tests
+{
+    // The mall, payment, unlimited energy and piggy bank jobs from the program's start: a guest
+    // login, then typed clicks on mainInterFace's buttons and the screens they open. The guest is
+    // the one of this test run's device, so the counts are compared with their values before.
+    public class MallJobTests
+    {
+        private const string Hall = "UIManager/Canvas_Base/mainInterFace/";
+        private const string Mall = "UIManager/Canvas_Base/shoppingMallPanel/";
+        private const string Pay = "UIManager/Canvas_Base/PayPanel/ConfigButton";
+
+        [Fact]
+        public void TheMallSellsGoodsForDiamondsAndRefusesThemWhenShort()
+        {
+            InHall(() =>
+            {
+                OpenMall();
+                Click(Mall + "itemButton");
+                StandInPlayer.Execute("wait 1");
+                int gold = Items.GetGoldNum(), diamonds = Items.GetDiamondNum();
+                // The chest costs 100 diamonds: refused with the game's words, nothing sent or spent.
+                Click(Mall + "itemView/contant/2/Tip");
+                Assert.True(StandInPlayer.RunUntil(() => Said(LanguageText("tipsbox_nodiamond")), 5f), "no refusal" + Seen());
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+                StandInPlayer.Execute("wait 1");
+                // The bag: 100 coins for 5 diamonds, shown in the reward box, counted in the row.
+                Click(Mall + "itemView/contant/1/Tip");
+                string reward = "UIManager/Canvas_Tip/getRewardPanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(reward + "getBtn"), 10f), "no reward box" + Seen());
+                Assert.Equal("x100", Text(reward + "contect/rewardItem(Clone)/numText"));
+                Assert.Equal(gold + 100, Items.GetGoldNum());
+                Assert.Equal(diamonds - 5, Items.GetDiamondNum());
+                StandInPlayer.Execute("wait 1");
+                Click(reward + "getBtn");
+                // Its close gives the row back its count.
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(reward.TrimEnd('/')) == null, 10f), "reward box stays" + Seen());
+                Assert.EndsWith(">" + (gold + 100) + "</color>", Text(Mall + "itemView/contant/1/Prop/has/hasText"));
+            });
+        }
+
+        [Fact]
+        public void ADiamondPackMakesAnOrderThatIsNeverPaidAndItsCheckAnswersUnpaid()
+        {
+            InHall(() =>
+            {
+                OpenMall();
+                GameServer.Player player = ServerPlayer();
+                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
+                Click(Mall + "damondView/contant/item(Clone)/Button");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+                StandInPlayer.Execute("wait 1");
+                Click(Pay);
+                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                StandInPlayer.Execute("wait 2");
+                // The pay stand-in never answers: nothing is given and the mall takes clicks again.
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+                Assert.True(((ShoppingMallPanel)Assets.Scripts.UI.UIManager.Instance.GetUI("shoppingMallPanel")).isFadeInEnd);
+                // The test's own "paid" from the Java side: the game checks the order, the server says unpaid.
+                Data_S2C_TradeOrderCheck check = null;
+                TSingleBehaviourServer().RegisterCallBack(EnumMessageID.S2C_TradeOrderCheck, d => check = (Data_S2C_TradeOrderCheck)d);
+                try
+                {
+                    WhyPay.Instance.WXPayResult("0");
+                    Assert.True(StandInPlayer.RunUntil(() => check != null, 10f), "no check" + Seen());
+                }
+                finally
+                {
+                    TSingleBehaviourServer().UnRegisterCallBack(EnumMessageID.S2C_TradeOrderCheck);
+                }
+                Assert.False(check.isSuccess);
+                Assert.Equal(player.TradeOrders.Keys.Last(), check.tradeNo);
+                StandInPlayer.Execute("wait 1");
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+            });
+        }
+
+        [Fact]
+        public void UnlimitedEnergyIsTakenForDiamondsAndNotForAnUnwatchedAd()
+        {
+            InHall(() =>
+            {
+                string panel = "UIManager/Canvas_Base/infenergypanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(Hall + "infEnergyBtn"), 5f), "no energy slot open" + Seen());
+                Click(Hall + "infEnergyBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(panel + "adBtn"), 10f), "no energy screen" + Seen());
+                StandInPlayer.Execute("wait 1");
+                Assert.Equal("15", Text(panel + "costNum"));
+                int diamonds = Items.GetDiamondNum();
+                // The ad stand-in answers "not watched": nothing given, the screen stays.
+                Click(panel + "adBtn");
+                StandInPlayer.Execute("wait 2");
+                Assert.False(InfenergyManager.Instance.CheckisInfEnergy);
+                Assert.True(Active(panel + "getBtn"));
+                Click(panel + "getBtn");
+                if (diamonds < 15)
+                {
+                    Assert.True(StandInPlayer.RunUntil(() => Said(LanguageText("tipsbox_nodiamond")), 10f), "no refusal" + Seen());
+                    return;
+                }
+                // An hour of unlimited lives (item 5's Effect_Value2) for 15 diamonds; its button hides.
+                Assert.True(StandInPlayer.RunUntil(() => InfenergyManager.Instance.CheckisInfEnergy, 10f), "no unlimited energy" + Seen());
+                Assert.Equal(diamonds - 15, Items.GetDiamondNum());
+                int left = GameDataManager.Instance.GetDataPlayer.InfinityHPTime - (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                Assert.InRange(left, 3500, 3600);
+                Assert.True(StandInPlayer.RunUntil(() => !Active(Hall + "infEnergyBtn") && !Active(panel + "getBtn"), 10f), "energy offered again" + Seen());
+            });
+        }
+
+        [Fact]
+        public void ThePiggyBankShowsItsDiamondsAndItsOrderIsNeverPaid()
+        {
+            InHall(() =>
+            {
+                string panel = "UIManager/Canvas_Base/piggybankpanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(Hall + "piggyBtn"), 5f), "no piggy bank" + Seen());
+                Click(Hall + "piggyBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(panel + "getBtn"), 10f), "no piggy bank screen" + Seen());
+                Assert.Equal("0", Text(panel + "curDiamondText"));
+                Assert.Equal("300", Text(panel + "node2Label"));
+                GameServer.Player player = ServerPlayer();
+                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
+                StandInPlayer.Execute("wait 1");
+                Click(panel + "getBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+                StandInPlayer.Execute("wait 1");
+                Click(Pay);
+                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                StandInPlayer.Execute("wait 2");
+                Assert.Equal(0, GameDataManager.Instance.GetDataMisc.purchasedCount);
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+                Assert.True(Active(panel + "getBtn"));
+            });
+        }
+
+        private static Assets.Scripts.GameServer.Network.UserData.DataItemInfo Items
+        {
+            get { return GameDataManager.Instance.GetDataItem; }
+        }
+
+        private static ServerManager TSingleBehaviourServer()
+        {
+            return UDCore.UD.Single.TSingle<ServerManager>.Instance;
+        }
+
+        private static GameServer.Player ServerPlayer()
+        {
+            GameServer.Account account;
+            TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+            return account.Player;
+        }
+
+        // A text on the tip layer (a roll word lasts a frame or so: its animation has no length).
+        private static bool Said(string words)
+        {
+            GameObject tip = StandInPlayer.FindPath("UIManager/Canvas_Tip");
+            return tip.GetComponentsInChildren<Text>(true).Any(t => t.text == words);
+        }
+
+        private static void OpenMall()
+        {
+            Click(Hall + "mallBtn");
+            Assert.True(StandInPlayer.RunUntil(() => Active(Mall + "damondView/contant/item(Clone)/Button"), 10f), "no mall" + Seen());
+            StandInPlayer.Execute("wait 1");
+        }
+
+        // From the start to the hall of the run's guest.
+        private static void InHall(Action job)
+        {
+            Run(() =>
+            {
+                Start(true);
+                Assert.True(ReadyAfter(() => Click("UIManager/Canvas_Base/login/LoginType/guestLoginBtn")), "no game" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active(Hall + "mallBtn"), 30f), "no hall" + Seen());
+                // The hall's fade-in and a new player's intro, over before a user clicks.
+                StandInPlayer.Execute("wait 10");
+                job();
+            });
+        }
+    }
+}
