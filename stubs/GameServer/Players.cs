@@ -285,6 +285,18 @@ namespace GameServer
                 piggyData = new PiggyData { diamond = 0, purchasedCount = 0, openTime = now, closeTime = NextMidnight(now) },
                 slotMachData = new SlotMachData { nextUpdateTime = NextMidnight(now) },
             };
+            // The gift packs on offer from the start (Class_rechargeoutletopen, GiftContent the
+            // Class_rechargeoutlet pack): row 4 the novice pack, as the game reads it; a row of
+            // Type 3 the energy pack, a sale box of that type for its Duration seconds.
+            Class_rechargeoutletopen novice = tables.Find<Class_rechargeoutletopen>(o => o.OutletID == 4);
+            if (novice != null)
+            {
+                p.Misc.ngpData = new NgpData { status = 1, packId = IntOf(novice.GiftContent), type = novice.Type, nextUpdateTime = NextMidnight(now) };
+            }
+            foreach (Class_rechargeoutletopen energy in tables.All<Class_rechargeoutletopen>().Where(o => o.Type == 3))
+            {
+                p.Mall.saleInfos.Add(new MallBoxInfo { tid = IntOf(energy.GiftContent), openTime = now, closeTime = now + energy.Duration, purchasedCount = 0, boxType = 3 });
+            }
             return p;
         }
 

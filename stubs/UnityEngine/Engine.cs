@@ -35,6 +35,7 @@ namespace UnityEngine
             public string Method;
             public float Time;
             public float Rate;
+            public int Frame;
         }
 
         internal static readonly List<Exception> Exceptions = new List<Exception>();
@@ -814,7 +815,7 @@ namespace UnityEngine
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate)
         {
-            s_Invokes.Add(new InvokeTimer { Owner = owner, Method = method, Time = Time.time + Math.Max(0f, time), Rate = rate });
+            s_Invokes.Add(new InvokeTimer { Owner = owner, Method = method, Time = Time.time + Math.Max(0f, time), Rate = rate, Frame = s_Frame });
         }
 
         internal static void CancelInvokes(MonoBehaviour owner, string method)
@@ -827,11 +828,13 @@ namespace UnityEngine
             return s_Invokes.Any(i => i.Owner == (object)owner && (method == null || i.Method == method));
         }
 
+        // A call asked for during this frame waits for the next one ("the next Update cycle", as
+        // Unity says of a time of 0), after the Start of an object enabled meanwhile.
         private static void RunInvokes()
         {
             foreach (InvokeTimer timer in s_Invokes.OrderBy(i => i.Time).ToArray())
             {
-                if (!s_Invokes.Contains(timer) || timer.Time > Time.time + 1e-5f)
+                if (!s_Invokes.Contains(timer) || timer.Time > Time.time + 1e-5f || timer.Frame == s_Frame)
                 {
                     continue;
                 }
