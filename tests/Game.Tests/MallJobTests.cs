@@ -54,6 +54,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheMallAsksForItsGoodsAgainOnceTheirDayIsOver()
+        {
+            InHall(() =>
+            {
+                var mall = GameDataManager.Instance.GetDataMall;
+                int next = mall.nextUpdateTime;
+                Assert.True(next > (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                Assert.Contains(mall.serverConfGoods[3].content.count, new[] { 50, 80 });
+                // The device's goods of a day gone by: the minute's check asks the server (UpdateMallData).
+                mall.nextUpdateTime = 0;
+                mall.serverConfGoods.Clear();
+                StandInPlayer.RunSeconds(61f);
+                Assert.True(StandInPlayer.RunUntil(() => mall.nextUpdateTime == next, 10f), "no refresh" + Seen());
+                Assert.Contains(mall.serverConfGoods[3].content.count, new[] { 50, 80 });
+            });
+        }
+
+        [Fact]
         public void ADiamondPackMakesAnOrderThatIsNeverPaidAndItsCheckAnswersUnpaid()
         {
             InHall(() =>
@@ -145,6 +163,54 @@ namespace Game.Tests
                 Assert.Equal(diamonds, Items.GetDiamondNum());
                 Assert.True(Active(panel + "getBtn"));
             });
+        }
+
+        [Fact]
+        public void TheNoviceAndEnergyPacksMakeOrdersThatAreNeverPaid()
+        {
+            InHall(() =>
+            {
+                GameServer.Player player = ServerPlayer();
+                int orders = player.TradeOrders.Count, gold = Items.GetGoldNum(), diamonds = Items.GetDiamondNum();
+                // The novice pack (Class_rechargeoutlet 401: 500 coins and 20 diamonds for 6).
+                string novice = "UIManager/Canvas_Base/notivegiftpanel/";
+                Click(Hall + "notivegiftBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(novice + "getBtn"), 10f), "no novice pack" + Seen());
+                Assert.Equal("x500", Text(novice + "_lsItemSlots[0]/numText"));
+                Assert.Equal(UtilCurrency() + "6", Text(novice + "curPriceText"));
+                StandInPlayer.Execute("wait 1");
+                Click(novice + "getBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+                StandInPlayer.Execute("wait 1");
+                Click(Pay);
+                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                Assert.Equal(4, player.TradeOrders.Values.Last().type);
+                StandInPlayer.Execute("wait 2");
+                Assert.True(Active(novice + "getBtn"), "shown as bought" + Seen());
+                Click(novice + "closeBtn");
+                Assert.True(StandInPlayer.RunUntil(() => !Active(novice + "closeBtn"), 10f), "novice pack stays" + Seen());
+                // The energy pack (801) closes itself once its order is asked for.
+                string energy = "UIManager/Canvas_Base/enerygiftpanel/";
+                StandInPlayer.Execute("wait 1");
+                Click(Hall + "energyGiftBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(energy + "getBtn"), 10f), "no energy pack" + Seen());
+                StandInPlayer.Execute("wait 1");
+                Click(energy + "getBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+                StandInPlayer.Execute("wait 1");
+                Click(Pay);
+                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 2, 10f), "no order" + Seen());
+                Assert.Equal(8, player.TradeOrders.Values.Last().type);
+                StandInPlayer.Execute("wait 2");
+                Assert.Equal(gold, Items.GetGoldNum());
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+                Assert.True(Active(Hall + "energyGiftBtn"), "energy pack gone" + Seen());
+            });
+        }
+
+        private static string UtilCurrency()
+        {
+            return Assets.Scripts.UI.UtilUI.GetCurrencyType();
         }
 
         private static Assets.Scripts.GameServer.Network.UserData.DataItemInfo Items
