@@ -635,6 +635,7 @@ namespace GameServer
             resp.result.isWin = win;
             if (!win)
             {
+                OfferLevelPack(c);
                 return resp;
             }
             List<ItemInfo> rewards = Tables.ParseItems(task.Drop2);
@@ -678,6 +679,22 @@ namespace GameServer
             c.Log(LogType.LT_GameLevelChanged, e => e.GameLevelChanged = new GameLevelChangedLog { tid = info.tid, count = info.count, status = info.status });
             IllusFromStat(c, stat);
             return resp;
+        }
+
+        /// <summary>
+        /// A lost level offers the level pack (the Class_rechargeoutletopen row of Type 2, its
+        /// GiftContent the Class_rechargeoutlet pack) for its Duration, once.
+        /// </summary>
+        private void OfferLevelPack(Ctx c)
+        {
+            Class_rechargeoutletopen row = T.All<Class_rechargeoutletopen>().FirstOrDefault(o => o.Type == 2);
+            if (row == null || c.P.Mall.saleInfos.Any(b => b.tid == Player.IntOf(row.GiftContent)))
+            {
+                return;
+            }
+            MallBoxInfo box = new MallBoxInfo { tid = Player.IntOf(row.GiftContent), openTime = c.Now, closeTime = c.Now + row.Duration, purchasedCount = 0, boxType = 2 };
+            c.P.Mall.saleInfos.Add(box);
+            c.Log(LogType.LT_MallSaleInfoChanged, e => e.MallSaleInfoChanged = new MallSaleInfoChangedLog { boxInfo = box, isLvPack = true });
         }
 
         /// <summary>
