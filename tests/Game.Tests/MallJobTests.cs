@@ -254,7 +254,16 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(Hall + "mallBtn"), 30f), "no hall" + Seen());
                 // The hall's fade-in and a new player's intro, over before a user clicks.
                 StandInPlayer.Execute("wait 10");
-                job();
+                try
+                {
+                    job();
+                }
+                finally
+                {
+                    // The mall's minute checks, which each game init starts again, stop with the
+                    // game (as its restart clears them), not in the next test's kitchen.
+                    Assets.Scripts.FrameWork.Managers.Pay.PayHandler.Instance.Clear();
+                }
             });
         }
     }
