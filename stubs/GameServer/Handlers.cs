@@ -67,7 +67,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Gives items; item 10 is the player's experience, as the level window lists it.
+        /// Gives items; item 10 is the player's experience, as the level window lists it; item 5
+        /// is unlimited HP for its Class_item Effect_Value2 hours each (as the game's bag counts
+        /// it), from now or from the end of the time left.
         /// </summary>
         public void Give(IEnumerable<ItemInfo> items)
         {
@@ -76,6 +78,13 @@ namespace GameServer
                 if (item.tid == Handlers.ExpItemId)
                 {
                     AddExp(item.count);
+                }
+                else if (item.tid == Handlers.InfinityHPItemId)
+                {
+                    Class_item row = T.Find<Class_item>(i => i.ID == "5");
+                    int end = Math.Max(P.Base.infinityHPTime, Now) + (row == null ? 0 : row.Effect_Value2) * item.count * 3600;
+                    P.Base.infinityHPTime = end;
+                    Log(LogType.LT_InfinityHPTimeChanged, e => e.InfinityHPTimeChanged = new InfinityHPTimeChangedLog { infinityHPTime = end });
                 }
                 else
                 {
@@ -146,6 +155,7 @@ namespace GameServer
     public class Handlers
     {
         public const int ExpItemId = 10;
+        public const int InfinityHPItemId = 5;
         public const int DailySlots = 3;
         public const int OrdersPerShop = 3;
         public const int OrderInterval = 300;
@@ -622,6 +632,7 @@ namespace GameServer
             resp.result.isWin = win;
             if (!win)
             {
+                OfferLevelPack(c);
                 return resp;
             }
             List<ItemInfo> rewards = Tables.ParseItems(task.Drop2);
@@ -667,6 +678,22 @@ namespace GameServer
             DailyProgress(c, 1, 1);
             DailyProgress(c, 2, stat.totalFoodServed);
             return resp;
+        }
+
+        /// <summary>
+        /// A lost level offers the level pack (the Class_rechargeoutletopen row of Type 2, its
+        /// GiftContent the Class_rechargeoutlet pack) for its Duration, once.
+        /// </summary>
+        private void OfferLevelPack(Ctx c)
+        {
+            Class_rechargeoutletopen row = T.All<Class_rechargeoutletopen>().FirstOrDefault(o => o.Type == 2);
+            if (row == null || c.P.Mall.saleInfos.Any(b => b.tid == Player.IntOf(row.GiftContent)))
+            {
+                return;
+            }
+            MallBoxInfo box = new MallBoxInfo { tid = Player.IntOf(row.GiftContent), openTime = c.Now, closeTime = c.Now + row.Duration, purchasedCount = 0, boxType = 2 };
+            c.P.Mall.saleInfos.Add(box);
+            c.Log(LogType.LT_MallSaleInfoChanged, e => e.MallSaleInfoChanged = new MallSaleInfoChangedLog { boxInfo = box, isLvPack = true });
         }
 
         /// <summary>
@@ -2188,8 +2215,9 @@ namespace GameServer
 
         /// <summary>
         /// A payment order for a product of the table its type names (1 Class_rechargeinfo, 2
-        /// Class_rechargecommongift, 5 Class_piggybank, 3, 4, 6, 7 Class_rechargeoutlet). It is
-        /// created and never paid: no payment channel reaches this machine.
+        /// Class_rechargecommongift, 5 Class_piggybank, 3, 4, 6, 7, 8 Class_rechargeoutlet). It is
+        /// created and never paid: no payment channel reaches this machine, and the WeChat
+        /// parameters it carries name only the order.
         /// </summary>
         private TradeOrderCreateResponse TradeOrderCreate(Ctx c, TradeOrderCreateRequest r)
         {
@@ -2219,6 +2247,7 @@ namespace GameServer
                 case 4:
                 case 6:
                 case 7:
+                case 8:
                     {
                         Class_rechargeoutlet row = T.Find<Class_rechargeoutlet>(x => x.ID == r.productTid);
                         price = row == null ? null : row.GiftPrice;
@@ -2239,6 +2268,7 @@ namespace GameServer
                 resp.payAmount = amount;
             }
             resp.tradeNo = "T" + c.P.Base.uid + "-" + c.P.NextTradeNo++;
+            resp.wxPayParam = new WxPayParam { appid = "", partnerid = "", prepayid = resp.tradeNo, noncestr = "", timestamp = Str(c.Now), sign = "" };
             resp.errorCode = ErrorCode.ERROR_OK;
             c.P.TradeOrders[resp.tradeNo] = resp;
             return resp;
