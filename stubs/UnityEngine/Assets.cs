@@ -3,7 +3,8 @@
 // scenes that stand for the missing art and layout. A placeholder is a text file, one line per
 // object: its path under the root (empty for the root), ':', the component types on it; a Button
 // line may end '-> Component.Method', a handler that the prefab wired; 'field=path' among the types
-// points that field at another object of the prefab ('.' the root). '#' starts a comment. An object
+// points that field at another object of the prefab ('.' the root), 'field=value' sets a field of a
+// plain type (or a list of strings, ';' between them). '#' starts a comment. An object
 // named '<field>[i]' is item i of that list or array field of its parent's component. A field of a
 // project component type that an object above holds points at it.
 using System;
@@ -468,12 +469,22 @@ namespace UnityEngine
             foreach (Tuple<GameObject, string> reference in references)
             {
                 string[] parts = reference.Item2.Split(new[] { '=' }, 2);
-                GameObject target = parts[1].Trim('/') == "" || parts[1] == "." ? root : root.transform.Find(parts[1].Trim('/')).gameObject;
                 foreach (Component c in made.Where(m => m.gameObject == reference.Item1))
                 {
                     FieldInfo f = Engine.SerializedFields(c.GetType()).FirstOrDefault(x => x.Name == parts[0]);
-                    if (f != null)
+                    // A field of a plain type (or a list of strings, ';' between them) takes the
+                    // value written, as the prefab serialized it.
+                    if (f != null && (f.FieldType.IsPrimitive || f.FieldType == typeof(string)))
                     {
+                        f.SetValue(c, Convert.ChangeType(parts[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                    else if (f != null && f.FieldType == typeof(List<string>))
+                    {
+                        f.SetValue(c, new List<string>(parts[1].Split(';')));
+                    }
+                    else if (f != null)
+                    {
+                        GameObject target = parts[1].Trim('/') == "" || parts[1] == "." ? root : root.transform.Find(parts[1].Trim('/')).gameObject;
                         f.SetValue(c, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
                     }
                 }

@@ -24,7 +24,7 @@ namespace Game.Tests
                 signData = new SignData(),
                 orderData = new OrderData(),
                 guideData = new GuideData(),
-                illusData = new IllusData(),
+                illusData = new IllusData { chefLvInfo = new ChefLvInfo(), chefGiftInfo = new ChefGiftInfo() },
                 adData = new AdData(),
                 activityData = new ActivityData { energyData = new EnergyData() },
                 mallData = new MallData(),

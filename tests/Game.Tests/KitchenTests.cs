@@ -60,7 +60,7 @@ namespace Game.Tests
             PoolGameData.Instance.Init();
             GameDataManager.Instance.InitManager(new Data_S2C_GameInit(new GameInitMessage { response = new GameInitResponse {
                 baseInfo = new PlayerBaseInfo { level = 1 }, dailyQuestData = new DailyQuestData(), sdgData = new SevenDayGoalData(),
-                signData = new SignData(), orderData = new OrderData(), guideData = new GuideData(), illusData = new IllusData(),
+                signData = new SignData(), orderData = new OrderData(), guideData = new GuideData(), illusData = new IllusData { chefLvInfo = new ChefLvInfo(), chefGiftInfo = new ChefGiftInfo() },
                 adData = new AdData(), activityData = new ActivityData { energyData = new EnergyData() }, mallData = new MallData(),
                 miscData = new MiscData { ngpData = new NgpData(), piggyData = new PiggyData() } } }));
             GameLevelManagerNew.Instance.DirectPlayGameLevel(101, 1, 0, 1);

@@ -356,6 +356,10 @@ namespace Assets.Scripts.FrameWork.Managers
         public void FristEnterGame()
         {
             isLogin = true;
+            // The player's data is in: the kitchen tools its won tasks unlocked, and the handbook's
+            // foods, guests and medals, which the level's settlement updates.
+            GameDataManager.Instance.ExUserData.tools.LoadDataTools();
+            GameDataManager.Instance.ExUserData.illus.LoadIllusDatas();
             EventMgr.Instance.AddEventListener<bool>(EnumEventType.ET_Scene_StatusChange, onFristEnterSceneStatusChange);
             ManagerChangeAnimation.Instance.Close();
         }

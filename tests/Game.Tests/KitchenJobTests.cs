@@ -1,0 +1,78 @@
+using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.kitchensPanel;
+using Assets.Scripts.UI;
+using UnityEngine;
+using Xunit;
+using static Game.Tests.LoginJobTests;
+
+namespace Game.Tests
+{
+    // Kitchen jobs (issue 17) from the program's start: a new player's level 101 played with the
+    // kitchen's tools, up to the server's settlement and the result screen.
+    public class KitchenJobTests
+    {
+        private const string Kitchen = "UIManager/Canvas_Base/kitchen_1_1/";
+        private const string Goal = "UIManager/Canvas_Base/kitchenspanel_mainui/targetItem/numTex";
+
+        // Level 101: two customers each order cake 1001; the batter puts its material in the oven,
+        // which bakes it in 3 s (tool 102's MakingTime); the baked cake served pays 30 and a tip.
+        [Fact]
+        public void ANewPlayersFirstLevelIsBakedServedAndSettled()
+        {
+            Run(Play);
+        }
+
+        private static void Play()
+        {
+            // A new player: an account registered now (the device's guest may have played).
+            string login = "UIManager/Canvas_Base/login/";
+            Start(true);
+            Click(login + "LoginType/idLoginBtn");
+            Click(login + "confirmBox/RegisteredButton");
+            Type(login + "registerBox/IDInputField", "cook" + System.Guid.NewGuid().ToString("N").Substring(0, 8));
+            Type(login + "registerBox/PWInputField", "pw");
+            Type(login + "registerBox/RPWInputField", "pw");
+            Click(login + "registerBox/RegisteredButton");
+            string box = "UIManager/Canvas_Tip/MessageBoxPanel";
+            Assert.True(StandInPlayer.RunUntil(() => Active(box), 10f), Seen());
+            Assert.True(ReadyAfter(() => Click(box + "/confirmBtn")), "no game" + Seen());
+            Assert.True(StandInPlayer.RunUntil(() => Seated("client_1"), 30f), "no customer" + Seen());
+            KitchensPanelNew kitchen = (KitchensPanelNew)UIManager.Instance.GetUI("kitchen_1_1");
+            Assert.Equal("0 / 40", Text(Goal));
+            int gold = GameDataManager.Instance.GetDataItem.GetGoldNum();
+
+            Click(Kitchen + "batter");
+            // A second batter while the oven bakes is refused, a tap on the unbaked cake serves nothing.
+            Click(Kitchen + "batter");
+            StandInPlayer.RunSeconds(1f);
+            Click(Kitchen + "oven/stoveItem[0]");
+            Assert.Equal("0 / 40", Text(Goal));
+            StandInPlayer.RunSeconds(2.2f);
+            Click(Kitchen + "oven/stoveItem[0]");
+            int first = kitchen.MainUI.GainCount;
+            Assert.True(first > 30, Text(Goal) + " " + Time.timeScale + " " + Time.time + Seen());
+            Assert.Equal(first + " / 40", Text(Goal));
+
+            // The second customer; its cake completes the level, which the server settles.
+            Assert.True(StandInPlayer.RunUntil(() => Seated("client_2"), 20f), "no second customer" + Seen());
+            Click(Kitchen + "batter");
+            StandInPlayer.RunSeconds(3.2f);
+            Click(Kitchen + "oven/stoveItem[0]");
+            string result = "UIManager/Canvas_complete/completepanel/";
+            Assert.True(StandInPlayer.RunUntil(() => Active(result + "objWin"), 30f), "no result" + Seen());
+            Assert.False(Active(result + "objLose"));
+            // The server credited what the kitchen counted; the income row starts at the two
+            // cakes' prices, without the tips.
+            Assert.Equal(gold + kitchen.MainUI.GainCount, GameDataManager.Instance.GetDataItem.GetGoldNum());
+            UnityEngine.UI.Text income = GameObject.Find(result + "objWin/RewardRoot").GetComponentInChildren<UnityEngine.UI.Text>();
+            Assert.Equal("60", income.text);
+        }
+
+        // The customer sits at its place, done walking in.
+        private static bool Seated(string name)
+        {
+            GameObject customer = StandInPlayer.FindPath(Kitchen + "clientsRoots/" + name);
+            return customer != null && customer.GetComponent<KitchensClientItemNew>().isIn;
+        }
+    }
+}
