@@ -1,3 +1,4 @@
+using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.UI;
@@ -26,6 +27,9 @@ namespace Game.Tests
         {
             // A new player: an account registered now (the device's guest may have played).
             string login = "UIManager/Canvas_Base/login/";
+            // The game's entry of an earlier start in this process (a start left at its login screen)
+            // would take this start's entry into the game and show the map without the level.
+            EventMgr.Instance.CleanEventListener(EnumEventType.Game_StartNow);
             Start(true);
             Click(login + "LoginType/idLoginBtn");
             Click(login + "confirmBox/RegisteredButton");
@@ -50,7 +54,7 @@ namespace Game.Tests
             StandInPlayer.RunSeconds(2.2f);
             Click(Kitchen + "oven/stoveItem[0]");
             int first = kitchen.MainUI.GainCount;
-            Assert.True(first > 30, Text(Goal) + " " + Time.timeScale + " " + Time.time + Seen());
+            Assert.True(first > 30, Text(Goal));
             Assert.Equal(first + " / 40", Text(Goal));
 
             // The second customer; its cake completes the level, which the server settles.
