@@ -3,8 +3,9 @@
 // scenes that stand for the missing art and layout. A placeholder is a text file, one line per
 // object: its path under the root (empty for the root), ':', the component types on it; a Button
 // line may end '-> Component.Method', a handler that the prefab wired; 'field=path' among the types
-// points that field at another object of the prefab ('.' the root) or sets a text field to that
-// text, 'tag=name' gives the object its tag, 'inactive' leaves it inactive. '#' starts a comment. An object
+// points that field at another object of the prefab ('.' the root), 'field=value' sets a field of a
+// plain type (or a list of strings, ';' between them), 'tag=name' gives the object its tag, 'inactive'
+// leaves it inactive. '#' starts a comment. An object
 // named '<field>[i]' is item i of that list or array field of its parent's component. A field of a
 // project component type that an object above holds points at it. 'member=n' (a number) sets that
 // field of a component named before it on the line, 'member=x;y[;z]' that vector of the object's
@@ -487,17 +488,23 @@ namespace UnityEngine
                     reference.Item1.tag = parts[1];
                     continue;
                 }
-                Func<GameObject> target = () => parts[1].Trim('/') == "" || parts[1] == "." ? root : root.transform.Find(parts[1].Trim('/')).gameObject;
                 foreach (Component c in made.Where(m => m.gameObject == reference.Item1))
                 {
                     FieldInfo f = Engine.SerializedFields(c.GetType()).FirstOrDefault(x => x.Name == parts[0]);
-                    if (f != null && f.FieldType == typeof(string))
+                    // A field of a plain type (or a list of strings, ';' between them) takes the
+                    // value written, as the prefab serialized it.
+                    if (f != null && (f.FieldType.IsPrimitive || f.FieldType == typeof(string)))
                     {
-                        f.SetValue(c, parts[1]);
+                        f.SetValue(c, Convert.ChangeType(parts[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                    else if (f != null && f.FieldType == typeof(List<string>))
+                    {
+                        f.SetValue(c, new List<string>(parts[1].Split(';')));
                     }
                     else if (f != null)
                     {
-                        f.SetValue(c, f.FieldType == typeof(GameObject) ? target() : (object)target().GetComponent(f.FieldType));
+                        GameObject target = parts[1].Trim('/') == "" || parts[1] == "." ? root : root.transform.Find(parts[1].Trim('/')).gameObject;
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? target : (object)target.GetComponent(f.FieldType));
                     }
                 }
             }
@@ -533,6 +540,10 @@ namespace UnityEngine
                 {
                     f.SetValue(c, Convert.ChangeType(n[0], f.FieldType, CultureInfo.InvariantCulture));
                     return true;
+                }
+                if (f != null)
+                {
+                    return false;
                 }
             }
             if (typeof(RectTransform).GetProperty(parts[0]) != null)
