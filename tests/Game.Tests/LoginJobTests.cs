@@ -193,6 +193,16 @@ namespace Game.Tests
             Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchenspanel_mainui") || Active("UIManager/Canvas_Dungeon/dungeonMapPanel"), 30f), "no intro's end" + Seen());
             Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
             Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/mainInterFace/setBtn"), 30f), "no hall" + Seen());
+            // The day's check-in opens by itself in the hall and signs the free day: closed as a player would.
+            string checkIn = "UIManager/Canvas_Tip/CheckInPanel/";
+            var sign = Assets.Scripts.FrameWork.Managers.GameDataManager.Instance.GetDataCheckIn;
+            if (StandInPlayer.RunUntil(() => Active(checkIn + "closeBtn") || sign.freeSignCount > 0, 3f) && sign.freeSignCount == 0)
+            {
+                StandInPlayer.RunUntil(() => sign.freeSignCount > 0, 10f);
+                StandInPlayer.RunSeconds(0.5f);
+                Click(checkIn + "closeBtn");
+                StandInPlayer.RunUntil(() => !Active(checkIn + "closeBtn"), 10f);
+            }
         }
 
         // The start; with a fresh session it waits on the login screen.
