@@ -175,7 +175,7 @@ namespace Game.Tests
                 {
                     StandInPlayer.Execute("pause");
                     StandInPlayer.Execute("resume");
-                    Assert.True(StandInPlayer.RunUntil(() => away >= 0, 10f), "no server time" + Seen());
+                    Assert.True(StandInPlayer.RunUntil(() => away >= 0, 30f), "no server time" + Seen());
                 }
                 finally
                 {

@@ -68,7 +68,8 @@ namespace Game.Tests
         }
 
         // The start scene as the host builds it, after an earlier start's objects (destroyed with their
-        // scene) have been taken off EventMgr: in one process, their listeners would answer this start's events.
+        // scene) have been taken off EventMgr and ServerManager: in one process, their listeners would
+        // answer this start's events and replies.
         internal static void BuildStartScene()
         {
             StandInPlayer.Reset();
@@ -81,6 +82,13 @@ namespace Game.Tests
             var listeners = (System.Collections.Generic.Dictionary<EnumEventType, System.Collections.Generic.List<Delegate>>)typeof(EventMgr)
                 .GetField("mListeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(EventMgr.Instance);
             foreach (System.Collections.Generic.List<Delegate> list in listeners.Values)
+            {
+                list.RemoveAll(d => d.Target is UnityEngine.Object o && o == null);
+            }
+            // So are the server replies' callbacks (ServerManager) of such objects.
+            var callbacks = (System.Collections.Generic.Dictionary<Assets.Scripts.GameServer.MessageRegister.EnumMessageID, System.Collections.Generic.List<Action<Assets.Scripts.GameServer.Interface.IData>>>)typeof(Assets.Scripts.GameServer.ServerManager)
+                .GetField("mCallBackDic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Assets.Scripts.GameServer.ServerManager.Instance);
+            foreach (System.Collections.Generic.List<Action<Assets.Scripts.GameServer.Interface.IData>> list in callbacks.Values)
             {
                 list.RemoveAll(d => d.Target is UnityEngine.Object o && o == null);
             }
