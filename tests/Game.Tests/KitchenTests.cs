@@ -53,10 +53,11 @@ namespace Game.Tests
         // Level 101: two customers in line for the theme's one seat, each ordering food 1001 (price 30)
         // with 2 s of patience; the first sits down at the start. Before it, what the game's start
         // does: its tables read, and the game-init reply of a new player at level 1.
-        private static KitchensPanelNew EnterLevel(out KitchensClientItemNew customer)
+        internal static KitchensPanelNew EnterLevel(out KitchensClientItemNew customer, Action<Class_task> level = null)
         {
             UIManager ui = TestSetup.StartUI();
             LoadTables();
+            level?.Invoke(Class_task.Data["101"]);
             PoolGameData.Instance.Init();
             GameDataManager.Instance.InitManager(new Data_S2C_GameInit(new GameInitMessage { response = new GameInitResponse {
                 baseInfo = new PlayerBaseInfo { level = 1 }, dailyQuestData = new DailyQuestData(), sdgData = new SevenDayGoalData(),

@@ -401,11 +401,15 @@ namespace Assets.Scripts.kitchensPanel
 
 			InitGameArimData();
 
-			// Challenge levels are not started here. OnModeSpine with a non-zero value calls
-			// InitKitchensShow later.
+			// Challenge levels start with their mode intro: OnModeSpine(0) shows it, and its end
+			// (OnModeSpine with a non-zero value) calls InitKitchensShow.
 			if (GameLevelManagerNew.Instance.ChallengeType == EnumKitChensChallengeType.Common)
 			{
 				InitKitchensShow();
+			}
+			else
+			{
+				EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EnumEventType.Kitchens_ModeSpine, 0));
 			}
 
 			// The i-th Initial_Food entry goes to the i-th initFood object. Extra entries, extra
