@@ -1842,8 +1842,9 @@ namespace GameServer
             {
                 resp.errorCode = ErrorCode.ERROR_OK;
                 c.P.ChefGiftsTaken.Add(r.chefLv);
-                c.P.Illus.chefGiftInfo = new ChefGiftInfo { tid = r.giftId, chefLv = r.chefLv };
-                c.Log(LogType.LT_IllusChefGiftChanged, e => e.IllusChefGiftChanged = new IllusChefGiftChangedLog { tid = r.giftId, chefLv = r.chefLv });
+                // Taken: no gift waits until the next chef level.
+                c.P.Illus.chefGiftInfo = new ChefGiftInfo { tid = 0, chefLv = r.chefLv };
+                c.Log(LogType.LT_IllusChefGiftChanged, e => e.IllusChefGiftChanged = new IllusChefGiftChangedLog { tid = 0, chefLv = r.chefLv });
                 c.Give(gift);
             }
             return resp;
