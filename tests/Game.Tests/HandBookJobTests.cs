@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     // The handbook job of issue 20 from the program's start: the hall's handbook button opens the
     // book on its medal tab (the chef's level, the gift waiting); the gift is taken once; the
-    // guest tab lists the handbook's guests.
+    // guest, food and story tabs list the handbook's rows (the new player's food locked).
     public class HandBookJobTests
     {
         private const string Main = "UIManager/Canvas_Base/mainInterFace/";
@@ -18,7 +18,7 @@ namespace Game.Tests
         // A new chef (level 1) takes the level's gift: the gift box, its items, the gold; the
         // slot then shows the next level's gift, locked: opened again it only shows (no second take).
         [Fact]
-        public void ChefGiftIsTakenOnceAndGuestsAreListed()
+        public void ChefGiftIsTakenOnceAndTheTabsListTheirRows()
         {
             Run(() =>
             {
@@ -56,6 +56,12 @@ namespace Game.Tests
                 Click(Book + "customerBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Book + "customerSpace"), 10f), "no guests" + Seen());
                 Assert.Equal(LanguageText("guest_title_1"), Text(Book + "customerSpace/roleName"));
+                Click(Book + "foodBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Book + "foodSpace/foodScrollView/slotParentTrans/viewSlot(Clone)/_lstFoodSlots[0]/lockObj"), 10f), "no foods" + Seen());
+                Assert.Equal(LanguageText("chapter_name_1"), Text(Book + "foodSpace/chapterScrollView/slotParentTrans/viewSlot(Clone)/nameText"));
+                Click(Book + "storyBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Book + "storySpace/_lstStorySlots[0]"), 10f), "no stories" + Seen());
+                Assert.Equal(LanguageText("chapter_name_1"), Text(Book + "storySpace/chapterScrollView/slotParentTrans/viewSlot(Clone)/nameText"));
             });
         }
     }
