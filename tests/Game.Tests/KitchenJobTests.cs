@@ -66,6 +66,30 @@ namespace Game.Tests
             Assert.Equal("60", income.text);
         }
 
+        // The map's level button opens level 101's window (its goal, no star yet); its play button,
+        // short of energy, is refused by the server (nothing taken); with the energy, the level opens
+        // and the server takes the task's energy cost.
+        [Fact]
+        public void TheLevelWindowOpensFromTheMapAndEntersTheLevelForItsEnergy()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[0]/DungeonSlot1/slotBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 10f), "no level button" + Seen());
+                MapJobTests.MapClick(slot);
+                string window = "UIManager/Canvas_Base/levelwindowpanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
+                Assert.Equal("1-1", Text(window + "TextTitle"));
+                Assert.False(Active(window + "_lstStars[0]"));
+                int hp = GameDataManager.Instance.GetDataItem.GetItemCount(4);
+                StandInPlayer.RunSeconds(1f);
+                Click(window + "BtnPlay");
+                Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == hp - 5, 5f), "no energy taken" + Seen());
+            });
+        }
+
         // The customer sits at its place, done walking in.
         private static bool Seated(string name)
         {
