@@ -68,7 +68,7 @@ namespace Game.Tests
 
         // The map's level button opens level 101's window (its goal, no star yet); its play button,
         // short of energy, is refused by the server (nothing taken); with the energy, the level opens
-        // and the server takes the task's energy cost.
+        // and the server takes the task's energy cost. The refusal's box goes to the mall.
         [Fact]
         public void TheLevelWindowOpensFromTheMapAndEntersTheLevelForItsEnergy()
         {
@@ -77,8 +77,28 @@ namespace Game.Tests
                 ReturningGuest();
                 string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[0]/DungeonSlot1/slotBtn";
                 Assert.True(StandInPlayer.RunUntil(() => Active(slot), 10f), "no level button" + Seen());
-                MapJobTests.MapClick(slot);
                 string window = "UIManager/Canvas_Base/levelwindowpanel/";
+                int full = GameDataManager.Instance.GetDataItem.GetItemCount(4);
+                Gm("AddItem", "4", (2 - full).ToString());
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == 2, 5f));
+                MapJobTests.MapClick(slot);
+                Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(window + "BtnPlay");
+                string box = "UIManager/Canvas_Tip/MessageBoxPanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(box + "confirmBtn"), 5f), "no energy box" + Seen());
+                Assert.Contains(LanguageText("tipsbox_noheart"), StandInPlayer.Show("UIManager/Canvas_Tip"));
+                Assert.Equal(2, GameDataManager.Instance.GetDataItem.GetItemCount(4));
+                // Its button goes to the mall's energy page, the window closed.
+                Click(box + "confirmBtn");
+                string mall = "UIManager/Canvas_Base/shoppingMallPanel/closeBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(mall), 5f), "no mall" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(mall);
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(window + "BtnPlay") == null && !Active(mall), 5f), "the window stays" + Seen());
+                Gm("AddItem", "4", (full - 2).ToString());
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == full, 5f));
+                MapJobTests.MapClick(slot);
                 Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
                 Assert.Equal("1-1", Text(window + "TextTitle"));
                 Assert.False(Active(window + "_lstStars[0]"));
@@ -88,6 +108,14 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == hp - 5, 5f), "no energy taken" + Seen());
             });
+        }
+
+        // The settings panel's GM command, as it sends it.
+        private static void Gm(string cmd, params string[] args)
+        {
+            Assets.Scripts.GameServer.Content.GMMessage.Data_C2S_GMMessage gm = new Assets.Scripts.GameServer.Content.GMMessage.Data_C2S_GMMessage { cmd = cmd };
+            gm.Args.AddRange(args);
+            Assets.Scripts.GameServer.ServerManager.Instance.SendMessage(new Assets.Scripts.GameServer.Content.GMMessage.Message_C2S_GMMessage(gm));
         }
 
         // The customer sits at its place, done walking in.
