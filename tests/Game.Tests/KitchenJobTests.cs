@@ -1,5 +1,6 @@
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.UI;
 using UnityEngine;
@@ -83,6 +84,10 @@ namespace Game.Tests
                 string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[0]/DungeonSlot1/slotBtn";
                 Assert.True(StandInPlayer.RunUntil(() => Active(slot), 10f), "no level button" + Seen());
                 string window = "UIManager/Canvas_Base/levelwindowpanel/";
+                // Without the unlimited energy an earlier test may have bought.
+                GameServer.Account account;
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.Base.infinityHPTime = 0;
                 int full = GameDataManager.Instance.GetDataItem.GetItemCount(4);
                 Gm("AddItem", "4", (2 - full).ToString());
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == 2, 5f));
@@ -112,6 +117,43 @@ namespace Game.Tests
                 Click(window + "BtnPlay");
                 Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == hp - 5, 5f), "no energy taken" + Seen());
+            });
+        }
+
+        // A level entered from the map's window: the pause button stops time under the pause box,
+        // continue starts it again; quit tells the server, whose reply leaves the level.
+        [Fact]
+        public void ALevelIsPausedResumedAndQuit()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[0]/DungeonSlot1/slotBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 10f), "no level button" + Seen());
+                MapJobTests.MapClick(slot);
+                string window = "UIManager/Canvas_Base/levelwindowpanel/BtnPlay";
+                Assert.True(StandInPlayer.RunUntil(() => Active(window), 10f), "no level window" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(window);
+                Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
+                string pause = "UIManager/Canvas_Base/kitchenspanel_mainui/btnPause";
+                string box = "UIManager/Canvas_Base/kitchenspanel_pause/";
+                StandInPlayer.RunSeconds(1f);
+                Click(pause);
+                Assert.True(StandInPlayer.RunUntil(() => Active(box + "continueBtn"), 5f), "no pause box" + Seen());
+                Assert.Equal(0f, Time.timeScale);
+                StandInPlayer.RunSeconds(0.5f);
+                Click(box + "continueBtn");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(box) == null, 5f), "the box stays" + Seen());
+                Assert.True(Time.timeScale > 0f);
+
+                StandInPlayer.RunSeconds(1f);
+                Click(pause);
+                Assert.True(StandInPlayer.RunUntil(() => Active(box + "quitBtn"), 5f), "no pause box" + Seen());
+                StandInPlayer.RunSeconds(0.5f);
+                Click(box + "quitBtn");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath("UIManager/Canvas_Base/kitchen_1_1") == null, 5f), "still in the level" + Seen());
+                Assert.True(Time.timeScale > 0f);
             });
         }
 
