@@ -167,7 +167,7 @@ namespace Game.Tests
         {
             Run(() =>
             {
-                ReturningGuest();
+                RookieJobTests.NewPlayer();
                 int away = -1;
                 EventMgr.CoreEventDelegate<int> onAway = e => away = e.Data;
                 EventMgr.Instance.AddEventListener<int>(EnumEventType.LoadLevelFouceTime, onAway);

@@ -33,6 +33,7 @@ namespace Game.Tests
                 // sound reaches FMOD (the stand-in's log, which the game turned off at its start).
                 TextWriter stderr = Console.Error;
                 StringWriter log = new StringWriter();
+                float sound = PlayerPrefs.GetFloat(FmodManager.soundVoulme, 1f);
                 Debug.unityLogger.logEnabled = true;
                 Console.SetError(log);
                 try
@@ -45,7 +46,7 @@ namespace Game.Tests
                     Debug.unityLogger.logEnabled = false;
                 }
                 Assert.Contains("FMOD " + AudioEventType.fx_generalclick + " start", log.ToString());
-                Assert.Equal(0f, PlayerPrefs.GetFloat(FmodManager.soundVoulme));
+                Assert.Equal(1f - sound, PlayerPrefs.GetFloat(FmodManager.soundVoulme));
                 Click(Set + "musicBtn");
                 Assert.Equal(0f, PlayerPrefs.GetFloat(FmodManager.bgmVoulme));
                 Click(Set + "musicBtn");
