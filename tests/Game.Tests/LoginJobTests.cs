@@ -251,14 +251,7 @@ namespace Game.Tests
             finally
             {
                 NetworkBridgeManager.Instance.Clear();
-                foreach (string folder in new[] { "public", "server_res" })
-                {
-                    string path = Path.Combine(Application.persistentDataPath, folder);
-                    if (Directory.Exists(path))
-                    {
-                        Directory.Delete(path, true);
-                    }
-                }
+                TestSetup.RemoveDownloads();
                 Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
                 Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
             }

@@ -101,7 +101,7 @@ namespace Game.Tests
             finally
             {
                 EventMgr.Instance.RemoveEventListener<float>(EnumEventType.DownLoadManager_Progress, onProgress);
-                Clean();
+                TestSetup.RemoveDownloads();
             }
         }
 
@@ -123,7 +123,7 @@ namespace Game.Tests
             finally
             {
                 Console.SetError(stderr);
-                Clean();
+                TestSetup.RemoveDownloads();
             }
             string device = "\"deviceId\":\"" + DeviceInfo.GetDeviceID + "\"";
             Assert.Contains("GameServer: statinfo/launch {" + device, log.ToString());
@@ -188,17 +188,6 @@ namespace Game.Tests
         }
 
 
-        private static void Clean()
-        {
-            foreach (string folder in new[] { "public", "server_res" })
-            {
-                string path = Path.Combine(Application.persistentDataPath, folder);
-                if (Directory.Exists(path))
-                {
-                    Directory.Delete(path, true);
-                }
-            }
-        }
 
         private static void OpenSettings()
         {
@@ -234,14 +223,7 @@ namespace Game.Tests
             {
                 EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
                 NetworkBridgeManager.Instance.Clear();
-                foreach (string folder in new[] { "public", "server_res" })
-                {
-                    string path = Path.Combine(Application.persistentDataPath, folder);
-                    if (Directory.Exists(path))
-                    {
-                        Directory.Delete(path, true);
-                    }
-                }
+                TestSetup.RemoveDownloads();
                 Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
                 Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
             }

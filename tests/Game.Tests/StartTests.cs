@@ -45,15 +45,7 @@ namespace Game.Tests
             {
                 EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
                 NetworkBridgeManager.Instance.Clear();
-                // The hot-update files the start downloaded, which other tests lay out themselves.
-                foreach (string folder in new[] { "public", "server_res" })
-                {
-                    string path = Path.Combine(Application.persistentDataPath, folder);
-                    if (Directory.Exists(path))
-                    {
-                        Directory.Delete(path, true);
-                    }
-                }
+                TestSetup.RemoveDownloads();
                 Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
                 Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
             }

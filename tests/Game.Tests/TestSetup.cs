@@ -94,6 +94,19 @@ namespace Game.Tests
             }
         }
 
+        // The hot-update files a start downloaded, which other tests lay out themselves.
+        internal static void RemoveDownloads()
+        {
+            foreach (string folder in new[] { "public", "server_res" })
+            {
+                string path = Path.Combine(Application.persistentDataPath, folder);
+                if (Directory.Exists(path))
+                {
+                    Directory.Delete(path, true);
+                }
+            }
+        }
+
         // Takes out of the persistent folder what StartUI put there (tests that bring their own
         // resource table expect none).
         internal static void RemovePersistentData()
