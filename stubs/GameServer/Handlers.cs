@@ -734,20 +734,25 @@ namespace GameServer
 
         /// <summary>
         /// A slot's gift: the task's CollectionGet (a Class_gift bundle above 10000), once the task
-        /// of that slot is won.
+        /// of that slot is won; a chapter chest's the same way.
         /// </summary>
         private TakeLevelGiftResponse TakeLevelGift(Ctx c, TakeLevelGiftRequest r)
         {
             TakeLevelGiftResponse resp = new TakeLevelGiftResponse { levelId = r.levelId ?? "", taskId = r.taskId, giftStatus = 0 };
-            int chapter, type, pos;
+            int chapter = 0, type = 0, pos = 0;
             string id = Str(r.taskId);
             Class_task task = T.Find<Class_task>(t => t.ID == id);
-            if (task == null || !ParseLevel(r.levelId, out chapter, out type, out pos))
+            Class_chapter chest = Chapter(c.P.Base.chapterId);
+            int index = chest == null || !string.IsNullOrEmpty(r.levelId) ? -1 : Tables.ParseInts(chest.Gift).IndexOf(r.taskId);
+            if (task == null || (index < 0 && !ParseLevel(r.levelId, out chapter, out type, out pos)))
             {
                 resp.errorCode = ErrorCode.ERROR_INVALID_LEVEL_ID;
                 return resp;
             }
-            string tid = chapter + "_" + type + "_" + pos;
+            // A chapter chest (no level named): one of the chapter's Gift tasks, open once the
+            // player holds its Level count of the chapter's Collection item.
+            string tid = index >= 0 ? "chapter_" + chest.ID : chapter + "_" + type + "_" + pos;
+            bool won = index >= 0 ? c.P.Count(Player.IntOf(chest.Collection)) >= Tables.ParseInts(chest.Level)[index] : c.P.WonTasks.Contains(r.taskId);
             HashSet<int> taken;
             if (!c.P.TakenLevelGifts.TryGetValue(tid, out taken))
             {
@@ -763,7 +768,7 @@ namespace GameServer
             {
                 resp.errorCode = ErrorCode.ERROR_LEVEL_GIFT_TAKEN;
             }
-            else if (!c.P.WonTasks.Contains(r.taskId))
+            else if (!won)
             {
                 resp.errorCode = ErrorCode.ERROR_LEVEL_GIFT_LOCKED;
             }
@@ -772,7 +777,10 @@ namespace GameServer
                 resp.errorCode = ErrorCode.ERROR_OK;
                 taken.Add(r.taskId);
                 c.P.TakenLevelGifts[tid] = taken;
-                LevelInfo(c.P, tid).giftStatus = taken.Count;
+                if (index < 0)
+                {
+                    LevelInfo(c.P, tid).giftStatus = taken.Count;
+                }
                 resp.giftStatus = taken.Count;
                 c.Give(gift);
             }

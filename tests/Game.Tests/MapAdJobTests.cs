@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Viewer.DungeonMap;
 using Assets.Scripts.UpSDK;
+using GameServer;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.LoginJobTests;
@@ -13,8 +15,8 @@ namespace Game.Tests
 {
     // The chapter map's ad spot and chests (issue 16) from the start: a player at level 1 has
     // function 115 (Class_unlock) and the first Class_mapad row's spot, which chapter 1's map puts on
-    // its first page (Class_mapdapos); the map's gift positions hold chapter 1's two chests, open
-    // from 0 and from 99 of its item 11. The shipped tables and placeholders; the ad stand-in
+    // its first page (Class_mapdapos); the map's gift positions hold chapter 1's two chests (tasks
+    // 201 and 202), open from 0 and from 99 of its item 11. The shipped tables and placeholders; the ad stand-in
     // answers "not watched".
     public class MapAdJobTests
     {
@@ -53,20 +55,30 @@ namespace Game.Tests
             });
         }
 
-        // A chest short of its count says how many are had and needed; an open one asks the server,
-        // which refuses it (the request names no chest) and the message says so.
+        // A chest short of its count says how many are had and needed; an open one gives its
+        // task's gift (two of item 11) once: after a restart its second request is refused.
         [Fact]
-        public void ALockedChestShowsItsCountAndAnOpenOnesRequestIsRefused()
+        public void ALockedChestShowsItsCountAndAnOpenOneGivesItsGiftOnce()
         {
             Run(() =>
             {
                 ReturningGuest();
+                Account account;
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.TakenLevelGifts.Remove("chapter_1");
                 Assert.True(StandInPlayer.RunUntil(() => Active(string.Format(Chest, 1)), 10f), "no chest" + Seen());
                 DungeonMapPanel map = (DungeonMapPanel)UIManager.Instance.GetUI(PanelViewName.DungeonMapPanel);
                 int items = GameDataManager.Instance.GetDataItem.GetItemCount(11);
                 Assert.True(Said(LanguageText("msg_chaptererror") + map.curItemNum + "/99", () => MapClick(string.Format(Chest, 1))), "no count" + Seen());
-                Assert.True(Said(string.Format(LanguageText("msg_chapterunlockerror"), 0, ""), () => MapClick(string.Format(Chest, 0))), "no refusal" + Seen());
-                Assert.Equal(items, GameDataManager.Instance.GetDataItem.GetItemCount(11));
+                MapClick(string.Format(Chest, 0));
+                Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Tip/getRewardPanel/getBtn"), 5f), "no reward box" + Seen());
+                Assert.Equal("x2", Text("UIManager/Canvas_Tip/getRewardPanel/contect/rewardItem(Clone)/numText"));
+                Assert.Equal(items + 2, GameDataManager.Instance.GetDataItem.GetItemCount(11));
+
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active(string.Format(Chest, 0)), 30f), "no chest" + Seen());
+                Assert.True(Said(string.Format(LanguageText("msg_chapterunlockerror"), 201, ""), () => MapClick(string.Format(Chest, 0))), "no refusal" + Seen());
+                Assert.Equal(items + 2, GameDataManager.Instance.GetDataItem.GetItemCount(11));
             });
         }
     }

@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
+using Assets.Scripts.FrameWork.Managers.UserData;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.GMMessage;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Viewer.DungeonMap;
 using Assets.Scripts.UI.Viewer.MainInter;
+using GameServer;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.LoginJobTests;
@@ -65,6 +67,9 @@ namespace Game.Tests
                     int gold = GameDataManager.Instance.GetDataItem.GetGoldNum();
                     Gm("AddItem", "1", (100 - gold).ToString());
                     Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetGoldNum() == 100, 5f));
+                    // None of item 11 (a chapter chest of an earlier test may have given some).
+                    Gm("AddItem", "11", (-GameDataManager.Instance.GetDataItem.GetItemCount(11)).ToString());
+                    Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(11) == 0, 5f));
                     OpenList();
                     Assert.Equal("150", Text(List + "1/costText"));
                     Assert.True(Active(List + "1/lockObj"));
@@ -122,6 +127,44 @@ namespace Game.Tests
                         DungeonMapAnimManager.Instance.ChangeScene(1, null);
                         StandInPlayer.RunUntil(() => Active(Slot(1, 1)) && curtain.Count == changes + 2, 10f);
                     }
+                    EventMgr.Instance.RemoveEventListener(EnumEventType.ET_Scene_StatusChange, onCurtain);
+                }
+            });
+        }
+
+        // From the 2D restaurant's screen: its chapter button's list, chapter 2 bought there and
+        // chosen; the curtain closes, the scene is rebuilt for shop 2 and opens again.
+        [Fact]
+        public void AChapterChosenFromTheShopScreenRebuildsTheScene()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                Account account;
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.Chapters.Remove(2);
+                Player p = RestaurantJobTests.InShop(0, 0, 0);
+                Gm("AddItem", "1", "50");
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetGoldNum() == 150, 5f));
+                List<bool> curtain = new List<bool>();
+                EventMgr.CoreEventDelegate<bool> onCurtain = e => curtain.Add(e.Data);
+                EventMgr.Instance.AddEventListener(EnumEventType.ET_Scene_StatusChange, onCurtain);
+                try
+                {
+                    Click("UIManager/Canvas_Base/shopInterFace/changeSceneBtn");
+                    Assert.True(StandInPlayer.RunUntil(() => Active(List + "1/btn") && !((ChangeSceneBox)UIManager.Instance.GetUI(PanelViewName.ChangeSceneBox)).isFade, 5f), "no chapter list" + Seen());
+                    Click(List + "1/btn");
+                    Assert.True(StandInPlayer.RunUntil(() => curtain.Count == 2, 10f), "no curtain" + Seen());
+                    Assert.Equal(new[] { false, true }, curtain);
+                    Assert.Equal(2, GameDataManager.Instance.GetDataPlayer.currentShop);
+                    Assert.Equal(2, p.Base.chapterId);
+                    Assert.Equal(0, p.Count(1));
+                    Assert.True(Active("UIManager/Canvas_Base/shopInterFace/decorationBtn"), Seen());
+                }
+                finally
+                {
+                    // The later tests start in chapter 1.
+                    p.Base.chapterId = 1;
                     EventMgr.Instance.RemoveEventListener(EnumEventType.ET_Scene_StatusChange, onCurtain);
                 }
             });

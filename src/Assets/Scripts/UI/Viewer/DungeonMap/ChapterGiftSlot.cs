@@ -146,6 +146,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             // second open before that reply would add it twice.
             TSingle<ServerManager>.Instance.RegisterCallBack(EnumMessageID.S2C_TakeLevelGift, OnRegisterGetReward);
             Data_C2S_TakeLevelGift data = new Data_C2S_TakeLevelGift();
+            data.taskId = giftId;
             Message_C2S_TakeLevelGift class_BaseMessage = new Message_C2S_TakeLevelGift(data);
             TSingle<ServerManager>.Instance.SendMessage(class_BaseMessage);
 
