@@ -238,11 +238,7 @@ namespace Game.Tests
 
         internal static void Run(Action body)
         {
-            GameServerHost server = TestSetup.StartServer();
-            string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
-            string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
-            Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
-            Environment.SetEnvironmentVariable("GAME_CDN_URL", server.CdnUrl);
+            TestSetup.StartServer();
             try
             {
                 body();
@@ -252,8 +248,6 @@ namespace Game.Tests
             {
                 NetworkBridgeManager.Instance.Clear();
                 TestSetup.RemoveDownloads();
-                Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
-                Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
             }
         }
 

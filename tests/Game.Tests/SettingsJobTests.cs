@@ -199,11 +199,7 @@ namespace Game.Tests
         // From the start with the server stand-in to the game after a guest login, then the job.
         private static void InGame(Action job)
         {
-            GameServerHost server = TestSetup.StartServer();
-            string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
-            string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
-            Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
-            Environment.SetEnvironmentVariable("GAME_CDN_URL", server.CdnUrl);
+            TestSetup.StartServer();
             bool ready = false;
             EventMgr.CoreEventDelegate<bool> onReady = e => ready = true;
             EventMgr.Instance.AddEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
@@ -224,8 +220,6 @@ namespace Game.Tests
                 EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
                 NetworkBridgeManager.Instance.Clear();
                 TestSetup.RemoveDownloads();
-                Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
-                Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
             }
         }
 

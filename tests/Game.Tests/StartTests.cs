@@ -17,11 +17,7 @@ namespace Game.Tests
         [Fact]
         public void TheStartReachesTheLoginScreenAndAGuestLoginGetsIntoTheGame()
         {
-            GameServerHost server = TestSetup.StartServer();
-            string baseUrl = Environment.GetEnvironmentVariable("GAME_BASE_URL");
-            string cdnUrl = Environment.GetEnvironmentVariable("GAME_CDN_URL");
-            Environment.SetEnvironmentVariable("GAME_BASE_URL", server.BaseUrl);
-            Environment.SetEnvironmentVariable("GAME_CDN_URL", server.CdnUrl);
+            TestSetup.StartServer();
             bool ready = false;
             EventMgr.CoreEventDelegate<bool> onReady = e => ready = true;
             EventMgr.Instance.AddEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
@@ -46,8 +42,6 @@ namespace Game.Tests
                 EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.GameDataManager_DataReady, onReady);
                 NetworkBridgeManager.Instance.Clear();
                 TestSetup.RemoveDownloads();
-                Environment.SetEnvironmentVariable("GAME_BASE_URL", baseUrl);
-                Environment.SetEnvironmentVariable("GAME_CDN_URL", cdnUrl);
             }
         }
 
