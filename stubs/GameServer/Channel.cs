@@ -1,7 +1,8 @@
 // The RPC channel of the server stand-in: a TcpListener on 127.0.0.1 speaking the game's frame
 // format (LorroVo.Network.GameChannelFrame: int32 length, int32 seq, the wrapper's ProtoContract
 // name, protobuf bytes). Each request frame is answered with the same wrapper type and seq; the
-// changes it made go first as a LogEntries push (seq 0). A connection belongs to the account that
+// changes it made go first as a LogEntries push (seq 0); what time alone changes (HP recovering) is
+// pushed the same way, checked each second. A connection belongs to the account that
 // sent its LoginMessage.
 using System;
 using System.Collections.Generic;
@@ -83,23 +84,31 @@ namespace GameServer
             Session session = new Session();
             GameChannelFrame.Reader reader = new GameChannelFrame.Reader();
             byte[] buffer = new byte[64 * 1024];
+            // One writer at a time: an answer, or the push of what time alone changed (each second).
+            object writing = new object();
             try
             {
                 NetworkStream stream = client.GetStream();
-                while (!mStopped)
+                using (Timer tick = new Timer(_ => Push(session, stream, writing), null, 1000, 1000))
                 {
-                    int read = stream.Read(buffer, 0, buffer.Length);
-                    if (read <= 0)
+                    while (!mStopped)
                     {
-                        break;
-                    }
-                    reader.Add(buffer, 0, read, (seq, name, payload) =>
-                    {
-                        foreach (byte[] frame in Answer(session, seq, name, payload))
+                        int read = stream.Read(buffer, 0, buffer.Length);
+                        if (read <= 0)
                         {
-                            stream.Write(frame, 0, frame.Length);
+                            break;
                         }
-                    });
+                        reader.Add(buffer, 0, read, (seq, name, payload) =>
+                        {
+                            lock (writing)
+                            {
+                                foreach (byte[] frame in Answer(session, seq, name, payload))
+                                {
+                                    stream.Write(frame, 0, frame.Length);
+                                }
+                            }
+                        });
+                    }
                 }
             }
             catch (Exception e)
@@ -116,6 +125,40 @@ namespace GameServer
                     mClients.Remove(client);
                 }
                 client.Close();
+            }
+        }
+
+        /// <summary>
+        /// Pushes the changes time alone made to the connection's player (LogEntries, seq 0).
+        /// </summary>
+        private void Push(Session session, NetworkStream stream, object writing)
+        {
+            try
+            {
+                lock (writing)
+                {
+                    Player player = session.Player;
+                    if (mStopped || player == null)
+                    {
+                        return;
+                    }
+                    List<LogEntry> logs;
+                    lock (player)
+                    {
+                        logs = mHandlers.Tick(session);
+                    }
+                    if (logs.Count > 0)
+                    {
+                        LogEntries push = new LogEntries();
+                        push.entries.AddRange(logs);
+                        byte[] frame = GameChannelFrame.Encode(0, push);
+                        stream.Write(frame, 0, frame.Length);
+                    }
+                }
+            }
+            catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException)
+            {
+                // The connection closed meanwhile.
             }
         }
 

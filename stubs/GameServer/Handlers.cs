@@ -20,6 +20,11 @@ namespace GameServer
     {
         public Account Account;
 
+        /// <summary>
+        /// The game's data is loaded (its GameInit answered), so changes may be pushed to it.
+        /// </summary>
+        public bool Inited;
+
         public Player Player
         {
             get { return Account == null ? null : Account.Player; }
@@ -95,8 +100,20 @@ namespace GameServer
 
         public void SetCount(int tid, int count)
         {
+            int max = P.HpMax(T);
+            if (tid == Player.HpId && count < max && Count(tid) >= max)
+            {
+                // HP below its most starts recovering now.
+                SetHpTime(Now);
+            }
             P.Items[tid] = count;
             Log(LogType.LT_ItemChanged, e => e.ItemChanged = new ItemChangedLog { itemInfo = new ItemInfo { tid = tid, count = count } });
+        }
+
+        public void SetHpTime(int time)
+        {
+            P.Base.updateHPTime = time;
+            Log(LogType.LT_UpdateHPTimeChanged, e => e.UpdateHPTimeChanged = new UpdateHPTimeChangedLog { updateHPTime = time });
         }
 
         /// <summary>
@@ -160,6 +177,12 @@ namespace GameServer
         public const int OrdersPerShop = 3;
         public const int OrderInterval = 300;
         public const int SevenDayOpenDays = 14;
+
+        /// <summary>
+        /// Seconds for one HP to come back. No table or code of the game sets a rate (Class_level's
+        /// ApRecover is what a level up gives), so this is the stand-in's own: a point each half hour.
+        /// </summary>
+        public const int HpRecoverSeconds = 1800;
 
         private readonly Tables T;
         private readonly Accounts A;
@@ -239,6 +262,10 @@ namespace GameServer
             Ctx ctx = new Ctx { Session = session, P = session.Player, T = T, Accounts = A, Now = Accounts.Now };
             try
             {
+                if (session.Inited && !(msg is LoginMessage))
+                {
+                    RecoverHp(ctx);
+                }
                 responseProperty.SetValue(msg, method.Invoke(this, new[] { ctx, request }));
                 return ctx.Logs;
             }
@@ -247,6 +274,34 @@ namespace GameServer
                 Console.Error.WriteLine("GameServer: " + wrapper.Name + " failed: " + e.InnerException);
                 responseProperty.SetValue(msg, Failure(responseProperty.PropertyType, ErrorCode.ERROR_INTERNAL_SERVER_ERROR));
                 return new List<LogEntry>();
+            }
+        }
+
+        /// <summary>
+        /// What time alone changes for the player of a loaded game (the HP recovered), to push.
+        /// </summary>
+        public List<LogEntry> Tick(Session session)
+        {
+            Ctx ctx = new Ctx { Session = session, P = session.Player, T = T, Accounts = A, Now = Accounts.Now };
+            if (ctx.P != null && session.Inited)
+            {
+                RecoverHp(ctx);
+            }
+            return ctx.Logs;
+        }
+
+        /// <summary>
+        /// HP below its most ("actionmax" and the level's ApMaxIncrease) gets a point back every
+        /// HpRecoverSeconds since updateHPTime, up to that most.
+        /// </summary>
+        private static void RecoverHp(Ctx c)
+        {
+            int due = (c.Now - c.P.Base.updateHPTime) / HpRecoverSeconds;
+            int hp = c.Count(Player.HpId), max = c.P.HpMax(c.T);
+            if (due > 0 && hp < max)
+            {
+                c.SetHpTime(c.P.Base.updateHPTime + due * HpRecoverSeconds);
+                c.SetCount(Player.HpId, Math.Min(max, hp + due));
             }
         }
 
@@ -350,6 +405,7 @@ namespace GameServer
                 return resp;
             }
             c.Session.Account = account;
+            c.Session.Inited = false;
             resp.uid = account.Player.Base.uid;
             resp.currentTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             resp.newFlag = account.Player.NewFlag;
@@ -359,6 +415,10 @@ namespace GameServer
         private GameInitResponse GameInit(Ctx c, GameInitRequest r)
         {
             Player p = c.P;
+            // The reply carries the HP recovered meanwhile; changes are pushed from now on.
+            RecoverHp(c);
+            c.Logs.Clear();
+            c.Session.Inited = true;
             DailyReset(c, false);
             c.UnlockFunctions(false);
             GameInitResponse resp = new GameInitResponse { errorCode = ErrorCode.ERROR_OK, baseInfo = p.Base };
@@ -394,6 +454,7 @@ namespace GameServer
         private LogoutResponse Logout(Ctx c, LogoutRequest r)
         {
             c.Session.Account = null;
+            c.Session.Inited = false;
             return new LogoutResponse { errorCode = ErrorCode.ERROR_OK };
         }
 
@@ -1853,9 +1914,8 @@ namespace GameServer
         // ---- HP, unlimited energy, energy slots ----
 
         /// <summary>
-        /// Nothing in the tables sets an HP recovery rate (Class_level's ApRecover is the HP a level
-        /// up restores), so HP changes only through what the player does and this tick changes
-        /// nothing.
+        /// The HP recovered is counted before every request (and pushed each second), so this tick
+        /// has nothing more to do.
         /// </summary>
         private UpdateHPResponse UpdateHP(Ctx c, UpdateHPRequest r)
         {

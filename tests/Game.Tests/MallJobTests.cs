@@ -208,6 +208,35 @@ namespace Game.Tests
             });
         }
 
+        [Fact]
+        public void HpComesBackByItselfAPointEachHalfHourUpToItsMost()
+        {
+            InHall(() =>
+            {
+                GameServer.Player player = ServerPlayer();
+                int max = GameDataManager.HpMax.GetValue, step = GameServer.Handlers.HpRecoverSeconds;
+                int start = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 2 * step - 10;
+                // Three points short, its recovery started two half hours ago: the server pushes two.
+                lock (player)
+                {
+                    player.Items[4] = max - 3;
+                    player.Base.updateHPTime = start;
+                }
+                var hp = GameDataManager.Instance.GetDataItem;
+                Assert.True(StandInPlayer.RunUntil(() => hp.GetHPNum() == max - 1, 5f), "no HP back" + Seen());
+                Assert.Equal(start + 2 * step, GameDataManager.Instance.GetDataPlayer.hpChangeTime);
+                // Five more points due, one short: it stops at its most.
+                lock (player)
+                {
+                    player.Base.updateHPTime -= 5 * step;
+                }
+                Assert.True(StandInPlayer.RunUntil(() => hp.GetHPNum() == max, 5f), "no HP back" + Seen());
+                StandInPlayer.RunSeconds(1.5f);
+                Assert.Equal(max, hp.GetHPNum());
+                Assert.Equal(max, player.Count(4));
+            });
+        }
+
         private static string UtilCurrency()
         {
             return Assets.Scripts.UI.UtilUI.GetCurrencyType();
