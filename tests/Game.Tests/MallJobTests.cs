@@ -237,6 +237,53 @@ namespace Game.Tests
             });
         }
 
+        // Level 1-3 (task 103, the slot's third star) is timed: 20 s to earn 40. Left alone it is
+        // lost; the server offers the level pack (Class_rechargeoutlet 701), which the result
+        // screen's map button shows; its order is made and never paid.
+        [Fact]
+        public void ALostLevelOffersTheLevelPackWhoseOrderIsNeverPaid()
+        {
+            Run(() =>
+            {
+                RookieJobTests.NewPlayer();
+                GameServer.Player player = ServerPlayer();
+                lock (player)
+                {
+                    player.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 2, status = 2, giftStatus = 0 };
+                    player.WonTasks.UnionWith(new[] { 101, 102 });
+                }
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[0]/DungeonSlot1/slotBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 30f), "no level button" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                MapJobTests.MapClick(slot);
+                string window = "UIManager/Canvas_Base/levelwindowpanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
+                Assert.Equal("1-3", Text(window + "TextTitle"));
+                StandInPlayer.RunSeconds(1f);
+                Click(window + "BtnPlay");
+                string result = "UIManager/Canvas_complete/completepanel/objLose/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(result + "mapBtn"), 40f), "no lost level" + Seen());
+                Assert.Contains(player.Mall.saleInfos, b => b.tid == 701 && b.boxType == 2);
+                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
+                StandInPlayer.RunSeconds(1f);
+                Click(result + "mapBtn");
+                string pack = "UIManager/Canvas_Base/levelgiftpanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(pack + "getBtn"), 10f), "no level pack" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(pack + "getBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(Pay);
+                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                Assert.Equal(7, player.TradeOrders.Values.Last().type);
+                Assert.Equal(701, player.TradeOrders.Values.Last().productTid);
+                StandInPlayer.RunSeconds(2f);
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+                Assert.True(Active(pack + "getBtn"), "shown as bought" + Seen());
+            });
+        }
+
         private static string UtilCurrency()
         {
             return Assets.Scripts.UI.UtilUI.GetCurrencyType();
