@@ -284,6 +284,34 @@ namespace Game.Tests
             });
         }
 
+        // The hall's free reward (function 115): an advert not watched gives nothing and counts
+        // nothing; its button can be tried again.
+        [Fact]
+        public void TheFreeRewardOfAnUnwatchedAdIsNotGiven()
+        {
+            InHall(() =>
+            {
+                string panel = "UIManager/Canvas_Base/advertpanel/";
+                Click(Hall + "davertBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(panel + "adBtn"), 10f), "no free reward" + Seen());
+                Assert.Equal("0/1", Text(panel + "countText"));
+                Assert.Equal("5", Text(panel + "rewardNum"));
+                GameServer.Player player = ServerPlayer();
+                int diamonds = Items.GetDiamondNum();
+                StandInPlayer.RunSeconds(1f);
+                for (int i = 0; i < 2; i++)
+                {
+                    Click(panel + "adBtn");
+                    StandInPlayer.RunSeconds(1.5f);
+                    Assert.Equal(diamonds, Items.GetDiamondNum());
+                    Assert.Equal(0, player.Ad.mainAdWatchCount);
+                    Assert.Equal("0/1", Text(panel + "countText"));
+                }
+                Click(panel + "closeBtn");
+                Assert.True(StandInPlayer.RunUntil(() => !Active(panel + "closeBtn"), 10f), "free reward stays" + Seen());
+            });
+        }
+
         private static string UtilCurrency()
         {
             return Assets.Scripts.UI.UtilUI.GetCurrencyType();
