@@ -208,6 +208,110 @@ namespace Game.Tests
             });
         }
 
+        [Fact]
+        public void HpComesBackByItselfAPointEachHalfHourUpToItsMost()
+        {
+            InHall(() =>
+            {
+                GameServer.Player player = ServerPlayer();
+                int max = GameDataManager.HpMax.GetValue, step = GameServer.Handlers.HpRecoverSeconds;
+                int start = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 2 * step - 10;
+                // Three points short, its recovery started two half hours ago: the server pushes two.
+                lock (player)
+                {
+                    player.Items[4] = max - 3;
+                    player.Base.updateHPTime = start;
+                }
+                var hp = GameDataManager.Instance.GetDataItem;
+                Assert.True(StandInPlayer.RunUntil(() => hp.GetHPNum() == max - 1, 5f), "no HP back" + Seen());
+                Assert.Equal(start + 2 * step, GameDataManager.Instance.GetDataPlayer.hpChangeTime);
+                // Five more points due, one short: it stops at its most.
+                lock (player)
+                {
+                    player.Base.updateHPTime -= 5 * step;
+                }
+                Assert.True(StandInPlayer.RunUntil(() => hp.GetHPNum() == max, 5f), "no HP back" + Seen());
+                StandInPlayer.RunSeconds(1.5f);
+                Assert.Equal(max, hp.GetHPNum());
+                Assert.Equal(max, player.Count(4));
+            });
+        }
+
+        // Level 1-3 (task 103, the slot's third star) is timed: 20 s to earn 40. Left alone it is
+        // lost; the server offers the level pack (Class_rechargeoutlet 701), which the result
+        // screen's map button shows; its order is made and never paid.
+        [Fact]
+        public void ALostLevelOffersTheLevelPackWhoseOrderIsNeverPaid()
+        {
+            Run(() =>
+            {
+                RookieJobTests.NewPlayer();
+                GameServer.Player player = ServerPlayer();
+                lock (player)
+                {
+                    player.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 2, status = 2, giftStatus = 0 };
+                    player.WonTasks.UnionWith(new[] { 101, 102 });
+                }
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[0]/DungeonSlot1/slotBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 30f), "no level button" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                MapJobTests.MapClick(slot);
+                string window = "UIManager/Canvas_Base/levelwindowpanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
+                Assert.Equal("1-3", Text(window + "TextTitle"));
+                StandInPlayer.RunSeconds(1f);
+                Click(window + "BtnPlay");
+                string result = "UIManager/Canvas_complete/completepanel/objLose/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(result + "mapBtn"), 40f), "no lost level" + Seen());
+                Assert.Contains(player.Mall.saleInfos, b => b.tid == 701 && b.boxType == 2);
+                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
+                StandInPlayer.RunSeconds(1f);
+                Click(result + "mapBtn");
+                string pack = "UIManager/Canvas_Base/levelgiftpanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(pack + "getBtn"), 10f), "no level pack" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(pack + "getBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(Pay);
+                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                Assert.Equal(7, player.TradeOrders.Values.Last().type);
+                Assert.Equal(701, player.TradeOrders.Values.Last().productTid);
+                StandInPlayer.RunSeconds(2f);
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+                Assert.True(Active(pack + "getBtn"), "shown as bought" + Seen());
+            });
+        }
+
+        // The hall's free reward (function 115): an advert not watched gives nothing and counts
+        // nothing; its button can be tried again.
+        [Fact]
+        public void TheFreeRewardOfAnUnwatchedAdIsNotGiven()
+        {
+            InHall(() =>
+            {
+                string panel = "UIManager/Canvas_Base/advertpanel/";
+                Click(Hall + "davertBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(panel + "adBtn"), 10f), "no free reward" + Seen());
+                Assert.Equal("0/1", Text(panel + "countText"));
+                Assert.Equal("5", Text(panel + "rewardNum"));
+                GameServer.Player player = ServerPlayer();
+                int diamonds = Items.GetDiamondNum();
+                StandInPlayer.RunSeconds(1f);
+                for (int i = 0; i < 2; i++)
+                {
+                    Click(panel + "adBtn");
+                    StandInPlayer.RunSeconds(1.5f);
+                    Assert.Equal(diamonds, Items.GetDiamondNum());
+                    Assert.Equal(0, player.Ad.mainAdWatchCount);
+                    Assert.Equal("0/1", Text(panel + "countText"));
+                }
+                Click(panel + "closeBtn");
+                Assert.True(StandInPlayer.RunUntil(() => !Active(panel + "closeBtn"), 10f), "free reward stays" + Seen());
+            });
+        }
+
         private static string UtilCurrency()
         {
             return Assets.Scripts.UI.UtilUI.GetCurrencyType();
