@@ -8,6 +8,7 @@ using Assets.Scripts.Pay;
 using Assets.Scripts.TipPoint;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Enum;
+using Assets.Scripts.UI.Viewer.SpecialGuest;
 using UnityEngine;
 
 public static class Program
@@ -19,8 +20,9 @@ public static class Program
     }
 
     // The start scene: UIManager with its camera and one canvas per layer, GameMaster (its tutorial
-    // switch on), the entry, the network mask and the tip points. Every object is made inactive
-    // first and woken once all are there, as a scene load does. The mask and the tip points sit under UIManager, which
+    // switch on), the entry, the network mask, the tip points and the special guests' first-visit
+    // card (RookieSGuestManager, which nothing else adds). Every object is made inactive
+    // first and woken once all are there, as a scene load does. The mask, the tip points and the guest cards sit under UIManager, which
     // outlives the start scene (the blank scene replaces it after the intro).
     public static void BuildStartScene()
     {
@@ -38,6 +40,9 @@ public static class Program
         GameObject tips = new GameObject("TipPointManager");
         tips.transform.SetParent(ui.transform, false);
         tips.AddComponent<TipPointManager>();
+        GameObject guests = new GameObject("RookieSGuestManager");
+        guests.transform.SetParent(ui.transform, false);
+        guests.AddComponent<RookieSGuestManager>();
         foreach (GameObject go in new[] { ui, master, entry, pay })
         {
             go.SetActive(true);

@@ -6,8 +6,11 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.KitchensLevelWindow;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.kitchensPanelNew;
+using Assets.Scripts.kitchensPanelNew.Skill;
 using UnityEngine;
 using Xunit;
+using Assets.Scripts.FrameWork.Managers.UserData;
+using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
@@ -103,5 +106,85 @@ namespace Game.Tests
             Assert.Empty(StandInPlayer.Exceptions);
         }
 
+        // A guest whose Class_guest row names a skill: the skill class of its Class_skill Type is
+        // put on the guest and runs at its track points.
+        private static Action<Class_task> Guest(int type, int p1 = 0, int p2 = 0, int p3 = 0, Action<Class_task> more = null)
+        {
+            return t =>
+            {
+                Class_skill.Data = new Dictionary<string, Class_skill> { ["9" + type] = new Class_skill { ID = "9" + type, Type = type, Skillorder = "",
+                    SatisfactionValue = new string[0], parameter_1 = p1, parameter_2 = p2, parameter_3 = p3 } };
+                Class_guest.Data["1"].Skill = "9" + type;
+                Class_gameparameter.Data["SpecialGuestDescTime"] = new Class_gameparameter { ID = "SpecialGuestDescTime", Value = 0 };
+                more?.Invoke(t);
+            };
+        }
+
+        [Fact]
+        public void AGuestWithSkill6BringsMoreCustomersWhenItsOrderIsDone()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(6, 2));
+            Assert.IsType<GuestSkill_6>(first.clientSkill);
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(4, GameLevelManagerNew.Instance.totalGameCount);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+    }
+
+    // Issue 18 from the program's start: the shipped special levels and guests.
+    public class SpecialGuestJobTests
+    {
+        // Level 104 of the shipped tables (chapter 1): its first customer is the special guest 2,
+        // whose skill 6 brings one more customer once its order is done. A returning player opens
+        // the level's window as the map's level buttons do (chapter 1's one slot holds 101-103).
+        // The guest's intro bubble, then its card on the first visit: the chapter's guest is
+        // unlocked on the server, the card stops time until it is tapped.
+        [Fact]
+        public void ASpecialGuestShowsItsCardOnItsFirstVisitAndItsSkillBringsACustomer()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                GameServer.Account account;
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.Chapters[1].unlockedCustomer.Remove(2);
+                GameDataManager.Instance.GetDataChapter.GetChapterInfo(1).UnlockSpeGuests.Remove(2);
+                PlayLevel(104);
+
+                string card = "UIManager/Canvas_Rookie/specialGuestPanel/role/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(card + "button"), 30f), "no guest card" + Seen());
+                Assert.Equal(LanguageText("guest_title_2"), Text(card + "roleName"));
+                Assert.Equal(LanguageText("guest_desc_2"), Text(card + "text"));
+                Assert.True(StandInPlayer.RunUntil(() => account.Player.Chapters[1].unlockedCustomer.Contains(2), 5f), "not unlocked on the server");
+                Assert.Equal(0f, Time.timeScale);
+                Click(card + "button");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath("UIManager/Canvas_Rookie/specialGuestPanel") == null, 5f), "the card stays" + Seen());
+                Assert.True(Time.timeScale > 0f);
+
+                // Its cake served: the level's two customers become three.
+                string kitchen = "UIManager/Canvas_Base/kitchen_1_1/";
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(kitchen + "clientsRoots/client_1")?.GetComponent<KitchensClientItemNew>().isIn == true, 10f), "no order" + Seen());
+                Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+                Click(kitchen + "batter");
+                StandInPlayer.RunSeconds(3.2f);
+                Click(kitchen + "oven/stoveItem[0]");
+                Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.totalGameCount == 3, 5f), "no customer added" + Seen());
+
+            });
+        }
+
+        // A level's window opened from the map's entry, then its play button.
+        private static void PlayLevel(int level)
+        {
+            StandInPlayer.RunSeconds(1f);
+            GameLevelManagerNew.Instance.PlayGame(level, 1, 0, 1);
+            string window = "UIManager/Canvas_Base/levelwindowpanel/BtnPlay";
+            Assert.True(StandInPlayer.RunUntil(() => Active(window), 10f), "no level window" + Seen());
+            StandInPlayer.RunSeconds(1f);
+            Click(window);
+            Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
+        }
     }
 }
