@@ -2323,10 +2323,17 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Special (guest) levels: the tables name none the server could hand out, so the data stays.
+        /// Special (guest) levels: the tables name none the server could hand out, so the list stays
+        /// empty; once its time is past, the next look is due at the next midnight.
         /// </summary>
         private SpecialLevelUpdateResponse SpecialLevelUpdate(Ctx c, SpecialLevelUpdateRequest r)
         {
+            SpecialLevelData spec = c.P.Special;
+            if (c.Now >= spec.nextUpdateTime)
+            {
+                spec.nextUpdateTime = Player.NextMidnight(c.Now);
+                c.Log(LogType.LT_SpecialLevelDataChanged, e => e.SpecialLevelDataChanged = new SpecialLevelDataChangedLog { specData = spec });
+            }
             return new SpecialLevelUpdateResponse { errorCode = ErrorCode.ERROR_OK };
         }
 

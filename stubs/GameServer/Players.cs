@@ -212,6 +212,7 @@ namespace GameServer
         public MallData Mall = new MallData();
         public readonly Dictionary<int, int> GoodsBought = new Dictionary<int, int>();
         public MiscData Misc = new MiscData();
+        public SpecialLevelData Special = new SpecialLevelData();
         public ClothData Cloth = new ClothData();
         public readonly SortedDictionary<string, string> KeyValues = new SortedDictionary<string, string>(StringComparer.Ordinal);
         public readonly Dictionary<string, TradeOrderCreateResponse> TradeOrders = new Dictionary<string, TradeOrderCreateResponse>();

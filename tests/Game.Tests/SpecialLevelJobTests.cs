@@ -131,6 +131,22 @@ namespace Game.Tests
             Assert.Equal(4, GameLevelManagerNew.Instance.totalGameCount);
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // A skill whose Type has no class (4), or an id Class_skill lacks: the guest gets the
+        // default skill, which never runs, and orders and pays as any guest.
+        [Fact]
+        public void AGuestWithAnUnknownSkillOrdersAndPaysAsAnyGuest()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(4, 2));
+            Assert.IsType<GuestSkill_Default>(first.clientSkill);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(6, 2, more: t => Class_guest.Data["1"].Skill = "77"));
+            Assert.IsType<GuestSkill_Default>(first.clientSkill);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
@@ -172,6 +188,21 @@ namespace Game.Tests
                 Click(kitchen + "oven/stoveItem[0]");
                 Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.totalGameCount == 3, 5f), "no customer added" + Seen());
 
+            });
+        }
+
+        // The shop's screen asks for the special levels once their update time is past (none are
+        // handed out, the tables name none): the server's change moves the time to its next
+        // midnight, and the shop's order guests are placed again.
+        [Fact]
+        public void TheShopScreenRefreshesTheSpecialLevelsWhenTheirTimeIsPast()
+        {
+            Run(() =>
+            {
+                GameServer.Player p = RestaurantJobTests.InShop(0, 0, 0);
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime > GameServer.Accounts.Now, 5f), "no update" + Seen());
+                Assert.Equal(p.Special.nextUpdateTime, GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime);
+                Assert.Null(GameDataManager.Instance.GetDataSpecialLevel.GetSLevsByShopID(1));
             });
         }
 

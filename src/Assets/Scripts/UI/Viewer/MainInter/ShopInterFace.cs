@@ -220,6 +220,7 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 		private void OnEnable()
 		{
 			EventMgr.Instance.AddEventListener<bool>(EnumEventType.OutoutShowEffect, OnShowOutputEffect);
+			CheckSpecialLevelUpdateTime();
 		}
 
 		
