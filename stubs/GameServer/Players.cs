@@ -296,6 +296,7 @@ namespace GameServer
             }
             p.Sign = new SignData { totalSignCount = 0, freeSignCount = 0, paySignCount = 0, monthlyFreeSignCount = 0, nextUpdateTime = NextMidnight(now) };
             p.Orders = new OrderData { nextGenerateTime = now, nextUpdateTime = now };
+            p.Special = new SpecialLevelData { nextUpdateTime = NextMidnight(now) };
             // The chef gift waiting: the gift of the chef's level (the handbook reads tid 0 as taken).
             Class_handbook firstChef = tables.Find<Class_handbook>(h => h.Level == "1");
             p.Illus = new IllusData { chefLvInfo = new ChefLvInfo { level = 1, exp = 0 }, chefGiftInfo = new ChefGiftInfo { tid = firstChef != null ? firstChef.LevelGift : 0, chefLv = 1 } };

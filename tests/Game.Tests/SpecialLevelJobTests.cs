@@ -191,14 +191,19 @@ namespace Game.Tests
             });
         }
 
-        // The shop's screen asks for the special levels once their update time is past (none are
-        // handed out, the tables name none): the server's change moves the time to its next
-        // midnight, and the shop's order guests are placed again.
+        // The shop's screen asks for the special levels when it opens; once their update time is
+        // past (none are handed out, the tables name none) the server's change moves the time to
+        // its next midnight, and the shop's order guests are placed again.
         [Fact]
         public void TheShopScreenRefreshesTheSpecialLevelsWhenTheirTimeIsPast()
         {
             Run(() =>
             {
+                // A new player's first look is due at its first midnight: here it is past.
+                GameServer.Account account;
+                ReturningGuest();
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.Special.nextUpdateTime = GameServer.Accounts.Now - 1;
                 GameServer.Player p = RestaurantJobTests.InShop(0, 0, 0);
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime > GameServer.Accounts.Now, 5f), "no update" + Seen());
                 Assert.Equal(p.Special.nextUpdateTime, GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime);
