@@ -7,6 +7,8 @@ using Assets.Scripts.KitchensLevelWindow;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.kitchensPanelNew;
 using Assets.Scripts.kitchensPanelNew.Skill;
+using Assets.Scripts.UI;
+using Assets.Scripts.UI.Data;
 using UnityEngine;
 using Xunit;
 using Assets.Scripts.FrameWork.Managers.UserData;
@@ -49,19 +51,29 @@ namespace Game.Tests
                 t.SpecialConditions = condition;
                 t.Special_param = limit;
                 Class_limitedtype.Data = new Dictionary<int, Class_limitedtype> { [condition] = new Class_limitedtype { Limitedtype = condition, Icon = "" } };
+                Class_item.Data["3003"] = new Class_item { ID = "3003" };
+                Class_language.Data = Class_language.Data ?? new Dictionary<string, Class_language>();
             };
         }
 
         [Fact]
         public void ALevelThatAllowsNoLostGuestFailsWhenACustomerLeavesUnserved()
         {
-            KitchenTests.EnterLevel(out KitchensClientItemNew first, Special(1, 0));
+            KitchenTests.EnterLevel(out _, Special(1, 0));
 
             // The first customer's 2 s of patience run out.
-            StandInPlayer.RunUntil(() => first == null, 4f);
-            Assert.Equal(1, KitchensSpecialLevel.Instance.ClientUncompletedCount);
+            Assert.True(StandInPlayer.RunUntil(() => KitchensSpecialLevel.Instance.ClientUncompletedCount == 1, 4f));
             Assert.Equal(new[] { -1 }, left);
             Assert.True(KitchensSpecialLevel.Instance.SpecialEnd);
+            Assert.Equal(0f, Time.timeScale);
+            // Its failure effect (fx_ui_failure_04), played in real time, then the use-prop box
+            // offers the special revive (item 3003) while time stays stopped.
+            Assert.True(StandInPlayer.RunUntil(() => UIManager.Instance.GetUI(PanelViewName.KitchensUseProp) != null, 2f), "no use-prop box");
+            KitchensUseProp box = (KitchensUseProp)UIManager.Instance.GetUI(PanelViewName.KitchensUseProp);
+            Assert.Empty(StandInPlayer.Exceptions);
+            Assert.True(box.msgSpecialProp.activeSelf);
+            Assert.False(box.msgOutOfClient.activeSelf);
+            Assert.False(KitchensSpecialLevel.Instance.SpecialEnd);
             Assert.Equal(0f, Time.timeScale);
         }
 
@@ -115,7 +127,10 @@ namespace Game.Tests
                 Class_skill.Data = new Dictionary<string, Class_skill> { ["9" + type] = new Class_skill { ID = "9" + type, Type = type, Skillorder = "",
                     SatisfactionValue = new string[0], parameter_1 = p1, parameter_2 = p2, parameter_3 = p3 } };
                 Class_guest.Data["1"].Skill = "9" + type;
-                Class_gameparameter.Data["SpecialGuestDescTime"] = new Class_gameparameter { ID = "SpecialGuestDescTime", Value = 0 };
+                foreach (string p in new[] { "SpecialGuestDescTime", "combo2", "combo3" })
+                {
+                    Class_gameparameter.Data[p] = new Class_gameparameter { ID = p, Value = 0 };
+                }
                 more?.Invoke(t);
             };
         }
@@ -146,6 +161,37 @@ namespace Game.Tests
             Assert.IsType<GuestSkill_Default>(first.clientSkill);
             Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
             Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+        }
+
+        // Skills that change a guest's order when it comes: 20 makes it parameter_1 of its first
+        // food, each to be served; 2 turns parameter_1 of its foods (here all) into "any food",
+        // which any served food fills.
+        [Fact]
+        public void SkillsChangeTheOrderOfTheirGuest()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(20, 2));
+            Assert.Equal(2, first.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>().Length);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(first.HaveClearAllNeeds);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(2, 1));
+            Assert.Equal("-1000", Assert.Single(first.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>()).id);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+        }
+
+        // Skill 14 in a timed level: a guest served with more than half its patience left adds
+        // parameter_1 seconds to the level's clock.
+        [Fact]
+        public void AGuestWithSkill14AddsTimeToATimedLevel()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(14, 10, more: t => { t.End_Type = 1; t.End_Parameter = 60; }));
+            int left = int.Parse(kitchen.MainUI.texTime.text);
+            Assert.InRange(left, 55, 60);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(left + 10, int.Parse(kitchen.MainUI.texTime.text));
         }
     }
 
