@@ -16,8 +16,8 @@ using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // Issue 18: special-condition levels and challenge modes, in the test level 101 of KitchenTests
-    // (one seat, customers with 2 s of patience).
+    // Issue 18: special-condition levels, challenge modes and guest skills, in the test level 101 of
+    // KitchenTests (one seat, customers with 2 s of patience).
     public class SpecialLevelJobTests : IDisposable
     {
         private readonly List<int> left = new List<int>();
