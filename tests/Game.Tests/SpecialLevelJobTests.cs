@@ -193,6 +193,31 @@ namespace Game.Tests
             Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
             Assert.Equal(left + 10, int.Parse(kitchen.MainUI.texTime.text));
         }
+
+        // Mode 1 (turbo) with ModeParm1 2: the first customer comes as in any level; at the second
+        // the mode's warning and banner play, then the level runs at the turbomodespeed scale and
+        // its guests walk at ModeParm2.
+        [Fact]
+        public void ATurboLevelSpeedsUpAtItsModeCustomer()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, t =>
+            {
+                t.LevelMode = 1;
+                t.ModeParm1 = 2;
+                t.ModeParm2 = 2500;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+                Class_gameparameter.Data["turbomodespeed"] = new Class_gameparameter { ID = "turbomodespeed", Value = 150 };
+            });
+            Assert.False(GameLevelManagerNew.Instance.IsCorpseMode);
+            Assert.Equal(3000f, first.moveSpeed);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.IsCorpseMode, 5f));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientItemNew>()?.name == "client_2", 5f));
+            Assert.Equal(1.5f, Time.timeScale);
+            Assert.Equal(2500f, kitchen.GetComponentInChildren<KitchensClientItemNew>().moveSpeed);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
