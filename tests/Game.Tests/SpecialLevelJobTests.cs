@@ -6,13 +6,18 @@ using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.KitchensLevelWindow;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.kitchensPanelNew;
+using Assets.Scripts.kitchensPanelNew.Skill;
+using Assets.Scripts.UI;
+using Assets.Scripts.UI.Data;
 using UnityEngine;
 using Xunit;
+using Assets.Scripts.FrameWork.Managers.UserData;
+using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // Issue 18: special-condition levels and challenge modes, in the test level 101 of KitchenTests
-    // (one seat, customers with 2 s of patience).
+    // Issue 18: special-condition levels, challenge modes and guest skills, in the test level 101 of
+    // KitchenTests (one seat, customers with 2 s of patience).
     public class SpecialLevelJobTests : IDisposable
     {
         private readonly List<int> left = new List<int>();
@@ -46,19 +51,29 @@ namespace Game.Tests
                 t.SpecialConditions = condition;
                 t.Special_param = limit;
                 Class_limitedtype.Data = new Dictionary<int, Class_limitedtype> { [condition] = new Class_limitedtype { Limitedtype = condition, Icon = "" } };
+                Class_item.Data["3003"] = new Class_item { ID = "3003" };
+                Class_language.Data = Class_language.Data ?? new Dictionary<string, Class_language>();
             };
         }
 
         [Fact]
         public void ALevelThatAllowsNoLostGuestFailsWhenACustomerLeavesUnserved()
         {
-            KitchenTests.EnterLevel(out KitchensClientItemNew first, Special(1, 0));
+            KitchenTests.EnterLevel(out _, Special(1, 0));
 
             // The first customer's 2 s of patience run out.
-            StandInPlayer.RunUntil(() => first == null, 4f);
-            Assert.Equal(1, KitchensSpecialLevel.Instance.ClientUncompletedCount);
+            Assert.True(StandInPlayer.RunUntil(() => KitchensSpecialLevel.Instance.ClientUncompletedCount == 1, 4f));
             Assert.Equal(new[] { -1 }, left);
             Assert.True(KitchensSpecialLevel.Instance.SpecialEnd);
+            Assert.Equal(0f, Time.timeScale);
+            // Its failure effect (fx_ui_failure_04), played in real time, then the use-prop box
+            // offers the special revive (item 3003) while time stays stopped.
+            Assert.True(StandInPlayer.RunUntil(() => UIManager.Instance.GetUI(PanelViewName.KitchensUseProp) != null, 2f), "no use-prop box");
+            KitchensUseProp box = (KitchensUseProp)UIManager.Instance.GetUI(PanelViewName.KitchensUseProp);
+            Assert.Empty(StandInPlayer.Exceptions);
+            Assert.True(box.msgSpecialProp.activeSelf);
+            Assert.False(box.msgOutOfClient.activeSelf);
+            Assert.False(KitchensSpecialLevel.Instance.SpecialEnd);
             Assert.Equal(0f, Time.timeScale);
         }
 
@@ -103,5 +118,180 @@ namespace Game.Tests
             Assert.Empty(StandInPlayer.Exceptions);
         }
 
+        // A guest whose Class_guest row names a skill: the skill class of its Class_skill Type is
+        // put on the guest and runs at its track points.
+        private static Action<Class_task> Guest(int type, int p1 = 0, int p2 = 0, int p3 = 0, Action<Class_task> more = null)
+        {
+            return t =>
+            {
+                Class_skill.Data = new Dictionary<string, Class_skill> { ["9" + type] = new Class_skill { ID = "9" + type, Type = type, Skillorder = "",
+                    SatisfactionValue = new string[0], parameter_1 = p1, parameter_2 = p2, parameter_3 = p3 } };
+                Class_guest.Data["1"].Skill = "9" + type;
+                foreach (string p in new[] { "SpecialGuestDescTime", "combo2", "combo3" })
+                {
+                    Class_gameparameter.Data[p] = new Class_gameparameter { ID = p, Value = 0 };
+                }
+                more?.Invoke(t);
+            };
+        }
+
+        [Fact]
+        public void AGuestWithSkill6BringsMoreCustomersWhenItsOrderIsDone()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(6, 2));
+            Assert.IsType<GuestSkill_6>(first.clientSkill);
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(4, GameLevelManagerNew.Instance.totalGameCount);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // A skill whose Type has no class (4), or an id Class_skill lacks: the guest gets the
+        // default skill, which never runs, and orders and pays as any guest.
+        [Fact]
+        public void AGuestWithAnUnknownSkillOrdersAndPaysAsAnyGuest()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(4, 2));
+            Assert.IsType<GuestSkill_Default>(first.clientSkill);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(6, 2, more: t => Class_guest.Data["1"].Skill = "77"));
+            Assert.IsType<GuestSkill_Default>(first.clientSkill);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+        }
+
+        // Skills that change a guest's order when it comes: 20 makes it parameter_1 of its first
+        // food, each to be served; 2 turns parameter_1 of its foods (here all) into "any food",
+        // which any served food fills.
+        [Fact]
+        public void SkillsChangeTheOrderOfTheirGuest()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(20, 2));
+            Assert.Equal(2, first.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>().Length);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(first.HaveClearAllNeeds);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(2, 1));
+            Assert.Equal("-1000", Assert.Single(first.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>()).id);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+        }
+
+        // Skill 14 in a timed level: a guest served with more than half its patience left adds
+        // parameter_1 seconds to the level's clock.
+        [Fact]
+        public void AGuestWithSkill14AddsTimeToATimedLevel()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(14, 10, more: t => { t.End_Type = 1; t.End_Parameter = 60; }));
+            int left = int.Parse(kitchen.MainUI.texTime.text);
+            Assert.InRange(left, 55, 60);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(left + 10, int.Parse(kitchen.MainUI.texTime.text));
+        }
+
+        // Mode 1 (turbo) with ModeParm1 2: the first customer comes as in any level; at the second
+        // the mode's warning and banner play, then the level runs at the turbomodespeed scale and
+        // its guests walk at ModeParm2.
+        [Fact]
+        public void ATurboLevelSpeedsUpAtItsModeCustomer()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, t =>
+            {
+                t.LevelMode = 1;
+                t.ModeParm1 = 2;
+                t.ModeParm2 = 2500;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+                Class_gameparameter.Data["turbomodespeed"] = new Class_gameparameter { ID = "turbomodespeed", Value = 150 };
+            });
+            Assert.False(GameLevelManagerNew.Instance.IsCorpseMode);
+            Assert.Equal(3000f, first.moveSpeed);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.IsCorpseMode, 5f));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientItemNew>()?.name == "client_2", 5f));
+            Assert.Equal(1.5f, Time.timeScale);
+            Assert.Equal(2500f, kitchen.GetComponentInChildren<KitchensClientItemNew>().moveSpeed);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+    }
+
+    // Issue 18 from the program's start: the shipped special levels and guests.
+    public class SpecialGuestJobTests
+    {
+        // Level 104 of the shipped tables (chapter 1): its first customer is the special guest 2,
+        // whose skill 6 brings one more customer once its order is done. A returning player opens
+        // the level's window as the map's level buttons do (chapter 1's one slot holds 101-103).
+        // The guest's intro bubble, then its card on the first visit: the chapter's guest is
+        // unlocked on the server, the card stops time until it is tapped.
+        [Fact]
+        public void ASpecialGuestShowsItsCardOnItsFirstVisitAndItsSkillBringsACustomer()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                GameServer.Account account;
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.Chapters[1].unlockedCustomer.Remove(2);
+                GameDataManager.Instance.GetDataChapter.GetChapterInfo(1).UnlockSpeGuests.Remove(2);
+                PlayLevel(104);
+
+                string card = "UIManager/Canvas_Rookie/specialGuestPanel/role/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(card + "button"), 30f), "no guest card" + Seen());
+                Assert.Equal(LanguageText("guest_title_2"), Text(card + "roleName"));
+                Assert.Equal(LanguageText("guest_desc_2"), Text(card + "text"));
+                Assert.True(StandInPlayer.RunUntil(() => account.Player.Chapters[1].unlockedCustomer.Contains(2), 5f), "not unlocked on the server");
+                Assert.Equal(0f, Time.timeScale);
+                Click(card + "button");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath("UIManager/Canvas_Rookie/specialGuestPanel") == null, 5f), "the card stays" + Seen());
+                Assert.True(Time.timeScale > 0f);
+
+                // Its cake served: the level's two customers become three.
+                string kitchen = "UIManager/Canvas_Base/kitchen_1_1/";
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(kitchen + "clientsRoots/client_1")?.GetComponent<KitchensClientItemNew>().isIn == true, 10f), "no order" + Seen());
+                Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+                Click(kitchen + "batter");
+                StandInPlayer.RunSeconds(3.2f);
+                Click(kitchen + "oven/stoveItem[0]");
+                Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.totalGameCount == 3, 5f), "no customer added" + Seen());
+
+            });
+        }
+
+        // The shop's screen asks for the special levels when it opens; once their update time is
+        // past (none are handed out, the tables name none) the server's change moves the time to
+        // its next midnight, and the shop's order guests are placed again.
+        [Fact]
+        public void TheShopScreenRefreshesTheSpecialLevelsWhenTheirTimeIsPast()
+        {
+            Run(() =>
+            {
+                // A new player's first look is due at its first midnight: here it is past.
+                GameServer.Account account;
+                ReturningGuest();
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.Special.nextUpdateTime = GameServer.Accounts.Now - 1;
+                GameServer.Player p = RestaurantJobTests.InShop(0, 0, 0);
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime > GameServer.Accounts.Now, 5f), "no update" + Seen());
+                Assert.Equal(p.Special.nextUpdateTime, GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime);
+                Assert.Null(GameDataManager.Instance.GetDataSpecialLevel.GetSLevsByShopID(1));
+            });
+        }
+
+        // A level's window opened from the map's entry, then its play button.
+        private static void PlayLevel(int level)
+        {
+            StandInPlayer.RunSeconds(1f);
+            GameLevelManagerNew.Instance.PlayGame(level, 1, 0, 1);
+            string window = "UIManager/Canvas_Base/levelwindowpanel/BtnPlay";
+            Assert.True(StandInPlayer.RunUntil(() => Active(window), 10f), "no level window" + Seen());
+            StandInPlayer.RunSeconds(1f);
+            Click(window);
+            Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
+        }
     }
 }
