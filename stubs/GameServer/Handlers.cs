@@ -927,20 +927,30 @@ namespace GameServer
 
         private ChapterSelectResponse ChapterSelect(Ctx c, ChapterSelectRequest r)
         {
-            ChapterSelectResponse resp = new ChapterSelectResponse { chapterId = r.chapterId, errorCode = ErrorCode.ERROR_OK };
-            if (Chapter(r.chapterId) == null)
-            {
-                resp.errorCode = ErrorCode.ERROR_INVALID_CHAPTER_ID;
-            }
-            else if (!c.P.Chapters.ContainsKey(r.chapterId))
-            {
-                resp.errorCode = ErrorCode.ERROR_CHAPTER_LOCKED;
-            }
-            else
+            ChapterSelectResponse resp = new ChapterSelectResponse { chapterId = r.chapterId };
+            Class_chapter row;
+            ChapterInfo chapter;
+            resp.errorCode = OwnedChapter(c, r.chapterId, out row, out chapter);
+            if (resp.errorCode == ErrorCode.ERROR_OK)
             {
                 c.P.Base.chapterId = r.chapterId;
             }
             return resp;
+        }
+
+        /// <summary>
+        /// The chapter's row and the player's chapter, or the error that stops a request on it
+        /// (an unknown chapter, one not unlocked).
+        /// </summary>
+        private ErrorCode OwnedChapter(Ctx c, int id, out Class_chapter row, out ChapterInfo chapter)
+        {
+            row = Chapter(id);
+            chapter = null;
+            if (row == null)
+            {
+                return ErrorCode.ERROR_INVALID_CHAPTER_ID;
+            }
+            return c.P.Chapters.TryGetValue(id, out chapter) ? ErrorCode.ERROR_OK : ErrorCode.ERROR_CHAPTER_LOCKED;
         }
 
         /// <summary>
@@ -950,21 +960,15 @@ namespace GameServer
         private GameLevelPhaseUnlockResponse GameLevelPhaseUnlock(Ctx c, GameLevelPhaseUnlockRequest r)
         {
             GameLevelPhaseUnlockResponse resp = new GameLevelPhaseUnlockResponse { chapterId = r.chapterId, phaseId = r.phaseId, giftId = 0 };
-            Class_chapter row = Chapter(r.chapterId);
+            Class_chapter row;
             ChapterInfo chapter;
-            List<int> needs = row == null ? new List<int>() : Tables.ParseInts(row.Stageunlockcollection);
-            int current = 0;
-            if (row == null)
+            resp.errorCode = OwnedChapter(c, r.chapterId, out row, out chapter);
+            if (resp.errorCode != ErrorCode.ERROR_OK)
             {
-                resp.errorCode = ErrorCode.ERROR_INVALID_CHAPTER_ID;
                 return resp;
             }
-            if (!c.P.Chapters.TryGetValue(r.chapterId, out chapter))
-            {
-                resp.errorCode = ErrorCode.ERROR_CHAPTER_LOCKED;
-                return resp;
-            }
-            current = chapter.unlockedPhase.Count == 0 ? 0 : chapter.unlockedPhase.Max();
+            List<int> needs = Tables.ParseInts(row.Stageunlockcollection);
+            int current = chapter.unlockedPhase.Count == 0 ? 0 : chapter.unlockedPhase.Max();
             if (r.phaseId < 1 || r.phaseId > Tables.ParseInts(row.Taskstage).Count)
             {
                 resp.errorCode = ErrorCode.ERROR_INVALID_LEVEL_PHASE;
@@ -1011,16 +1015,11 @@ namespace GameServer
         private GameLevelSideUnlockResponse GameLevelSideUnlock(Ctx c, GameLevelSideUnlockRequest r)
         {
             GameLevelSideUnlockResponse resp = new GameLevelSideUnlockResponse { chapterId = r.chapterId, sideId = r.sideId };
-            Class_chapter row = Chapter(r.chapterId);
+            Class_chapter row;
             ChapterInfo chapter;
-            if (row == null)
+            resp.errorCode = OwnedChapter(c, r.chapterId, out row, out chapter);
+            if (resp.errorCode != ErrorCode.ERROR_OK)
             {
-                resp.errorCode = ErrorCode.ERROR_INVALID_CHAPTER_ID;
-                return resp;
-            }
-            if (!c.P.Chapters.TryGetValue(r.chapterId, out chapter))
-            {
-                resp.errorCode = ErrorCode.ERROR_CHAPTER_LOCKED;
                 return resp;
             }
             string[] sides = { row.Sidetask1, row.Sidetask2, row.Sidetask3, row.Sidetask4 };
@@ -1053,16 +1052,11 @@ namespace GameServer
         private GameLevelCounterUnlockResponse GameLevelCounterUnlock(Ctx c, GameLevelCounterUnlockRequest r)
         {
             GameLevelCounterUnlockResponse resp = new GameLevelCounterUnlockResponse { chapterId = r.chapterId, counterId = r.counterId };
-            Class_chapter row = Chapter(r.chapterId);
+            Class_chapter row;
             ChapterInfo chapter;
-            if (row == null)
+            resp.errorCode = OwnedChapter(c, r.chapterId, out row, out chapter);
+            if (resp.errorCode != ErrorCode.ERROR_OK)
             {
-                resp.errorCode = ErrorCode.ERROR_INVALID_CHAPTER_ID;
-                return resp;
-            }
-            if (!c.P.Chapters.TryGetValue(r.chapterId, out chapter))
-            {
-                resp.errorCode = ErrorCode.ERROR_CHAPTER_LOCKED;
                 return resp;
             }
             List<int> counters = Tables.ParseInts(row.UnlockRestaurant);
@@ -1095,23 +1089,15 @@ namespace GameServer
         private GameLevelCustomerUnlockResponse GameLevelCustomerUnlock(Ctx c, GameLevelCustomerUnlockRequest r)
         {
             GameLevelCustomerUnlockResponse resp = new GameLevelCustomerUnlockResponse { chapterId = r.chapterId, customerId = r.customerId };
-            Class_chapter row = Chapter(r.chapterId);
+            Class_chapter row;
             ChapterInfo chapter;
-            if (row == null)
-            {
-                resp.errorCode = ErrorCode.ERROR_INVALID_CHAPTER_ID;
-            }
-            else if (!c.P.Chapters.TryGetValue(r.chapterId, out chapter))
-            {
-                resp.errorCode = ErrorCode.ERROR_CHAPTER_LOCKED;
-            }
-            else if (T.Find<Class_guest>(g => g.ID == Str(r.customerId)) == null && T.Find<Class_shopguest>(g => g.ID == Str(r.customerId)) == null)
+            resp.errorCode = OwnedChapter(c, r.chapterId, out row, out chapter);
+            if (resp.errorCode == ErrorCode.ERROR_OK && T.Find<Class_guest>(g => g.ID == Str(r.customerId)) == null && T.Find<Class_shopguest>(g => g.ID == Str(r.customerId)) == null)
             {
                 resp.errorCode = ErrorCode.ERROR_INVALID_REQUEST;
             }
-            else
+            else if (resp.errorCode == ErrorCode.ERROR_OK)
             {
-                resp.errorCode = ErrorCode.ERROR_OK;
                 if (!chapter.unlockedCustomer.Contains(r.customerId))
                 {
                     chapter.unlockedCustomer.Add(r.customerId);
