@@ -121,7 +121,9 @@ namespace UnityEngine
         }
 
         // Clicks an active object: its Button (when interactable), its Toggle, its wired handler
-        // or its IPointerClickHandler components. Returns what happened.
+        // or its IPointerClickHandler components, after the press and release that a tap sends
+        // first (IPointerDownHandler, IPointerUpHandler), as Unity's input module does. Returns
+        // what happened.
         public static string Click(string path)
         {
             GameObject go = FindPath(path);
@@ -135,6 +137,14 @@ namespace UnityEngine
             }
             bool clicked = false;
             PointerEventData data = new PointerEventData(EventSystem.current);
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                (c as IPointerDownHandler)?.OnPointerDown(data);
+            }
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                (c as IPointerUpHandler)?.OnPointerUp(data);
+            }
             foreach (Component c in go.GetComponents<Component>())
             {
                 if (c is Selectable s && !(s.interactable && s.enabled))
