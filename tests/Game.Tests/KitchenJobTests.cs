@@ -157,6 +157,166 @@ namespace Game.Tests
             });
         }
 
+        private const string Slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[0]/DungeonSlot1/slotBtn";
+        private const string Window = "UIManager/Canvas_Base/levelwindowpanel/";
+        private const string MainUI = "UIManager/Canvas_Base/kitchenspanel_mainui/";
+
+        // A new player (20 diamonds) buys boosters in level 101's window: the income bonus and the
+        // no-burn, 10 diamonds each through the cost box, each picked once bought; the third is
+        // refused, short of diamonds (the box offers the mall, nothing bought). The picks go with
+        // the level, which the server pays them with.
+        [Fact]
+        public void BoostersAreBoughtInTheLevelWindowAndGoWithTheLevel()
+        {
+            Run(() =>
+            {
+                PlayerOnTheMap();
+                OpenWindow();
+                string cost = "UIManager/Canvas_Tip/costCoinPanel/";
+                foreach (int i in new[] { 1, 0 })
+                {
+                    Click(Window + "_lstPropItems[" + i + "]/btn");
+                    Assert.True(StandInPlayer.RunUntil(() => Active(cost + "sureBtn"), 5f), "no cost box" + Seen());
+                    StandInPlayer.RunSeconds(0.5f);
+                    Click(cost + "sureBtn");
+                    Assert.True(StandInPlayer.RunUntil(() => Item(4001 + i) == 1 && StandInPlayer.FindPath(cost) == null, 5f), "not bought" + Seen());
+                    Assert.True(Active(Window + "_lstPropItems[" + i + "]/selectedImage"));
+                }
+                Assert.Equal(0, Item(2));
+                Click(Window + "_lstPropItems[2]/btn");
+                string box = "UIManager/Canvas_Tip/MessageBoxPanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(box + "cancelBtn"), 5f), "no box" + Seen());
+                Assert.Equal(LanguageText("tipsbox_nores"), Text(box + "messageText"));
+                Assert.Null(StandInPlayer.FindPath(cost));
+                Assert.False(Active(Window + "_lstPropItems[2]/selectedImage"));
+                StandInPlayer.RunSeconds(0.5f);
+                Click(box + "cancelBtn");
+                StandInPlayer.RunSeconds(1f);
+                Click(Window + "BtnPlay");
+                Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Item(4001) == 0 && Item(4002) == 0, 5f), "the boosters stay" + Seen());
+                Assert.Equal(20, GameLevelManagerNew.Instance.UseAddition);
+                Assert.True(GameLevelManagerNew.Instance.UseNoBroken);
+                Assert.False(GameLevelManagerNew.Instance.UseNoCD);
+            });
+        }
+
+        // In level 101 the time candy and the clear screen fill the waiting customer's patience
+        // again, each taking one of its kind; the freeze, which no level unlocks (the level's item
+        // list has no 2003), takes nothing.
+        [Fact]
+        public void InLevelPropsFillTheWaitingCustomersPatience()
+        {
+            Run(() =>
+            {
+                PlayerOnTheMap();
+                Gm("AddItem", "2001", "1");
+                Gm("AddItem", "2002", "1");
+                Gm("AddItem", "2003", "1");
+                Assert.True(StandInPlayer.RunUntil(() => Item(2001) == 1 && Item(2002) == 1 && Item(2003) == 1, 5f));
+                OpenWindow();
+                Click(Window + "BtnPlay");
+                Assert.True(StandInPlayer.RunUntil(() => Seated("client_1"), 30f), "no customer" + Seen());
+                KitchensClientItemNew customer = StandInPlayer.FindPath(Kitchen + "clientsRoots/client_1").GetComponent<KitchensClientItemNew>();
+                StandInPlayer.RunSeconds(3f);
+                Assert.True(customer.ClientProgress.CurProgress < 0.9f);
+                Click(MainUI + "CandyButton");
+                Assert.True(customer.ClientProgress.CurProgress > 0.99f);
+                Assert.Equal("0", Text(MainUI + "texAddTimeProp"));
+                Assert.True(StandInPlayer.RunUntil(() => Item(2001) == 0, 5f), "no candy taken" + Seen());
+
+                StandInPlayer.RunSeconds(1f);
+                float patience = customer.ClientProgress.CurProgress;
+                Click(MainUI + "FreezeButton");
+                StandInPlayer.RunSeconds(1f);
+                Assert.True(customer.ClientProgress.CurProgress < patience);
+                Assert.Equal(1, Item(2003));
+
+                Click(MainUI + "ClearScreenButton");
+                Assert.True(customer.ClientProgress.CurProgress > 0.99f);
+                Assert.Equal("0", Text(MainUI + "texClearAllProp"));
+                Assert.True(Active(Kitchen + "fxAllScreenRoot/fx_ui_wanneng_001_quanping(Clone)"));
+                Assert.True(StandInPlayer.RunUntil(() => Item(2002) == 0, 5f), "no clear screen taken" + Seen());
+            });
+        }
+
+        // Level 101 lost (its customers leave unserved, its income goal unmet) offers the revive:
+        // none owned, short of its 10 diamonds it goes to the mall (nothing taken); with them, it
+        // takes them and two more customers come.
+        [Fact]
+        public void ALostLevelIsRevivedWithMoreCustomers()
+        {
+            Run(() =>
+            {
+                PlayerOnTheMap();
+                OpenWindow();
+                Click(Window + "BtnPlay");
+                string revive = "UIManager/Canvas_Base/kitchensuseprop/";
+                // The customers' minute of walking and waiting, in longer frames.
+                float step = StandInPlayer.FrameStep;
+                StandInPlayer.FrameStep = 0.2f;
+                try
+                {
+                    Assert.True(StandInPlayer.RunUntil(() => Active(revive + "objPrice"), 120f), "no revive" + Seen());
+                }
+                finally
+                {
+                    StandInPlayer.FrameStep = step;
+                }
+                Assert.False(Active(revive + "objOk"));
+                Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_complete/completepanel"));
+                Gm("AddItem", "2", "-15");
+                Assert.True(StandInPlayer.RunUntil(() => Item(2) == 5, 5f));
+                Click(revive + "objPrice");
+                string mall = "UIManager/Canvas_Base/shoppingMallPanel/closeBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(mall), 5f), "no mall" + Seen());
+                Assert.Equal(5, Item(2));
+                StandInPlayer.RunSeconds(1.5f);
+                Click(mall);
+                Gm("AddItem", "2", "15");
+                Assert.True(StandInPlayer.RunUntil(() => Item(2) == 20 && !Active(mall), 5f));
+                Click(revive + "objPrice");
+                Assert.True(StandInPlayer.RunUntil(() => Item(2) == 10 && StandInPlayer.FindPath(revive) == null, 5f), "nothing taken" + Seen());
+                Assert.Equal(4, GameLevelManagerNew.Instance.totalGameCount);
+                Assert.True(StandInPlayer.RunUntil(() => Seated("client_3"), 30f), "no third customer" + Seen());
+            });
+        }
+
+        // A registered new player past level 101's tutorial, started again: the hall and the map.
+        private static void PlayerOnTheMap()
+        {
+            RookieJobTests.NewPlayer();
+            string rookie = "UIManager/Canvas_Rookie/rookiepanel/";
+            Assert.True(StandInPlayer.RunUntil(() => Active(rookie + "uiRookiTip"), 30f), "no tutorial" + Seen());
+            foreach (string tap in new[] { rookie + "btnAllSreen", MainUI + "objGuide", rookie + "btnAllSreen" })
+            {
+                StandInPlayer.RunSeconds(0.3f);
+                Click(tap);
+            }
+            Assert.True(StandInPlayer.RunUntil(() => !Active(rookie + "uiRookiTip"), 5f), "the tutorial stays" + Seen());
+            Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+            Assert.True(StandInPlayer.RunUntil(() => Active(Slot), 30f), "no map" + Seen());
+            string checkIn = "UIManager/Canvas_Tip/CheckInPanel/closeBtn";
+            if (StandInPlayer.RunUntil(() => Active(checkIn), 3f))
+            {
+                StandInPlayer.RunSeconds(0.5f);
+                Click(checkIn);
+                StandInPlayer.RunUntil(() => !Active(checkIn), 10f);
+            }
+        }
+
+        private static void OpenWindow()
+        {
+            MapJobTests.MapClick(Slot);
+            Assert.True(StandInPlayer.RunUntil(() => Active(Window + "BtnPlay"), 10f), "no level window" + Seen());
+            StandInPlayer.RunSeconds(1f);
+        }
+
+        private static int Item(int id)
+        {
+            return GameDataManager.Instance.GetDataItem.GetItemCount(id);
+        }
+
         // The settings panel's GM command, as it sends it.
         private static void Gm(string cmd, params string[] args)
         {
