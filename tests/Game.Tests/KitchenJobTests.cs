@@ -179,8 +179,8 @@ namespace Game.Tests
                     Assert.True(StandInPlayer.RunUntil(() => Active(cost + "sureBtn"), 5f), "no cost box" + Seen());
                     StandInPlayer.RunSeconds(0.5f);
                     Click(cost + "sureBtn");
-                    Assert.True(StandInPlayer.RunUntil(() => Item(4001 + i) == 1 && StandInPlayer.FindPath(cost) == null, 5f), "not bought" + Seen());
-                    Assert.True(Active(Window + "_lstPropItems[" + i + "]/selectedImage"));
+                    Assert.True(StandInPlayer.RunUntil(() => Active(Window + "_lstPropItems[" + i + "]/selectedImage") && StandInPlayer.FindPath(cost) == null, 5f), "not bought" + Seen());
+                    Assert.Equal(1, Item(4001 + i));
                 }
                 Assert.Equal(0, Item(2));
                 Click(Window + "_lstPropItems[2]/btn");
@@ -279,6 +279,33 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Item(2) == 10 && StandInPlayer.FindPath(revive) == null, 5f), "nothing taken" + Seen());
                 Assert.Equal(4, GameLevelManagerNew.Instance.totalGameCount);
                 Assert.True(StandInPlayer.RunUntil(() => Seated("client_3"), 30f), "no third customer" + Seen());
+            });
+        }
+
+        // A booster picked in the window but no longer owned when the play button is pressed: the
+        // server refuses the level (it takes the picks with the energy), the window says so and
+        // nothing is taken.
+        [Fact]
+        public void ALevelWithAPickedBoosterNoLongerOwnedIsRefused()
+        {
+            Run(() =>
+            {
+                ReturningGuest();
+                Gm("AddItem", "4003", "1");
+                Assert.True(StandInPlayer.RunUntil(() => Item(4003) == 1, 5f));
+                Assert.True(StandInPlayer.RunUntil(() => Active(Slot), 10f), "no level button" + Seen());
+                OpenWindow();
+                Click(Window + "_lstPropItems[2]/btn");
+                Assert.True(Active(Window + "_lstPropItems[2]/selectedImage"));
+                Gm("AddItem", "4003", "-1");
+                Assert.True(StandInPlayer.RunUntil(() => Item(4003) == 0, 5f));
+                int hp = Item(4);
+                Click(Window + "BtnPlay");
+                string box = "UIManager/Canvas_Tip/MessageBoxPanel/messageText";
+                Assert.True(StandInPlayer.RunUntil(() => Active(box), 5f), "no refusal" + Seen());
+                Assert.Contains(LorroVo.Network.Proto.ErrorCode.ERROR_ITEM_NOT_ENOUGH.ToString(), Text(box));
+                Assert.Equal(hp, Item(4));
+                Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_Base/kitchen_1_1"));
             });
         }
 
