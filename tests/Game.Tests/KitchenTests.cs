@@ -68,6 +68,8 @@ namespace Game.Tests
             // The kitchen opens (a few frames) and starts 1.5 s later.
             StandInPlayer.RunSeconds(1.7f);
             KitchensPanelNew kitchen = (KitchensPanelNew)ui.GetUI("kitchen_test");
+            // A challenge whose mode starts at its first customer seats it after the mode's banner (0.5 s more).
+            StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientItemNew>() != null, 1f);
             customer = kitchen.GetComponentInChildren<KitchensClientItemNew>();
             Assert.True(customer.isIn);
             Assert.Empty(StandInPlayer.Exceptions);

@@ -218,6 +218,31 @@ namespace Game.Tests
             Assert.Equal(2500f, kitchen.GetComponentInChildren<KitchensClientItemNew>().moveSpeed);
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // Mode 2 (limitless), timed: ModeParm3 rounds of ModeParm1 customers (here 2 of 1). The next
+        // round waits until the seated customers are served, then its relay adds ModeParm2 seconds.
+        [Fact]
+        public void ALimitlessLevelAddsTimeBetweenItsRounds()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, t =>
+            {
+                t.LevelMode = 2;
+                t.End_Type = 1;
+                t.End_Parameter = 30;
+                t.ModeParm1 = 1;
+                t.ModeParm2 = 10;
+                t.ModeParm3 = 2;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+            });
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+            Assert.Equal("client_1", first.name);
+            int left = int.Parse(kitchen.MainUI.texTime.text);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientItemNew>()?.name == "client_2", 5f));
+            Assert.InRange(int.Parse(kitchen.MainUI.texTime.text), left + 5, left + 10);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
