@@ -243,6 +243,28 @@ namespace Game.Tests
             Assert.InRange(int.Parse(kitchen.MainUI.texTime.text), left + 5, left + 10);
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // Mode 3 (party) with ModeParm1 2: the second customer waits until the first is served,
+        // then the party starts: every tool makes its food in ModeParm2 hundredths of a second and
+        // a tap on a tool plays the party's click effect.
+        [Fact]
+        public void APartyLevelShortensTheMakingTimeFromItsModeCustomer()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, t =>
+            {
+                t.LevelMode = 3;
+                t.ModeParm1 = 2;
+                t.ModeParm2 = 150;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+            });
+            Assert.Equal(0f, kitchen.KitchensMakingTime);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientItemNew>()?.name == "client_2", 5f));
+            Assert.Equal(1.5f, kitchen.KitchensMakingTime);
+            EventMgr.Instance.DispatchEvent(new CoreEvent<Vector3>(EnumEventType.ET_PlayerClickEffect, Vector3.zero));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.

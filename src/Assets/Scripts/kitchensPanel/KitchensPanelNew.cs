@@ -292,13 +292,10 @@ namespace Assets.Scripts.kitchensPanel
 		{
 			needPlayToolsId.Clear();
 			initFood.Clear();
-			if (GameLevelManagerNew.Instance.NeedPlayClickEffect)
-			{
-				// The click-effect component exists only if the flag was set at Awake, and
-				// OnPlayerEffectClick checks the flag again before using it.
-				mMultiplyEffectClick = gameObject.AddComponent<KitchensClickEffectMultiply>();
-				mMultiplyEffectClick.effectName = "fx_ui_paidui_touch";
-			}
+			// Added in every level: a party mode or no-CD prop starts after Awake, and
+			// OnPlayerEffectClick checks the flag before using it.
+			mMultiplyEffectClick = gameObject.AddComponent<KitchensClickEffectMultiply>();
+			mMultiplyEffectClick.effectName = "fx_ui_paidui_touch";
 			EventMgr.Instance.AddEventListener<bool>(EnumEventType.Kitchens_OnkeySuccess, OnekeySuccess);
 			EventMgr.Instance.AddEventListener<int>(EnumEventType.Kitchens_UseGoods, OnKitChensUseGoods);
 			EventMgr.Instance.AddEventListener<int>(EnumEventType.Kitchens_ModeSpine, OnModeSpine);

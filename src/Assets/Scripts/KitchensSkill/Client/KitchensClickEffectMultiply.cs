@@ -72,8 +72,8 @@ namespace Assets.Scripts.KitchensSkill.Client
 
         private void OnDestroy()
         {
-            // PoolManager can already be gone at shutdown; the copies then go with this object.
-            if (PoolManager.Instance != null)
+            // Asking for the pool makes one when it is gone, so it is asked only for copies still out.
+            if (mEffects.Count > 0)
             {
                 for (int i = 0; i < mEffects.Count; i++)
                 {
