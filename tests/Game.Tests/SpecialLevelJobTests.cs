@@ -265,6 +265,35 @@ namespace Game.Tests
             EventMgr.Instance.DispatchEvent(new CoreEvent<Vector3>(EnumEventType.ET_PlayerClickEffect, Vector3.zero));
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // Mode 5 (clear), timed, with ModeParm1 2: its second and last customer waits until the first
+        // is served and is the clear customer, with a row of ten orders; a served food clears its
+        // whole run of that food at once and the row refills.
+        [Fact]
+        public void AClearLevelsCustomerClearsARunOfTheServedFood()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out _, t =>
+            {
+                t.LevelMode = 5;
+                t.End_Type = 1;
+                t.End_Parameter = 60;
+                t.ModeParm1 = 2;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+                Class_gameparameter.Data["combo2"] = new Class_gameparameter { ID = "combo2", Value = 0 };
+            });
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientClear>() != null, 5f));
+            KitchensClientClear clear = kitchen.GetComponentInChildren<KitchensClientClear>();
+            Assert.True(StandInPlayer.RunUntil(() => clear.judgeFoodNeed("1001"), 5f));
+            Func<string> row = () => string.Join(",", Array.ConvertAll(clear.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>(), f => f.name));
+            Assert.Equal("1,2,3,4,5,6,7,8,9,10", row());
+
+            // All ten want the level's one food: one served clears them all, then ten new orders come.
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => row() == "11,12,13,14,15,16,17,18,19,20", 2f), row());
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.

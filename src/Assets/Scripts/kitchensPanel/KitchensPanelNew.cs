@@ -1657,8 +1657,10 @@ namespace Assets.Scripts.kitchensPanel
 			{
 				GameLevelManagerNew.Instance.AddUseFoods(int.Parse(foodId), 1);
 				clientInfo.GetNeedIds(foodId, price);
-				// Stored so the fly animation from OnFoodFlyed lands on this customer.
-				m_endPos = (clientInfo as KitchensClientItemNew).GetFromIdToPosition(foodId);
+				// Stored so the fly animation from OnFoodFlyed lands on this customer; the clear
+				// mode's customer has no order positions, so the food flies where the last one did.
+				if (clientInfo is KitchensClientItemNew)
+					m_endPos = (clientInfo as KitchensClientItemNew).GetFromIdToPosition(foodId);
 			}
 
 			ie.Dispose();
