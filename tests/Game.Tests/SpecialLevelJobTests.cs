@@ -218,6 +218,82 @@ namespace Game.Tests
             Assert.Equal(2500f, kitchen.GetComponentInChildren<KitchensClientItemNew>().moveSpeed);
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // Mode 2 (limitless), timed: ModeParm3 rounds of ModeParm1 customers (here 2 of 1). The next
+        // round waits until the seated customers are served, then its relay adds ModeParm2 seconds.
+        [Fact]
+        public void ALimitlessLevelAddsTimeBetweenItsRounds()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, t =>
+            {
+                t.LevelMode = 2;
+                t.End_Type = 1;
+                t.End_Parameter = 30;
+                t.ModeParm1 = 1;
+                t.ModeParm2 = 10;
+                t.ModeParm3 = 2;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+            });
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+            Assert.Equal("client_1", first.name);
+            int left = int.Parse(kitchen.MainUI.texTime.text);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientItemNew>()?.name == "client_2", 5f));
+            Assert.InRange(int.Parse(kitchen.MainUI.texTime.text), left + 5, left + 10);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Mode 3 (party) with ModeParm1 2: the second customer waits until the first is served,
+        // then the party starts: every tool makes its food in ModeParm2 hundredths of a second and
+        // a tap on a tool plays the party's click effect.
+        [Fact]
+        public void APartyLevelShortensTheMakingTimeFromItsModeCustomer()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, t =>
+            {
+                t.LevelMode = 3;
+                t.ModeParm1 = 2;
+                t.ModeParm2 = 150;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+            });
+            Assert.Equal(0f, kitchen.KitchensMakingTime);
+
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientItemNew>()?.name == "client_2", 5f));
+            Assert.Equal(1.5f, kitchen.KitchensMakingTime);
+            EventMgr.Instance.DispatchEvent(new CoreEvent<Vector3>(EnumEventType.ET_PlayerClickEffect, Vector3.zero));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Mode 5 (clear), timed, with ModeParm1 2: its second and last customer waits until the first
+        // is served and is the clear customer, with a row of ten orders; a served food clears its
+        // whole run of that food at once and the row refills.
+        [Fact]
+        public void AClearLevelsCustomerClearsARunOfTheServedFood()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out _, t =>
+            {
+                t.LevelMode = 5;
+                t.End_Type = 1;
+                t.End_Parameter = 60;
+                t.ModeParm1 = 2;
+                new GameObject("mask").AddComponent<OverAllMaskMgr>();
+                Class_gameparameter.Data["combo2"] = new Class_gameparameter { ID = "combo2", Value = 0 };
+            });
+            Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => kitchen.GetComponentInChildren<KitchensClientClear>() != null, 5f));
+            KitchensClientClear clear = kitchen.GetComponentInChildren<KitchensClientClear>();
+            Assert.True(StandInPlayer.RunUntil(() => clear.judgeFoodNeed("1001"), 5f));
+            Func<string> row = () => string.Join(",", Array.ConvertAll(clear.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>(), f => f.name));
+            Assert.Equal("1,2,3,4,5,6,7,8,9,10", row());
+
+            // All ten want the level's one food: one served clears them all, then ten new orders come.
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => row() == "11,12,13,14,15,16,17,18,19,20", 2f), row());
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
