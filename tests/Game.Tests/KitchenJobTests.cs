@@ -309,6 +309,58 @@ namespace Game.Tests
             });
         }
 
+        // Level 101's kitchen with its counter open (as chapter 2's counter 5 opens on the map; set
+        // on the server here, then started again): the window's upgrade button opens the tool
+        // upgrade screen, tool 101 to level 2 for 30 diamonds. A new player's 20 are short: the box
+        // offers the mall, nothing paid; with 10 more the server takes them and tool 101 is level 2.
+        // The screen first has the server cut the ribbon of the kitchen's tools, shown once.
+        [Fact]
+        public void AToolIsUpgradedFromTheLevelWindowForItsDiamonds()
+        {
+            Run(() =>
+            {
+                PlayerOnTheMap();
+                GameServer.Account account;
+                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
+                account.Player.Chapters[1].unlockedCounter.Add(Class_task.Data["101"].ThemeSrot);
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active(Slot), 30f), "no map" + Seen());
+                OpenWindow();
+                string panel = "UIManager/Canvas_Base/upgradgepanel/";
+                string item = panel + "scrollView/content/UpgradgeItem1/";
+                foreach (int diamonds in new[] { 20, 30 })
+                {
+                    Click(Window + "upgradeBtn");
+                    Assert.True(StandInPlayer.RunUntil(() => Active(item + "upBtn") && StandInPlayer.FindPath(item + "upBtn").GetComponent<UnityEngine.UI.Button>().enabled && !((Assets.Scripts.UI.Viewer.Upgradge.UpgradgePanel)UIManager.Instance.GetUI(PanelViewName.Upgradgepanel)).isFade, 10f), "no upgrade screen" + Seen());
+                    Assert.Equal(diamonds < 30 ? "<color=#ff0000>30</color>" : "<color=#ffffff>30</color>", Text(item + "diamondNum"));
+                    Assert.Equal(diamonds, Item(2));
+                    // The unlock shown with the ribbon the server cut.
+                    Assert.Contains("101", GameDataManager.Instance.ExUserData.Upgrade.GetPlayedToolIds()["1"][Class_task.Data["101"].ThemeSrot.ToString()]);
+                    Click(item + "upBtn");
+                    if (diamonds < 30)
+                    {
+                        string box = "UIManager/Canvas_Tip/MessageBoxPanel/";
+                        Assert.True(StandInPlayer.RunUntil(() => Active(box + "confirmBtn"), 5f), "no box" + Seen());
+                        Assert.Equal(LanguageText("tipsbox_nodiamond"), Text(box + "messageText"));
+                        StandInPlayer.RunSeconds(0.5f);
+                        Click(box + "confirmBtn");
+                        string mall = "UIManager/Canvas_Base/shoppingMallPanel/closeBtn";
+                        Assert.True(StandInPlayer.RunUntil(() => Active(mall) && StandInPlayer.FindPath(panel) == null, 5f), "no mall" + Seen());
+                        Assert.Equal(1, GameDataManager.Instance.ExUserData.Upgrade.GetLvByToolsType("101"));
+                        StandInPlayer.RunSeconds(1.5f);
+                        Click(mall);
+                        Gm("AddItem", "2", "10");
+                        Assert.True(StandInPlayer.RunUntil(() => Item(2) == 30 && !Active(mall), 5f));
+                        StandInPlayer.RunSeconds(1f);
+                    }
+                }
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.ExUserData.Upgrade.GetLvByToolsType("101") == 2, 5f), "not upgraded" + Seen());
+                Assert.Equal(0, Item(2));
+                Assert.Equal(2, account.Player.Tools[101].level);
+                Assert.True(StandInPlayer.RunUntil(() => Active(item + "maxObj"), 5f), "not at its top" + Seen());
+            });
+        }
+
         // A registered new player past level 101's tutorial, started again: the hall and the map.
         private static void PlayerOnTheMap()
         {
