@@ -85,9 +85,7 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(slot), 10f), "no level button" + Seen());
                 string window = "UIManager/Canvas_Base/levelwindowpanel/";
                 // Without the unlimited energy an earlier test may have bought.
-                GameServer.Account account;
-                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-                account.Player.Base.infinityHPTime = 0;
+                TestSetup.ServerPlayer().Base.infinityHPTime = 0;
                 int full = GameDataManager.Instance.GetDataItem.GetItemCount(4);
                 Gm("AddItem", "4", (2 - full).ToString());
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == 2, 5f));
@@ -121,7 +119,7 @@ namespace Game.Tests
         }
 
         // A level entered from the map's window: the pause button stops time under the pause box,
-        // continue starts it again; quit tells the server, whose reply leaves the level.
+        // continue starts it again; quit tells the server, whose reply leaves the level for the map.
         [Fact]
         public void ALevelIsPausedResumedAndQuit()
         {
@@ -154,6 +152,8 @@ namespace Game.Tests
                 Click(box + "quitBtn");
                 Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath("UIManager/Canvas_Base/kitchen_1_1") == null, 5f), "still in the level" + Seen());
                 Assert.True(Time.timeScale > 0f);
+                // The map the level hid is back, its level buttons taking clicks.
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 5f), "no map" + Seen());
             });
         }
 
@@ -309,9 +309,8 @@ namespace Game.Tests
             });
         }
 
-        // Level 101's kitchen with its counter open (as chapter 2's counter 5 opens on the map; set
-        // on the server here, then started again): the window's upgrade button opens the tool
-        // upgrade screen, tool 101 to level 2 for 30 diamonds. A new player's 20 are short: the box
+        // Level 101's kitchen is chapter 1's counter, open from the start (its cost 0): the window's
+        // upgrade button opens the tool upgrade screen, tool 101 to level 2 for 30 diamonds. A new player's 20 are short: the box
         // offers the mall, nothing paid; with 10 more the server takes them and tool 101 is level 2.
         // The screen first has the server cut the ribbon of the kitchen's tools, shown once.
         [Fact]
@@ -320,11 +319,6 @@ namespace Game.Tests
             Run(() =>
             {
                 PlayerOnTheMap();
-                GameServer.Account account;
-                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-                account.Player.Chapters[1].unlockedCounter.Add(Class_task.Data["101"].ThemeSrot);
-                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
-                Assert.True(StandInPlayer.RunUntil(() => Active(Slot), 30f), "no map" + Seen());
                 OpenWindow();
                 string panel = "UIManager/Canvas_Base/upgradgepanel/";
                 string item = panel + "scrollView/content/UpgradgeItem1/";
@@ -356,7 +350,7 @@ namespace Game.Tests
                 }
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.ExUserData.Upgrade.GetLvByToolsType("101") == 2, 5f), "not upgraded" + Seen());
                 Assert.Equal(0, Item(2));
-                Assert.Equal(2, account.Player.Tools[101].level);
+                Assert.Equal(2, TestSetup.ServerPlayer().Tools[101].level);
                 Assert.True(StandInPlayer.RunUntil(() => Active(item + "maxObj"), 5f), "not at its top" + Seen());
             });
         }

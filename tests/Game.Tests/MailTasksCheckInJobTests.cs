@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Reflection;
-using Assets.Scripts.FrameWork.Managers.Pool;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer;
 using Assets.Scripts.GameServer.Content.GMMessage;
@@ -222,12 +220,6 @@ namespace Game.Tests
             Player p = Player.Create(account.Player.Base.uid, account.Aid, Tables.Load(Tables.FindTablesFolder()));
             p.NewFlag = false;
             account.Player = p;
-            // The game builds the check-in month once a process (PoolGameData); a test before this
-            // one that read its own tables (the kitchen's) may have built it from no sign rows.
-            if (PoolGameData.Instance.Get28SignData().Count == 0)
-            {
-                typeof(PoolGameData).GetField("checkInData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PoolGameData.Instance, null);
-            }
             Start(true);
             Assert.True(ReadyAfter(() => Click("UIManager/Canvas_Base/login/LoginType/guestLoginBtn")), "no game" + Seen());
             Assert.True(StandInPlayer.RunUntil(() => Active(Main + "setBtn"), 30f), "no hall" + Seen());

@@ -77,7 +77,7 @@ namespace Game.Tests
             InHall(() =>
             {
                 OpenMall();
-                GameServer.Player player = ServerPlayer();
+                GameServer.Player player = TestSetup.ServerPlayer();
                 int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
                 Click(Mall + "damondView/contant/item(Clone)/Button");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
@@ -150,7 +150,7 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(panel + "getBtn"), 10f), "no piggy bank screen" + Seen());
                 Assert.Equal("0", Text(panel + "curDiamondText"));
                 Assert.Equal("300", Text(panel + "node2Label"));
-                GameServer.Player player = ServerPlayer();
+                GameServer.Player player = TestSetup.ServerPlayer();
                 int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
                 StandInPlayer.Execute("wait 1");
                 Click(panel + "getBtn");
@@ -170,7 +170,7 @@ namespace Game.Tests
         {
             InHall(() =>
             {
-                GameServer.Player player = ServerPlayer();
+                GameServer.Player player = TestSetup.ServerPlayer();
                 int orders = player.TradeOrders.Count, gold = Items.GetGoldNum(), diamonds = Items.GetDiamondNum();
                 // The novice pack (Class_rechargeoutlet 401: 500 coins and 20 diamonds for 6).
                 string novice = "UIManager/Canvas_Base/notivegiftpanel/";
@@ -213,7 +213,7 @@ namespace Game.Tests
         {
             InHall(() =>
             {
-                GameServer.Player player = ServerPlayer();
+                GameServer.Player player = TestSetup.ServerPlayer();
                 int max = GameDataManager.HpMax.GetValue, step = GameServer.Handlers.HpRecoverSeconds;
                 int start = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 2 * step - 10;
                 // Three points short, its recovery started two half hours ago: the server pushes two.
@@ -246,7 +246,7 @@ namespace Game.Tests
             Run(() =>
             {
                 RookieJobTests.NewPlayer();
-                GameServer.Player player = ServerPlayer();
+                GameServer.Player player = TestSetup.ServerPlayer();
                 lock (player)
                 {
                     player.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 2, status = 2, giftStatus = 0 };
@@ -296,7 +296,7 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(panel + "adBtn"), 10f), "no free reward" + Seen());
                 Assert.Equal("0/1", Text(panel + "countText"));
                 Assert.Equal("5", Text(panel + "rewardNum"));
-                GameServer.Player player = ServerPlayer();
+                GameServer.Player player = TestSetup.ServerPlayer();
                 int diamonds = Items.GetDiamondNum();
                 StandInPlayer.RunSeconds(1f);
                 for (int i = 0; i < 2; i++)
@@ -325,13 +325,6 @@ namespace Game.Tests
         private static ServerManager TSingleBehaviourServer()
         {
             return UDCore.UD.Single.TSingle<ServerManager>.Instance;
-        }
-
-        private static GameServer.Player ServerPlayer()
-        {
-            GameServer.Account account;
-            TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-            return account.Player;
         }
 
         // A text on the tip layer (a roll word lasts a frame or so: its animation has no length).

@@ -63,9 +63,7 @@ namespace Game.Tests
             Run(() =>
             {
                 ReturningGuest();
-                Account account;
-                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-                account.Player.TakenLevelGifts.Remove("chapter_1");
+                TestSetup.ServerPlayer().TakenLevelGifts.Remove("chapter_1");
                 Assert.True(StandInPlayer.RunUntil(() => Active(string.Format(Chest, 1)), 10f), "no chest" + Seen());
                 DungeonMapPanel map = (DungeonMapPanel)UIManager.Instance.GetUI(PanelViewName.DungeonMapPanel);
                 int items = GameDataManager.Instance.GetDataItem.GetItemCount(11);

@@ -140,9 +140,7 @@ namespace Game.Tests
             Run(() =>
             {
                 ReturningGuest();
-                Account account;
-                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-                account.Player.Chapters.Remove(2);
+                TestSetup.ServerPlayer().Chapters.Remove(2);
                 Player p = RestaurantJobTests.InShop(0, 0, 0);
                 Gm("AddItem", "1", "50");
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetGoldNum() == 150, 5f));

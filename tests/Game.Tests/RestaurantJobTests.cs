@@ -211,9 +211,7 @@ namespace Game.Tests
         internal static Player InShop(int vouchers, int nails, int profitAge, params int[] orders)
         {
             ReturningGuest();
-            Account account;
-            TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-            Player p = account.Player;
+            Player p = TestSetup.ServerPlayer();
             ShopInfo shop = p.Shops[1];
             shop.level = 1;
             shop.buildings.RemoveAll(b => b.tid != 1001 && b.tid != 1401);

@@ -55,11 +55,11 @@ namespace Game.Tests
                 StandInPlayer.RunFrames(2);
                 Assert.False(Active("UIManager/Canvas_Rookie/rookiepanel"));
                 Assert.False(RookieManager.Instance.isRookie);
-                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out GameServer.Account account);
-                Assert.Equal(new[] { 1001, 1002 }, account.Player.Guide.guideInfos.Select(g => g.guideId).OrderBy(g => g));
-                Assert.Contains(101, account.Player.Guide.taskList);
+                GameServer.Player player = TestSetup.ServerPlayer();
+                Assert.Equal(new[] { 1001, 1002 }, player.Guide.guideInfos.Select(g => g.guideId).OrderBy(g => g));
+                Assert.Contains(101, player.Guide.taskList);
                 // The intro's story, its movie seen to the end, was finished on the server before all this.
-                Assert.Contains(1, account.Player.Guide.storyList.Select(st => st.tid));
+                Assert.Contains(1, player.Guide.storyList.Select(st => st.tid));
             });
         }
 

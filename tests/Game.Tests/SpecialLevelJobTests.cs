@@ -310,9 +310,7 @@ namespace Game.Tests
             Run(() =>
             {
                 ReturningGuest();
-                GameServer.Account account;
-                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-                account.Player.Chapters[1].unlockedCustomer.Remove(2);
+                TestSetup.ServerPlayer().Chapters[1].unlockedCustomer.Remove(2);
                 GameDataManager.Instance.GetDataChapter.GetChapterInfo(1).UnlockSpeGuests.Remove(2);
                 PlayLevel(104);
 
@@ -320,7 +318,7 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(card + "button"), 30f), "no guest card" + Seen());
                 Assert.Equal(LanguageText("guest_title_2"), Text(card + "roleName"));
                 Assert.Equal(LanguageText("guest_desc_2"), Text(card + "text"));
-                Assert.True(StandInPlayer.RunUntil(() => account.Player.Chapters[1].unlockedCustomer.Contains(2), 5f), "not unlocked on the server");
+                Assert.True(StandInPlayer.RunUntil(() => TestSetup.ServerPlayer().Chapters[1].unlockedCustomer.Contains(2), 5f), "not unlocked on the server");
                 Assert.Equal(0f, Time.timeScale);
                 Click(card + "button");
                 Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath("UIManager/Canvas_Rookie/specialGuestPanel") == null, 5f), "the card stays" + Seen());
@@ -347,10 +345,8 @@ namespace Game.Tests
             Run(() =>
             {
                 // A new player's first look is due at its first midnight: here it is past.
-                GameServer.Account account;
                 ReturningGuest();
-                TestSetup.StartServer().Accounts.CheckToken(CacheUserData.Account, CacheUserData.Token, out account);
-                account.Player.Special.nextUpdateTime = GameServer.Accounts.Now - 1;
+                TestSetup.ServerPlayer().Special.nextUpdateTime = GameServer.Accounts.Now - 1;
                 GameServer.Player p = RestaurantJobTests.InShop(0, 0, 0);
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime > GameServer.Accounts.Now, 5f), "no update" + Seen());
                 Assert.Equal(p.Special.nextUpdateTime, GameDataManager.Instance.GetDataSpecialLevel.NextUpdateTime);

@@ -29,6 +29,13 @@ namespace Game.Tests
             s_Server = GameServer.GameServerHost.Start(null, null, server.HttpPort, server.ChannelPort);
         }
 
+        // The shared server's player of the game's session.
+        internal static GameServer.Player ServerPlayer()
+        {
+            StartServer().Accounts.CheckToken(Assets.Scripts.FrameWork.Managers.UserData.CacheUserData.Account, Assets.Scripts.FrameWork.Managers.UserData.CacheUserData.Token, out GameServer.Account account);
+            return account.Player;
+        }
+
         // The engine's persistentDataPath (PlayerPrefs, downloads) is a fresh folder for each test run.
         [ModuleInitializer]
         internal static void Init()
@@ -50,6 +57,7 @@ namespace Game.Tests
         {
             StandInPlayer.BeginScene("test");
             ForgetDestroyedListeners();
+            ForgetGameData();
             Time.timeScale = 1f;
             CopyFolder(Path.Combine(AppContext.BaseDirectory, "Data", "persistent"), Application.persistentDataPath);
             GameObject ui = Program.BuildUIManager();
@@ -74,7 +82,16 @@ namespace Game.Tests
         {
             StandInPlayer.Reset();
             ForgetDestroyedListeners();
+            ForgetGameData();
             Program.BuildStartScene();
+        }
+
+        // The game data that a process builds once from the tables it has read then (PoolGameData):
+        // a test that read its own tables would leave their data to the starts after it.
+        private static void ForgetGameData()
+        {
+            typeof(UDCore.UD.Single.TSingle<Assets.Scripts.FrameWork.Managers.Pool.PoolGameData>)
+                .GetField("s_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
 
         private static void ForgetDestroyedListeners()
