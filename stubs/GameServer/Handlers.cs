@@ -1141,7 +1141,7 @@ namespace GameServer
             resp.level = level;
             Class_tools row = rows.FirstOrDefault(t => t.ToolsLv == level);
             Class_tools next = rows.FirstOrDefault(t => t.ToolsLv == level + 1);
-            List<ItemInfo> costs = row == null ? null : Tables.Items(row.CostMoney);
+            List<ItemInfo> costs = row == null ? null : GoldMadeUp(c, Tables.Items(row.CostMoney));
             if (row == null || next == null || level >= row.MaxLevel)
             {
                 resp.errorCode = ErrorCode.ERROR_MAX_TOOL_LEVEL_REACHED;
@@ -1164,6 +1164,25 @@ namespace GameServer
             resp.level = info.level;
             c.Log(LogType.LT_ToolChanged, e => e.ToolChanged = new ToolChangedLog { toolInfo = new KitchenToolInfo { tid = info.tid, level = info.level } });
             return resp;
+        }
+
+        /// <summary>
+        /// Gold short of a cost is made up in diamonds at the Class_exchange rate of the shortfall's
+        /// range, rounded up, as the game's coin box prices it before it asks again.
+        /// </summary>
+        private List<ItemInfo> GoldMadeUp(Ctx c, List<ItemInfo> costs)
+        {
+            int owned = c.Count(1), shortfall = costs.Where(i => i.tid == 1).Sum(i => i.count) - owned;
+            Class_exchange rate = shortfall <= 0 ? null : T.Find<Class_exchange>(e => e.OriginalItemId == "1" && e.ExchangeItemId == "2"
+                && int.Parse(e.MinRange) <= shortfall && int.Parse(e.MaxRange) >= shortfall);
+            if (rate == null)
+            {
+                return costs;
+            }
+            List<ItemInfo> paid = costs.Where(i => i.tid != 1).ToList();
+            paid.Add(new ItemInfo { tid = 1, count = owned });
+            paid.Add(new ItemInfo { tid = 2, count = (int)Math.Ceiling((float)(shortfall * float.Parse(rate.ExchangeRate, CultureInfo.InvariantCulture))) });
+            return paid;
         }
 
         /// <summary>

@@ -312,9 +312,10 @@ namespace Game.Tests
         // Level 101's kitchen is chapter 1's counter, open from the start (its cost 0): the window's
         // upgrade button opens the tool upgrade screen, tool 101 to level 2 for 30 diamonds. A new player's 20 are short: the box
         // offers the mall, nothing paid; with 10 more the server takes them and tool 101 is level 2.
+        // A gold cost short of gold is made up in diamonds through the coin box.
         // The screen first has the server cut the ribbon of the kitchen's tools, shown once.
         [Fact]
-        public void AToolIsUpgradedFromTheLevelWindowForItsDiamonds()
+        public void AToolIsUpgradedFromTheLevelWindowForItsCost()
         {
             Run(() =>
             {
@@ -352,6 +353,21 @@ namespace Game.Tests
                 Assert.Equal(0, Item(2));
                 Assert.Equal(2, TestSetup.ServerPlayer().Tools[101].level);
                 Assert.True(StandInPlayer.RunUntil(() => Active(item + "maxObj"), 5f), "not at its top" + Seen());
+
+                // Tool 102 costs 400 gold: with 250 the coin box prices the 150 short at 15 diamonds
+                // (Class_exchange), which the server takes with the gold.
+                Gm("AddItem", "1", (250 - Item(1)).ToString());
+                Gm("AddItem", "2", "15");
+                Assert.True(StandInPlayer.RunUntil(() => Item(1) == 250 && Item(2) == 15, 5f));
+                StandInPlayer.RunSeconds(1f);
+                Click(panel + "scrollView/content/UpgradgeItem2/upBtn");
+                string coinBox = "UIManager/Canvas_Tip/UpgradeCoinPanel/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(coinBox + "okBtn"), 5f), "no coin box" + Seen());
+                Assert.Equal("15", Text(coinBox + "diamondCostText"));
+                StandInPlayer.RunSeconds(1f);
+                Click(coinBox + "okBtn");
+                Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.ExUserData.Upgrade.GetLvByToolsType("102") == 2, 5f), "not upgraded" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Item(1) == 0 && Item(2) == 0, 5f), "not paid" + Seen());
             });
         }
 
