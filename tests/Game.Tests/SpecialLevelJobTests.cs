@@ -7,6 +7,7 @@ using Assets.Scripts.KitchensLevelWindow;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.kitchensPanelNew;
 using Assets.Scripts.kitchensPanelNew.Skill;
+using Assets.Scripts.kitchensPanelNew.SkillProp;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Data;
 using UnityEngine;
@@ -292,6 +293,160 @@ namespace Game.Tests
             // All ten want the level's one food: one served clears them all, then ten new orders come.
             Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
             Assert.True(StandInPlayer.RunUntil(() => row() == "11,12,13,14,15,16,17,18,19,20", 2f), row());
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Guest skills 26-32
+        // Skill 26 shows its guest's speed lines from its coming until it reaches its seat.
+        [Fact]
+        public void AGuestWithSkill26ShowsItsSpeedLinesWhileItWalksIn()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(26));
+            Assert.False(first.efCtr.objSpeed.activeSelf);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            KitchensClientItemNew next = null;
+            Assert.True(StandInPlayer.RunUntil(() => (next = kitchen.MoveInTransform.GetComponentInChildren<KitchensClientItemNew>()) != null, 5f));
+            Assert.True(next.efCtr.objSpeed.activeSelf);
+            Assert.True(StandInPlayer.RunUntil(() => next.isIn, 5f));
+            Assert.False(next.efCtr.objSpeed.activeSelf);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // The test level with a second seat, its second customer a guest with no skill (library 2),
+        // both seated at the start; patience of 4 s.
+        private static Action<Class_task> Beside(Action<Class_task> skill)
+        {
+            return t =>
+            {
+                skill?.Invoke(t);
+                t.start_guest = 2;
+                t.Library_id = "1|2";
+                Class_guestlibrary.Data["2"] = new Class_guestlibrary { ID = "2", Guest = "2" };
+                Class_guest.Data["2"] = new Class_guest { ID = "2", GuestType = "2", ResourceName = "guest_test", Skill = "0",
+                    Movespeed = 3000, Complain = "", Wait = "", Praise = "" };
+                Class_gameparameter.Data["SatisfactionValue"].Value = 4;
+                new GameObject("seat").AddComponent<SecondSeat>();
+            };
+        }
+
+        // Gives the kitchen_test theme, once it opens, a second seat (as a prefab's clientsGeneratePoint[1]).
+        private class SecondSeat : MonoBehaviour
+        {
+            private void Update()
+            {
+                KitchensPanelNew kitchen = (KitchensPanelNew)UIManager.Instance.GetUI("kitchen_test");
+                if (kitchen != null)
+                {
+                    Transform seat = new GameObject("clientsGeneratePoint[1]").transform;
+                    seat.SetParent(kitchen.transform, false);
+                    kitchen.clientsGeneratePoint.Add(seat);
+                    Destroy(gameObject);
+                }
+            }
+        }
+
+        private static KitchensClientItemNew Other(KitchensPanelNew kitchen)
+        {
+            KitchensClientItemNew other = Array.Find(kitchen.GetComponentsInChildren<KitchensClientItemNew>(), c => c.name == "client_2");
+            Assert.True(StandInPlayer.RunUntil(() => other.isIn, 2f));
+            return other;
+        }
+
+        // The patience (0 to 1) each guest loses in `seconds`.
+        private static float[] Lost(float seconds, params KitchensClientItemNew[] guests)
+        {
+            float[] lost = Array.ConvertAll(guests, g => g.ClientProgressValue);
+            StandInPlayer.RunSeconds(seconds);
+            for (int i = 0; i < guests.Length; i++)
+            {
+                lost[i] -= guests[i].ClientProgressValue;
+            }
+            return lost;
+        }
+
+        // While its guest is in, skill 27 makes the other guests lose patience parameter_1 percent
+        // faster (its own at its pace) and plays everyone's hate; 28 holds the others' patience
+        // (-1000 percent). When their guest leaves, the others' pace comes back.
+        [Fact]
+        public void SkillsOf27And28ChangeTheOtherGuestsPatienceWhileTheirGuestIsIn()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(27, 100, more: Beside(t => Class_skill.Data["927"].Skillorder = "1_5")));
+            KitchensClientItemNew other = Other(kitchen);
+            Assert.True(other.ShakeEffect.activeSelf);
+            Assert.False(first.ShakeEffect.activeSelf);
+            float[] lost = Lost(0.4f, first, other);
+            Assert.InRange(lost[1], lost[0] * 1.8f, lost[0] * 2.2f);
+            Assert.True(first.efCtr.objHate.activeSelf);
+            Assert.True(other.efCtr.objHate.activeSelf);
+            Assert.True(kitchen.giveClientFood("1001", 30, first));
+            Assert.True(StandInPlayer.RunUntil(() => first == null, 3f));
+            Assert.False(other.ShakeEffect.activeSelf);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(28, 50, more: Beside(t => Class_skill.Data["928"].Skillorder = "1_5|1_5")));
+            other = Other(kitchen);
+            Assert.True(other.IceEffect.activeSelf);
+            lost = Lost(0.4f, first, other);
+            Assert.True(lost[0] > 0f);
+            Assert.Equal(0f, lost[1]);
+            Assert.True(kitchen.giveClientFood("1001", 30, first));
+            Assert.True(StandInPlayer.RunUntil(() => first == null, 3f));
+            Assert.False(other.IceEffect.activeSelf);
+            Assert.True(Lost(0.2f, other)[0] > 0f);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skills 28 and 30 tip parameter_1 percent of a food served with the guest's patience (in
+        // percent) in the skill's SatisfactionValue range: the price 30, its 20% tip (6) and 15.
+        [Fact]
+        public void SkillsOf28And30TipAFoodServedWithinTheirSatisfactionRange()
+        {
+            Func<KitchensPanelNew, string> earned = k => k.MainUI.targetItem.GetComponent<KitchensMainUITargetItem>().numTex.text;
+            foreach (int type in new[] { 28, 30 })
+            {
+                KitchensPanelNew kitchen = KitchenTests.EnterLevel(out _, Guest(type, 50, more: t =>
+                {
+                    Class_skill.Data["9" + type].Skillorder = "1_5|1_5";
+                    Class_skill.Data["9" + type].SatisfactionValue = new[] { "50,100" };
+                }));
+                Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+                Assert.Equal("51 / 100", earned(kitchen));
+            }
+
+            // Out of the range (served with more patience than 10%): no skill tip.
+            KitchensPanelNew late = KitchenTests.EnterLevel(out _, Guest(30, 50, more: t => Class_skill.Data["930"].SatisfactionValue = new[] { "0,10" }));
+            Assert.True(late.giveClientFoodSuccess("1001", 30));
+            Assert.Equal("36 / 100", earned(late));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skills that act when their guest's order is done with its patience (in percent) in their
+        // SatisfactionValue range: 29 gives the other guests parameter_1 of patience with its music,
+        // 31 adds parameter_1 seconds to a timed level, 32 sends parameter_1 as a prop to catch.
+        [Fact]
+        public void SkillsOf29To32ActWhenTheirGuestsOrderIsDoneInRange()
+        {
+            Action<int> range = type => Class_skill.Data["9" + type].SatisfactionValue = new[] { "0,100" };
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(29, 1, more: Beside(t => range(29))));
+            KitchensClientItemNew other = Other(kitchen);
+            StandInPlayer.RunSeconds(1f);
+            float before = other.ClientProgressValue;
+            Assert.True(kitchen.giveClientFood("1001", 30, first));
+            Assert.InRange(other.ClientProgressValue, before + 0.24f, before + 0.26f);
+            Assert.True(other.MusicEffect.activeSelf);
+
+            kitchen = KitchenTests.EnterLevel(out _, Guest(31, 10, more: t => { range(31); t.End_Type = 1; t.End_Parameter = 60; }));
+            int left = int.Parse(kitchen.MainUI.texTime.text);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal(left + 10, int.Parse(kitchen.MainUI.texTime.text));
+
+            List<SkillPropData> props = new List<SkillPropData>();
+            EventMgr.CoreEventDelegate<SkillPropData> onProp = e => props.Add(e.Data);
+            EventMgr.Instance.AddEventListener(EnumEventType.ET_KitchensMainUiCatchSkillProp, onProp);
+            kitchen = KitchenTests.EnterLevel(out _, Guest(32, 7, more: t => range(32)));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            EventMgr.Instance.RemoveEventListener(EnumEventType.ET_KitchensMainUiCatchSkillProp, onProp);
+            Assert.Equal("932", Assert.Single(props).skillId);
+            Assert.Equal(7, props[0].skillPropId);
             Assert.Empty(StandInPlayer.Exceptions);
         }
     }
