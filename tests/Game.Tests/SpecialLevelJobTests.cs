@@ -294,6 +294,129 @@ namespace Game.Tests
             Assert.True(StandInPlayer.RunUntil(() => row() == "11,12,13,14,15,16,17,18,19,20", 2f), row());
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // Guest skills 16-25
+        // Skills that act on the other seated guests, here with 100 s of patience: 16 takes
+        // parameter_1 from each other one's patience every parameter_2 seconds; 23, its guest served
+        // within its SatisfactionValue range (percent of patience), turns another's order into "any food".
+        [Fact]
+        public void SkillsActOnTheOtherSeatedGuests()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(16, 30, 1, more: LongPatience));
+            KitchensClientItemNew second = SecondGuest(kitchen);
+            Assert.True(StandInPlayer.RunUntil(() => first.ClientProgressValue < 0.75f && second.ClientProgressValue < 0.75f, 2.5f));
+            Assert.True(first.isIn);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(23, more: t => { LongPatience(t); Class_skill.Data["923"].SatisfactionValue = new[] { "0,100" }; }));
+            second = SecondGuest(kitchen);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+            Assert.True(StandInPlayer.RunUntil(() => string.Join(",", Array.ConvertAll(second.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>(), f => f.id)) == "-1000", 1f));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        private static void LongPatience(Class_task t)
+        {
+            Class_gameparameter.Data["SatisfactionValue"].Value = 100;
+        }
+
+        // A second seat in the test theme (it has one; the panel keeps its seats in a private map),
+        // which the level's second customer takes when it comes, 1 s after the start.
+        private static KitchensClientItemNew SecondGuest(KitchensPanelNew kitchen)
+        {
+            Transform seat = new GameObject("clientsGeneratePoint[1]").transform;
+            seat.SetParent(kitchen.transform, false);
+            kitchen.clientsGeneratePoint.Add(seat);
+            ((Dictionary<int, bool>)typeof(KitchensPanelNew).GetField("pointDic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(kitchen))[1] = false;
+            Func<KitchensClientItemNew> second = () => Array.Find(kitchen.GetComponentsInChildren<KitchensClientItemNew>(), c => c.name == "client_2");
+            Assert.True(StandInPlayer.RunUntil(() => second()?.isIn == true, 3f), "no second guest");
+            return second();
+        }
+
+        // Skill 17: its order is served in sequence; each food after the first is locked until the
+        // one before it is served.
+        [Fact]
+        public void AGuestWithSkill17IsServedInTheOrderOfItsFoods()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(17, more: t =>
+            {
+                Class_food.Data["1002"] = new Class_food { ID = "1002", Material = "1" };
+                Class_guestrequirement.Data["1"].Requirement = "1001|1002";
+            }));
+            KitchensClientFoodItemNew[] slots = first.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>();
+            Assert.Equal(new[] { "1001", "1002" }, Array.ConvertAll(slots, f => f.id));
+            Assert.True(slots[1].objLock.activeSelf);
+            Assert.False(kitchen.giveClientFoodSuccess("1002", 30));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(slots[1].objLock.activeSelf);
+            Assert.True(kitchen.giveClientFoodSuccess("1002", 30));
+            Assert.True(first.HaveClearAllNeeds);
+        }
+
+        // Skill 18: a food served while its guest's patience (percent) is under parameter_2 adds
+        // parameter_1 percent of the food's price to the guest's tip.
+        [Fact]
+        public void AGuestWithSkill18AddsToItsTip()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out _, Guest(18, 100, 101));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            // The price and its tip with a full bar (36, as in KitchenTests) and the skill's 30.
+            Assert.Equal("66 / 100", kitchen.MainUI.targetItem.GetComponent<KitchensMainUITargetItem>().numTex.text);
+        }
+
+        // Skill 19: once its order is open, a food thrown away empties its guest's patience.
+        [Fact]
+        public void AGuestWithSkill19LeavesWhenAFoodIsThrownAway()
+        {
+            KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(19));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<Transform>(EnumEventType.Kitchen_Food_Discarded, new GameObject("food").transform));
+            Assert.False(first.isIn);
+            Assert.True(first.HaveClearAllNeeds);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skill 21: its guest served within its SatisfactionValue range orders again 2 s later with
+        // a full bar (the next order set of its guestrequirement row), and goes once that is served.
+        [Fact]
+        public void AGuestWithSkill21OrdersAgainWhenServedInItsRange()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(21, more: t =>
+            {
+                Class_skill.Data["921"].SatisfactionValue = new[] { "0,100" };
+                Class_gameparameter.Data["SatisfactionValue"].Value = 10;
+            }));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(first.HaveClearAllNeeds);
+            Assert.True(StandInPlayer.RunUntil(() => first.judgeFoodNeed("1001"), 2.5f), "no new order");
+            Assert.True(first.ClientProgressValue > 0.95f);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skills that set how fast their guest's patience runs out: 22 holds it; 25 adds its
+        // Skillorder effect (type 1, level 1) of parameter_1 percent, here 300: 8 s of patience
+        // run out in about 2, and its clock ticks once a quarter is left.
+        [Fact]
+        public void SkillsChangeHowFastTheirGuestsPatienceRunsOut()
+        {
+            KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(22));
+            StandInPlayer.RunSeconds(3f);
+            Assert.True(first.isIn);
+            Assert.Equal(1f, first.ClientProgressValue);
+
+            KitchenTests.EnterLevel(out first, Guest(25, 300, more: t =>
+            {
+                Class_skill.Data["925"].Skillorder = "1_1";
+                Class_gameparameter.Data["SatisfactionValue"].Value = 8;
+            }));
+            // Its placeholder effect starts shown.
+            GameObject ticTak = first.efCtr.objTicTak;
+            ticTak.SetActive(false);
+            Assert.True(StandInPlayer.RunUntil(() => !first.isIn, 2.5f));
+            Assert.True(ticTak.activeSelf);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
