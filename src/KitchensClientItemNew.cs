@@ -406,6 +406,7 @@ public class KitchensClientItemNew : MonoBehaviour, IClient
                     {
                         valueList.Add(int.Parse(foodlisttemp[n]));
                     }
+                    foodRequirement.AddRange(Class_guestrequirement.Data[infoClass.foodWareHouse].Requirement.Split(';'));
 
                     int randomvalue = GameLevelManagerNew.Instance.GetRandNum(valueList);
 

@@ -294,6 +294,67 @@ namespace Game.Tests
             Assert.True(StandInPlayer.RunUntil(() => row() == "11,12,13,14,15,16,17,18,19,20", 2f), row());
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // Guest skills 3-15
+        // Patience of `units` seconds for the test level's guests (its own is 2 s).
+        private static Action<Class_task> Patience(int units)
+        {
+            return t => Class_gameparameter.Data["SatisfactionValue"].Value = units;
+        }
+
+        private static KitchensClientFoodItemNew[] Order(KitchensClientItemNew guest)
+        {
+            return guest.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>();
+        }
+
+        // Skill 3: its order done, the guest stays, and parameter_1 times (here once) a new order of
+        // its guestrequirement row comes 2 s later, with a full patience bar; the next one done, it pays.
+        // Skill 8: its arrival sets the numbers of its order's slots (parameter_1 for the first).
+        [Fact]
+        public void SkillsGiveTheirGuestAnotherOrderOrMoreOfOneFood()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(3, 1, more: Patience(10)));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(first.HaveClearAllNeeds);
+            Assert.True(StandInPlayer.RunUntil(() => Order(first).Length == 1 && !Order(first)[0].isGet, 3f));
+            Assert.Equal(1f, first.ClientProgressValue, 1);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(8, 2, 1, 1));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(first.HaveClearAllNeeds);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skill 5: out of patience, the guest stays parameter_1 seconds before it walks out angry.
+        [Fact]
+        public void AGuestWithSkill5LeavesLateWhenItsPatienceRunsOut()
+        {
+            KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(5, 2));
+            Assert.True(StandInPlayer.RunUntil(() => !first.isIn, 4f));
+            StandInPlayer.RunSeconds(1.5f);
+            Assert.False(first.IsDestroying);
+            Assert.True(StandInPlayer.RunUntil(() => first.IsDestroying, 1f));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skill 15: parameter_1 seconds after its order opens the order is hidden, parameter_2 seconds
+        // later shown again.
+        [Fact]
+        public void AGuestWithSkill15HidesItsOrderForAWhile()
+        {
+            KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(15, 1, 1, more: Patience(10)));
+            KitchensClientFoodItemNew food = Assert.Single(Order(first));
+            Assert.False(food.objIgnore.activeSelf);
+            StandInPlayer.RunSeconds(0.5f);
+            Assert.False(food.objIgnore.activeSelf);
+            Assert.True(StandInPlayer.RunUntil(() => food.objIgnore.activeSelf, 1f));
+            Assert.True(StandInPlayer.RunUntil(() => !food.objIgnore.activeSelf, 1.5f));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
