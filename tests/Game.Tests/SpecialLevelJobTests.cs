@@ -355,6 +355,40 @@ namespace Game.Tests
             Assert.True(StandInPlayer.RunUntil(() => !food.objIgnore.activeSelf, 1.5f));
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // Skills 9 and 12: the served guest leaves (1 s after its payment) through a mini-game that
+        // stops time and adds the gold it gives to the level's. 9: parameter_1 seconds to tap coins
+        // worth parameter_2 each (here both of its two); 12: a bar filling in parameter_1 seconds, a tap
+        // takes its fill of parameter_2 coins, which fly to the counter (while the guest walks out: the
+        // gold of a guest gone is dropped).
+        [Fact]
+        public void SkillsOpenAMiniGameWhoseGoldTheLevelGets()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out _, Guest(9, 3, 5));
+            Func<string> gain = () => kitchen.MainUI.targetItem.GetComponent<KitchensMainUITargetItem>().numTex.text;
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal("36 / 100", gain());
+            Assert.True(StandInPlayer.RunUntil(() => UIManager.Instance.GetUI(PanelViewName.KitChensGoldGame) != null, 2f));
+            Assert.Equal(0f, Time.timeScale);
+            Click("UIManager/Canvas_Base/pauseModelPanel/coinButtons[0]");
+            Click("UIManager/Canvas_Base/pauseModelPanel/coinButtons[1]");
+            Assert.Null(UIManager.Instance.GetUI(PanelViewName.KitChensGoldGame));
+            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal("46 / 100", gain());
+
+            kitchen = KitchenTests.EnterLevel(out _, Guest(12, 1, 40, more: t => Class_guest.Data["1"].Movespeed = 300));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => UIManager.Instance.GetUI(PanelViewName.KitChensPowerGame) != null, 2f));
+            Assert.Equal(0f, Time.timeScale);
+            GamePowerSelect game = (GamePowerSelect)UIManager.Instance.GetUI(PanelViewName.KitChensPowerGame);
+            StandInPlayer.RunSeconds(0.5f);
+            Click("UIManager/Canvas_Base/powerscrollgame/btnStop");
+            int coins = int.Parse(game.coinText.text);
+            Assert.InRange(coins, 10, 30);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.True(StandInPlayer.RunUntil(() => gain() == (36 + coins) + " / 100", 2f), gain());
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
