@@ -389,6 +389,46 @@ namespace Game.Tests
             Assert.True(StandInPlayer.RunUntil(() => gain() == (36 + coins) + " / 100", 2f), gain());
             Assert.Empty(StandInPlayer.Exceptions);
         }
+
+        // The test theme has one seat: a second one, as a two-seat theme's prefab gives, so that the
+        // level's second guest comes (at its 1 s wait) while the first waits.
+        private static KitchensClientItemNew SecondGuest(KitchensPanelNew kitchen)
+        {
+            Transform seat = new GameObject("seat2").transform;
+            seat.SetParent(kitchen.clientsGeneratePoint[0].parent, false);
+            kitchen.clientsGeneratePoint.Add(seat);
+            ((Dictionary<int, bool>)typeof(KitchensPanelNew).GetField("pointDic", System.Reflection.BindingFlags.NonPublic
+                | System.Reflection.BindingFlags.Instance).GetValue(kitchen))[1] = false;
+            Func<KitchensClientItemNew> second = () => Array.Find(kitchen.GetComponentsInChildren<KitchensClientItemNew>(), c => c.name == "client_2");
+            Assert.True(StandInPlayer.RunUntil(() => second()?.isIn == true, 3f));
+            return second();
+        }
+
+        // Guests that act on the other guests in: with skill 7 each adds parameter_1 to the others'
+        // patience every parameter_2 seconds, so that two such guests keep each other far past their
+        // 2 s; with skill 13 a guest served with more than half its patience left adds parameter_1 to
+        // theirs parameter_3 times, every parameter_2 seconds.
+        [Fact]
+        public void SkillsRaiseThePatienceOfTheOtherGuests()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(7, 2, 1));
+            KitchensClientItemNew second = SecondGuest(kitchen);
+            StandInPlayer.RunSeconds(4f);
+            Assert.True(first.isIn);
+            Assert.True(second.isIn);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(13, 2, 1, 1, Patience(10)));
+            second = SecondGuest(kitchen);
+            StandInPlayer.RunSeconds(2f);
+            float before = second.ClientProgressValue;
+            Assert.InRange(before, 0.7f, 0.85f);
+            Assert.True(first.ClientProgressValue > 0.5f);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+            StandInPlayer.RunFrames(2);
+            Assert.Equal(before + 0.2f, second.ClientProgressValue, 1);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
     }
 
     // Issue 18 from the program's start: the shipped special levels and guests.
