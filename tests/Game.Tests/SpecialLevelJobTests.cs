@@ -457,22 +457,17 @@ namespace Game.Tests
         [Fact]
         public void SkillsActOnTheOtherSeatedGuests()
         {
-            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(16, 30, 1, more: LongPatience));
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(16, 30, 1, more: Patience(100)));
             KitchensClientItemNew second = SecondGuest(kitchen);
             Assert.True(StandInPlayer.RunUntil(() => first.ClientProgressValue < 0.75f && second.ClientProgressValue < 0.75f, 2.5f));
             Assert.True(first.isIn);
 
-            kitchen = KitchenTests.EnterLevel(out first, Guest(23, more: t => { LongPatience(t); Class_skill.Data["923"].SatisfactionValue = new[] { "0,100" }; }));
+            kitchen = KitchenTests.EnterLevel(out first, Guest(23, more: t => { Patience(100)(t); Class_skill.Data["923"].SatisfactionValue = new[] { "0,100" }; }));
             second = SecondGuest(kitchen);
             Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
             Assert.True(first.HaveClearAllNeeds);
             Assert.True(StandInPlayer.RunUntil(() => string.Join(",", Array.ConvertAll(second.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>(), f => f.id)) == "-1000", 1f));
             Assert.Empty(StandInPlayer.Exceptions);
-        }
-
-        private static void LongPatience(Class_task t)
-        {
-            Class_gameparameter.Data["SatisfactionValue"].Value = 100;
         }
 
         // A second seat in the test theme (it has one; the panel keeps its seats in a private map),
@@ -570,6 +565,127 @@ namespace Game.Tests
             ticTak.SetActive(false);
             Assert.True(StandInPlayer.RunUntil(() => !first.isIn, 2.5f));
             Assert.True(ticTak.activeSelf);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Guest skills 3-15
+        // Patience of `units` seconds for the test level's guests (its own is 2 s).
+        private static Action<Class_task> Patience(int units)
+        {
+            return t => Class_gameparameter.Data["SatisfactionValue"].Value = units;
+        }
+
+        private static KitchensClientFoodItemNew[] Order(KitchensClientItemNew guest)
+        {
+            return guest.foodRoots.GetComponentsInChildren<KitchensClientFoodItemNew>();
+        }
+
+        // Skill 3: its order done, the guest stays, and parameter_1 times (here once) a new order of
+        // its guestrequirement row comes 2 s later, with a full patience bar; the next one done, it pays.
+        // Skill 8: its arrival sets the numbers of its order's slots (parameter_1 for the first).
+        [Fact]
+        public void SkillsGiveTheirGuestAnotherOrderOrMoreOfOneFood()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(3, 1, more: Patience(10)));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(first.HaveClearAllNeeds);
+            Assert.True(StandInPlayer.RunUntil(() => Order(first).Length == 1 && !Order(first)[0].isGet, 3f));
+            Assert.Equal(1f, first.ClientProgressValue, 1);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(8, 2, 1, 1));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.False(first.HaveClearAllNeeds);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skill 5: out of patience, the guest stays parameter_1 seconds before it walks out angry.
+        [Fact]
+        public void AGuestWithSkill5LeavesLateWhenItsPatienceRunsOut()
+        {
+            KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(5, 2));
+            Assert.True(StandInPlayer.RunUntil(() => !first.isIn, 4f));
+            StandInPlayer.RunSeconds(1.5f);
+            Assert.False(first.IsDestroying);
+            Assert.True(StandInPlayer.RunUntil(() => first.IsDestroying, 1f));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skill 15: parameter_1 seconds after its order opens the order is hidden, parameter_2 seconds
+        // later shown again.
+        [Fact]
+        public void AGuestWithSkill15HidesItsOrderForAWhile()
+        {
+            KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(15, 1, 1, more: Patience(10)));
+            KitchensClientFoodItemNew food = Assert.Single(Order(first));
+            Assert.False(food.objIgnore.activeSelf);
+            StandInPlayer.RunSeconds(0.5f);
+            Assert.False(food.objIgnore.activeSelf);
+            Assert.True(StandInPlayer.RunUntil(() => food.objIgnore.activeSelf, 1f));
+            Assert.True(StandInPlayer.RunUntil(() => !food.objIgnore.activeSelf, 1.5f));
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Skills 9 and 12: the served guest leaves (1 s after its payment) through a mini-game that
+        // stops time and adds the gold it gives to the level's. 9: parameter_1 seconds to tap coins
+        // worth parameter_2 each (here both of its two); 12: a bar filling in parameter_1 seconds, a tap
+        // takes its fill of parameter_2 coins, which fly to the counter (while the guest walks out: the
+        // gold of a guest gone is dropped).
+        [Fact]
+        public void SkillsOpenAMiniGameWhoseGoldTheLevelGets()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out _, Guest(9, 3, 5));
+            Func<string> gain = () => kitchen.MainUI.targetItem.GetComponent<KitchensMainUITargetItem>().numTex.text;
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.Equal("36 / 100", gain());
+            Assert.True(StandInPlayer.RunUntil(() => UIManager.Instance.GetUI(PanelViewName.KitChensGoldGame) != null, 2f));
+            Assert.Equal(0f, Time.timeScale);
+            Click("UIManager/Canvas_Base/pauseModelPanel/coinButtons[0]");
+            Click("UIManager/Canvas_Base/pauseModelPanel/coinButtons[1]");
+            Assert.Null(UIManager.Instance.GetUI(PanelViewName.KitChensGoldGame));
+            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal("46 / 100", gain());
+
+            kitchen = KitchenTests.EnterLevel(out _, Guest(12, 1, 40, more: t => Class_guest.Data["1"].Movespeed = 300));
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(StandInPlayer.RunUntil(() => UIManager.Instance.GetUI(PanelViewName.KitChensPowerGame) != null, 2f));
+            Assert.Equal(0f, Time.timeScale);
+            GamePowerSelect game = (GamePowerSelect)UIManager.Instance.GetUI(PanelViewName.KitChensPowerGame);
+            StandInPlayer.RunSeconds(0.5f);
+            Click("UIManager/Canvas_Base/powerscrollgame/btnStop");
+            int coins = int.Parse(game.coinText.text);
+            Assert.InRange(coins, 10, 30);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.True(StandInPlayer.RunUntil(() => gain() == (36 + coins) + " / 100", 2f), gain());
+            Assert.Empty(StandInPlayer.Exceptions);
+        }
+
+        // Guests that act on the other guests in: with skill 7 each adds parameter_1 to the others'
+        // patience every parameter_2 seconds, so that two such guests keep each other far past their
+        // 2 s; with skill 13 a guest served with more than half its patience left adds parameter_1 to
+        // theirs parameter_3 times, every parameter_2 seconds.
+        [Fact]
+        public void SkillsRaiseThePatienceOfTheOtherGuests()
+        {
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(7, 2, 1));
+            KitchensClientItemNew second = SecondGuest(kitchen);
+            StandInPlayer.RunSeconds(4f);
+            Assert.True(first.isIn);
+            Assert.True(second.isIn);
+
+            kitchen = KitchenTests.EnterLevel(out first, Guest(13, 2, 1, 1, Patience(10)));
+            second = SecondGuest(kitchen);
+            StandInPlayer.RunSeconds(2f);
+            float before = second.ClientProgressValue;
+            Assert.InRange(before, 0.7f, 0.85f);
+            Assert.True(first.ClientProgressValue > 0.5f);
+            Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
+            Assert.True(first.HaveClearAllNeeds);
+            StandInPlayer.RunFrames(2);
+            Assert.Equal(before + 0.2f, second.ClientProgressValue, 1);
             Assert.Empty(StandInPlayer.Exceptions);
         }
     }
