@@ -693,20 +693,23 @@ namespace Game.Tests
     // Issue 18 from the program's start: the shipped special levels and guests.
     public class SpecialGuestJobTests
     {
-        // Level 104 of the shipped tables (chapter 1): its first customer is the special guest 2,
-        // whose skill 6 brings one more customer once its order is done. A returning player opens
-        // the level's window as the map's level buttons do (chapter 1's one slot holds 101-103).
-        // The guest's intro bubble, then its card on the first visit: the chapter's guest is
-        // unlocked on the server, the card stops time until it is tapped.
+        // Level 104 of the shipped tables, the first of chapter 1's second map slot (104-106), open
+        // once the first slot's level is won: its first customer is the special guest 2, whose skill
+        // 6 brings one more customer once its order is done. The guest's intro bubble, then its card
+        // on the first visit: the chapter's guest is unlocked on the server, the card stops time
+        // until it is tapped.
         [Fact]
         public void ASpecialGuestShowsItsCardOnItsFirstVisitAndItsSkillBringsACustomer()
         {
             Run(() =>
             {
                 ReturningGuest();
-                TestSetup.ServerPlayer().Chapters[1].unlockedCustomer.Remove(2);
-                GameDataManager.Instance.GetDataChapter.GetChapterInfo(1).UnlockSpeGuests.Remove(2);
-                PlayLevel(104);
+                GameServer.Player p = TestSetup.ServerPlayer();
+                p.Chapters[1].unlockedCustomer.Remove(2);
+                p.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 1, status = 1 };
+                p.Levels.Remove("1_0_2");
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                PlaySecondSlot();
 
                 string card = "UIManager/Canvas_Rookie/specialGuestPanel/role/";
                 Assert.True(StandInPlayer.RunUntil(() => Active(card + "button"), 30f), "no guest card" + Seen());
@@ -748,11 +751,12 @@ namespace Game.Tests
             });
         }
 
-        // A level's window opened from the map's entry, then its play button.
-        private static void PlayLevel(int level)
+        // Chapter 1's second map slot, then its window's play button.
+        private static void PlaySecondSlot()
         {
-            StandInPlayer.RunSeconds(1f);
-            GameLevelManagerNew.Instance.PlayGame(level, 1, 0, 1);
+            string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[1]/DungeonSlot2/slotBtn";
+            Assert.True(StandInPlayer.RunUntil(() => Active(slot), 30f), "no map" + Seen());
+            MapJobTests.MapClick(slot);
             string window = "UIManager/Canvas_Base/levelwindowpanel/BtnPlay";
             Assert.True(StandInPlayer.RunUntil(() => Active(window), 10f), "no level window" + Seen());
             StandInPlayer.RunSeconds(1f);
