@@ -65,11 +65,11 @@ namespace Game.Tests
             Assert.Equal(gold + kitchen.MainUI.GainCount, GameDataManager.Instance.GetDataItem.GetGoldNum());
             UnityEngine.UI.Text income = GameObject.Find(result + "objWin/RewardRoot").GetComponentInChildren<UnityEngine.UI.Text>();
             Assert.Equal("60", income.text);
-            // Next: the map, and the window of the slot's next level (its second star's).
+            // Next: the map, and the window of the level the win opened (the second slot's first).
             StandInPlayer.RunSeconds(1f);
             Click(result + "objWin/nextBtn");
             Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/levelwindowpanel/BtnPlay"), 20f), "no next level" + Seen());
-            Assert.Equal("1-2", Text("UIManager/Canvas_Base/levelwindowpanel/TextTitle"));
+            Assert.Equal("2-1", Text("UIManager/Canvas_Base/levelwindowpanel/TextTitle"));
         }
 
         // The map's level button opens level 101's window (its goal, no star yet); its play button,

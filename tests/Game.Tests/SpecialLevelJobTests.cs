@@ -706,29 +706,38 @@ namespace Game.Tests
                 ReturningGuest();
                 GameServer.Player p = TestSetup.ServerPlayer();
                 p.Chapters[1].unlockedCustomer.Remove(2);
-                p.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 1, status = 1 };
-                p.Levels.Remove("1_0_2");
-                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
-                PlaySecondSlot();
+                // The first slot's level won for this test only: the later map tests expect it open.
+                p.Levels.TryGetValue("1_0_1", out LorroVo.Network.Proto.GameLevelInfo before);
+                try
+                {
+                    p.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 1, status = 1 };
+                    p.Levels.Remove("1_0_2");
+                    Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                    PlaySecondSlot();
 
-                string card = "UIManager/Canvas_Rookie/specialGuestPanel/role/";
-                Assert.True(StandInPlayer.RunUntil(() => Active(card + "button"), 30f), "no guest card" + Seen());
-                Assert.Equal(LanguageText("guest_title_2"), Text(card + "roleName"));
-                Assert.Equal(LanguageText("guest_desc_2"), Text(card + "text"));
-                Assert.True(StandInPlayer.RunUntil(() => TestSetup.ServerPlayer().Chapters[1].unlockedCustomer.Contains(2), 5f), "not unlocked on the server");
-                Assert.Equal(0f, Time.timeScale);
-                Click(card + "button");
-                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath("UIManager/Canvas_Rookie/specialGuestPanel") == null, 5f), "the card stays" + Seen());
-                Assert.True(Time.timeScale > 0f);
+                    string card = "UIManager/Canvas_Rookie/specialGuestPanel/role/";
+                    Assert.True(StandInPlayer.RunUntil(() => Active(card + "button"), 30f), "no guest card" + Seen());
+                    Assert.Equal(LanguageText("guest_title_2"), Text(card + "roleName"));
+                    Assert.Equal(LanguageText("guest_desc_2"), Text(card + "text"));
+                    Assert.True(StandInPlayer.RunUntil(() => TestSetup.ServerPlayer().Chapters[1].unlockedCustomer.Contains(2), 5f), "not unlocked on the server");
+                    Assert.Equal(0f, Time.timeScale);
+                    Click(card + "button");
+                    Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath("UIManager/Canvas_Rookie/specialGuestPanel") == null, 5f), "the card stays" + Seen());
+                    Assert.True(Time.timeScale > 0f);
 
-                // Its cake served: the level's two customers become three.
-                string kitchen = "UIManager/Canvas_Base/kitchen_1_1/";
-                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(kitchen + "clientsRoots/client_1")?.GetComponent<KitchensClientItemNew>().isIn == true, 10f), "no order" + Seen());
-                Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
-                Click(kitchen + "batter");
-                StandInPlayer.RunSeconds(3.2f);
-                Click(kitchen + "oven/stoveItem[0]");
-                Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.totalGameCount == 3, 5f), "no customer added" + Seen());
+                    // Its cake served: the level's two customers become three.
+                    string kitchen = "UIManager/Canvas_Base/kitchen_1_1/";
+                    Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(kitchen + "clientsRoots/client_1")?.GetComponent<KitchensClientItemNew>().isIn == true, 10f), "no order" + Seen());
+                    Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
+                    Click(kitchen + "batter");
+                    StandInPlayer.RunSeconds(3.2f);
+                    Click(kitchen + "oven/stoveItem[0]");
+                    Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.totalGameCount == 3, 5f), "no customer added" + Seen());
+                }
+                finally
+                {
+                    if (before == null) { p.Levels.Remove("1_0_1"); } else { p.Levels["1_0_1"] = before; }
+                }
 
             });
         }
