@@ -325,8 +325,14 @@ namespace Game.Tests
                 Class_guest.Data["2"] = new Class_guest { ID = "2", GuestType = "2", ResourceName = "guest_test", Skill = "0",
                     Movespeed = 3000, Complain = "", Wait = "", Praise = "" };
                 Class_gameparameter.Data["SatisfactionValue"].Value = 4;
-                new GameObject("seat").AddComponent<SecondSeat>();
+                TwoSeats(t);
             };
+        }
+
+        // The test theme has one seat: a second one, as a two-seat theme's prefab gives.
+        private static void TwoSeats(Class_task t)
+        {
+            new GameObject("seat").AddComponent<SecondSeat>();
         }
 
         // Gives the kitchen_test theme, once it opens, a second seat (as a prefab's clientsGeneratePoint[1]).
@@ -343,13 +349,6 @@ namespace Game.Tests
                     Destroy(gameObject);
                 }
             }
-        }
-
-        private static KitchensClientItemNew Other(KitchensPanelNew kitchen)
-        {
-            KitchensClientItemNew other = Array.Find(kitchen.GetComponentsInChildren<KitchensClientItemNew>(), c => c.name == "client_2");
-            Assert.True(StandInPlayer.RunUntil(() => other.isIn, 2f));
-            return other;
         }
 
         // The patience (0 to 1) each guest loses in `seconds`.
@@ -371,7 +370,7 @@ namespace Game.Tests
         public void SkillsOf27And28ChangeTheOtherGuestsPatienceWhileTheirGuestIsIn()
         {
             KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(27, 100, more: Beside(t => Class_skill.Data["927"].Skillorder = "1_5")));
-            KitchensClientItemNew other = Other(kitchen);
+            KitchensClientItemNew other = SecondGuest(kitchen);
             Assert.True(other.ShakeEffect.activeSelf);
             Assert.False(first.ShakeEffect.activeSelf);
             float[] lost = Lost(0.4f, first, other);
@@ -383,7 +382,7 @@ namespace Game.Tests
             Assert.False(other.ShakeEffect.activeSelf);
 
             kitchen = KitchenTests.EnterLevel(out first, Guest(28, 50, more: Beside(t => Class_skill.Data["928"].Skillorder = "1_5|1_5")));
-            other = Other(kitchen);
+            other = SecondGuest(kitchen);
             Assert.True(other.IceEffect.activeSelf);
             lost = Lost(0.4f, first, other);
             Assert.True(lost[0] > 0f);
@@ -427,7 +426,7 @@ namespace Game.Tests
         {
             Action<int> range = type => Class_skill.Data["9" + type].SatisfactionValue = new[] { "0,100" };
             KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(29, 1, more: Beside(t => range(29))));
-            KitchensClientItemNew other = Other(kitchen);
+            KitchensClientItemNew other = SecondGuest(kitchen);
             StandInPlayer.RunSeconds(1f);
             float before = other.ClientProgressValue;
             Assert.True(kitchen.giveClientFood("1001", 30, first));
@@ -457,12 +456,12 @@ namespace Game.Tests
         [Fact]
         public void SkillsActOnTheOtherSeatedGuests()
         {
-            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(16, 30, 1, more: Patience(100)));
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(16, 30, 1, more: t => { Patience(100)(t); TwoSeats(t); }));
             KitchensClientItemNew second = SecondGuest(kitchen);
             Assert.True(StandInPlayer.RunUntil(() => first.ClientProgressValue < 0.75f && second.ClientProgressValue < 0.75f, 2.5f));
             Assert.True(first.isIn);
 
-            kitchen = KitchenTests.EnterLevel(out first, Guest(23, more: t => { Patience(100)(t); Class_skill.Data["923"].SatisfactionValue = new[] { "0,100" }; }));
+            kitchen = KitchenTests.EnterLevel(out first, Guest(23, more: t => { Patience(100)(t); TwoSeats(t); Class_skill.Data["923"].SatisfactionValue = new[] { "0,100" }; }));
             second = SecondGuest(kitchen);
             Assert.True(kitchen.giveClientFoodSuccess("1001", 30));
             Assert.True(first.HaveClearAllNeeds);
@@ -470,16 +469,11 @@ namespace Game.Tests
             Assert.Empty(StandInPlayer.Exceptions);
         }
 
-        // A second seat in the test theme (it has one; the panel keeps its seats in a private map),
-        // which the level's second customer takes when it comes, 1 s after the start.
+        // The level's second customer in its seat (TwoSeats), which it takes when it comes.
         private static KitchensClientItemNew SecondGuest(KitchensPanelNew kitchen)
         {
-            Transform seat = new GameObject("clientsGeneratePoint[1]").transform;
-            seat.SetParent(kitchen.transform, false);
-            kitchen.clientsGeneratePoint.Add(seat);
-            ((Dictionary<int, bool>)typeof(KitchensPanelNew).GetField("pointDic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(kitchen))[1] = false;
             Func<KitchensClientItemNew> second = () => Array.Find(kitchen.GetComponentsInChildren<KitchensClientItemNew>(), c => c.name == "client_2");
-            Assert.True(StandInPlayer.RunUntil(() => second()?.isIn == true, 3f), "no second guest");
+            Assert.True(StandInPlayer.RunUntil(() => second()?.isIn == true, 2f), "no second guest");
             return second();
         }
 
@@ -670,13 +664,13 @@ namespace Game.Tests
         [Fact]
         public void SkillsRaiseThePatienceOfTheOtherGuests()
         {
-            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(7, 2, 1));
+            KitchensPanelNew kitchen = KitchenTests.EnterLevel(out KitchensClientItemNew first, Guest(7, 2, 1, more: TwoSeats));
             KitchensClientItemNew second = SecondGuest(kitchen);
             StandInPlayer.RunSeconds(4f);
             Assert.True(first.isIn);
             Assert.True(second.isIn);
 
-            kitchen = KitchenTests.EnterLevel(out first, Guest(13, 2, 1, 1, Patience(10)));
+            kitchen = KitchenTests.EnterLevel(out first, Guest(13, 2, 1, 1, t => { Patience(10)(t); TwoSeats(t); }));
             second = SecondGuest(kitchen);
             StandInPlayer.RunSeconds(2f);
             float before = second.ClientProgressValue;
