@@ -273,6 +273,8 @@ namespace UnityEngine
             return found;
         }
 
+        // An exception of game code that the engine caught: kept for the tests and written to stderr
+        // whatever the game's logger says (the game turns it off at start).
         internal static void Report(Exception e)
         {
             if (e is TargetInvocationException && e.InnerException != null)
@@ -280,7 +282,7 @@ namespace UnityEngine
                 e = e.InnerException;
             }
             Exceptions.Add(e);
-            Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+            Console.Error.WriteLine("Exception " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         }
 
         // Sends a message that takes no argument; a Start that is a coroutine runs as one.
