@@ -736,8 +736,8 @@ namespace GameServer
             }
             c.Log(LogType.LT_GameLevelChanged, e => e.GameLevelChanged = new GameLevelChangedLog { tid = info.tid, count = info.count, status = info.status });
             IllusFromStat(c, stat);
-            DailyProgress(c, 1, 1);
-            DailyProgress(c, 2, stat.totalFoodServed);
+            QuestProgress(c, 1, 1);
+            QuestProgress(c, 2, stat.totalFoodServed);
             return resp;
         }
 
@@ -1624,10 +1624,11 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A won level counts for the started daily quests of its Class_dailytask Type: 1 the
-        /// levels won, 2 the foods served; a quest is done (status 1) at its Para1.
+        /// A won level counts for the started daily quests of its Class_dailytask Type and the
+        /// seven-day goals of its Class_7daygoal Type: 1 the levels won, 2 the foods served; a
+        /// quest or goal is done (status 1) at its Para1.
         /// </summary>
-        private void DailyProgress(Ctx c, int type, int amount)
+        private void QuestProgress(Ctx c, int type, int amount)
         {
             foreach (DailyQuestSlotInfo slot in c.P.Daily.slotInfos.Where(s => s.status == 1 && s.questInfo != null && s.questInfo.status == 0 && amount > 0))
             {
@@ -1641,6 +1642,18 @@ namespace GameServer
                 quest.status = quest.progress >= quest.condition.param1 ? 1 : 0;
                 int slotId = slot.slotId;
                 c.Log(LogType.LT_DailyQuestInfoChanged, e => e.DailyQuestInfoChanged = new DailyQuestInfoChangedLog { slotId = slotId, progress = quest.progress, status = quest.status });
+            }
+            foreach (SevenDayQuestInfo goal in c.P.SevenDay.questInfos.Where(q => q.status == 0 && amount > 0))
+            {
+                Class_7daygoal row = T.Find<Class_7daygoal>(q => q.Id == Str(goal.tid));
+                if (row == null || row.Type != type)
+                {
+                    continue;
+                }
+                goal.progress = Math.Min(row.Para1, goal.progress + amount);
+                goal.status = goal.progress >= row.Para1 ? 1 : 0;
+                SevenDayQuestInfo changed = goal;
+                c.Log(LogType.LT_SevenDayQuestChanged, e => e.SevenDayQuestChanged = new SevenDayQuestChangedLog { tid = changed.tid, progress = changed.progress, status = changed.status });
             }
         }
 

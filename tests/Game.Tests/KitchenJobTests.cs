@@ -65,6 +65,9 @@ namespace Game.Tests
             Assert.Equal(gold + kitchen.MainUI.GainCount, GameDataManager.Instance.GetDataItem.GetGoldNum());
             UnityEngine.UI.Text income = GameObject.Find(result + "objWin/RewardRoot").GetComponentInChildren<UnityEngine.UI.Text>();
             Assert.Equal("60", income.text);
+            // The win and its two cakes count for the seven-day goals: "a level won" done, "20 dishes served" at 2.
+            Assert.Equal(1, GameDataManager.Instance.GetDataSevenDayQuest.GetSevenDayQuestInfo()[1].Status);
+            Assert.Equal(2, GameDataManager.Instance.GetDataSevenDayQuest.GetSevenDayQuestInfo()[2].Progress);
             // Next: the map, and the window of the level the win opened (the second slot's first).
             StandInPlayer.RunSeconds(1f);
             Click(result + "objWin/nextBtn");
