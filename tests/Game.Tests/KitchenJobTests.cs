@@ -134,6 +134,7 @@ namespace Game.Tests
                 MapJobTests.MapClick(slot);
                 string window = "UIManager/Canvas_Base/levelwindowpanel/BtnPlay";
                 Assert.True(StandInPlayer.RunUntil(() => Active(window), 10f), "no level window" + Seen());
+                string title = Text("UIManager/Canvas_Base/levelwindowpanel/TextTitle");
                 StandInPlayer.RunSeconds(1f);
                 Click(window);
                 Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/kitchen_1_1"), 10f), "no level" + Seen());
@@ -143,6 +144,7 @@ namespace Game.Tests
                 Click(pause);
                 Assert.True(StandInPlayer.RunUntil(() => Active(box + "continueBtn"), 5f), "no pause box" + Seen());
                 Assert.Equal(0f, Time.timeScale);
+                Assert.Equal(title, Text(box + "texLevel"));
                 StandInPlayer.RunSeconds(0.5f);
                 Click(box + "continueBtn");
                 Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(box) == null, 5f), "the box stays" + Seen());

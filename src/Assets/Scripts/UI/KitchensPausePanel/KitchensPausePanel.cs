@@ -37,7 +37,9 @@ namespace Assets.Scripts.UI.KitchensPausePanel
 
             if (texLevel != null)
             {
-                texLevel.text = levelId.ToString();
+                // The level's name as its window (KitchensWindowPanel) gives it: the map slot, then the slot's next star.
+                GameLevelManagerNew manager = GameLevelManagerNew.Instance;
+                texLevel.text = manager.PosId + "-" + (TSingleBehaviour<GameDataManager>.Instance.ExUserData.chapter.GetChapterDataList()[manager.ChapterID].taskStatusList[manager.PosId - 1] + 1);
             }
             if (taskData == null)
             {
