@@ -6,8 +6,9 @@
 //
 //   dotnet run --project stubs/GameServer -- [--http <port>] [--channel <port>] [--tables <dir>] [--assets <dir>] [--notice <subject>|<text>]...
 //
-// Its server list names two servers of the one world (two channel ports, the first --channel)
-// and carries the notices given. Port 0 takes any free port; without --http the port of GAME_BASE_URL (else 8100) is used. The
+// Its server list names two servers of the one world (two channel ports, the first --channel,
+// else the port after the HTTP port; the second the port after the first, so that a restart
+// keeps them) and carries the notices given. Port 0 takes any free port; without --http the port of GAME_BASE_URL (else 8100) is used. The
 // ports are printed at start. The client is pointed at it with GAME_BASE_URL=http://127.0.0.1:<http>/
 // and GAME_CDN_URL=http://127.0.0.1:<http>/cdn/.
 using System;
@@ -61,18 +62,21 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Starts a server on free ports with the tables of tablesFolder (null: the game's own) and
-        /// the hot-update files of streamingAssets (null: the game's own).
+        /// Starts a server with the tables of tablesFolder (null: the game's own) and the hot-update
+        /// files of streamingAssets (null: the game's own); a port 0 is any free one, a channel port
+        /// left out the port after the one before it (after the HTTP port for the first).
         /// </summary>
-        public static GameServerHost Start(string tablesFolder, string streamingAssets = null, int httpPort = 0, int channelPort = 0)
+        public static GameServerHost Start(string tablesFolder, string streamingAssets = null, int httpPort = 0, int channelPort = -1, int secondChannelPort = -1)
         {
+            channelPort = channelPort >= 0 ? channelPort : httpPort == 0 ? 0 : httpPort + 1;
+            secondChannelPort = secondChannelPort >= 0 ? secondChannelPort : channelPort == 0 ? 0 : channelPort + 1;
             Tables tables = Tables.Load(tablesFolder ?? Tables.FindTablesFolder());
             GameServerHost host = new GameServerHost();
             host.Accounts = new Accounts(tables);
             Handlers handlers = new Handlers(tables, host.Accounts);
             host.mChannel = new Channel(handlers, channelPort);
             host.mChannel.Start();
-            host.mSecondChannel = new Channel(handlers, 0);
+            host.mSecondChannel = new Channel(handlers, secondChannelPort);
             host.mSecondChannel.Start();
             host.mHttp = new Http(host.Accounts, streamingAssets ?? Tables.FindStreamingAssets(), httpPort);
             host.mHttp.ChannelUrls.Add("127.0.0.1:" + host.mChannel.Port);
@@ -94,7 +98,7 @@ namespace GameServer
         public static int Main(string[] args)
         {
             int httpPort = DefaultHttpPort();
-            int channelPort = 0;
+            int channelPort = -1;
             string tables = null;
             string assets = null;
             System.Collections.Generic.List<string> notices = new System.Collections.Generic.List<string>();
@@ -134,7 +138,7 @@ namespace GameServer
                 string[] parts = notice.Split(new[] { '|' }, 2);
                 host.Notices.Add(new System.Collections.Generic.Dictionary<string, string> { { "subject", parts[0] }, { "textContent", parts.Length > 1 ? parts[1] : "" } });
             }
-            Console.WriteLine("http://127.0.0.1:" + host.HttpPort + "/ channel 127.0.0.1:" + host.ChannelPort);
+            Console.WriteLine("http://127.0.0.1:" + host.HttpPort + "/ channels 127.0.0.1:" + host.ChannelPort + " 127.0.0.1:" + host.SecondChannelPort);
             Console.WriteLine("cdn " + host.CdnUrl);
             Console.Out.Flush();
             ManualResetEvent stop = new ManualResetEvent(false);

@@ -30,7 +30,12 @@ namespace Game.Tests
             string tables = Path.Combine(Path.GetTempPath(), "game-server-tables-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(tables);
             WriteTables(tables);
-            GameServerHost server = GameServerHost.Start(tables);
+            // On a given HTTP port (a free one here).
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            GameServerHost server = GameServerHost.Start(tables, null, port);
             try
             {
                 StandInPlayer.BeginScene("test");
@@ -93,6 +98,13 @@ namespace Game.Tests
                 Assert.Equal("ERROR_MONEY_NOT_ENOUGH", upgrade.ErrorCode);
                 Assert.Equal(120, data.GetDataItem.GetGoldNum());
                 Assert.Empty(StandInPlayer.Exceptions);
+
+                // Started again on the same HTTP port, its channels are on the same two ports after it:
+                // the server list read before still names its channel.
+                server.Stop();
+                server = GameServerHost.Start(tables, null, port);
+                Assert.Equal("127.0.0.1:" + server.ChannelPort, channel);
+                Assert.Equal(new[] { port + 1, port + 2 }, new[] { server.ChannelPort, server.SecondChannelPort });
             }
             finally
             {

@@ -26,7 +26,7 @@ namespace Game.Tests
             GameServer.GameServerHost server = StartServer();
             server.Stop();
             whileStopped();
-            s_Server = GameServer.GameServerHost.Start(null, null, server.HttpPort, server.ChannelPort);
+            s_Server = GameServer.GameServerHost.Start(null, null, server.HttpPort, server.ChannelPort, server.SecondChannelPort);
         }
 
         // The shared server's player of the game's session.
