@@ -139,11 +139,11 @@ namespace UnityEngine
             PointerEventData data = new PointerEventData(EventSystem.current);
             foreach (Component c in go.GetComponents<Component>())
             {
-                (c as IPointerDownHandler)?.OnPointerDown(data);
+                Catch(() => (c as IPointerDownHandler)?.OnPointerDown(data));
             }
             foreach (Component c in go.GetComponents<Component>())
             {
-                (c as IPointerUpHandler)?.OnPointerUp(data);
+                Catch(() => (c as IPointerUpHandler)?.OnPointerUp(data));
             }
             foreach (Component c in go.GetComponents<Component>())
             {
@@ -153,11 +153,24 @@ namespace UnityEngine
                 }
                 if (c is IPointerClickHandler handler && c is Behaviour b && b.enabled)
                 {
-                    handler.OnPointerClick(data);
+                    Catch(() => handler.OnPointerClick(data));
                     clicked = true;
                 }
             }
             return clicked ? "clicked " + path : path + " has nothing to click";
+        }
+
+        // A handler's exception is reported and the input goes on, as Unity's event system does.
+        private static void Catch(Action handle)
+        {
+            try
+            {
+                handle();
+            }
+            catch (Exception e)
+            {
+                Engine.Report(e);
+            }
         }
 
         public static string Type(string path, string text)
