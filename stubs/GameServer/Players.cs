@@ -228,7 +228,7 @@ namespace GameServer
 
         /// <summary>
         /// A new player: level 1 (or the first Class_level row), the first Class_chapter row's
-        /// chapter with its shop, the starting items and scene objects of the Class_gameinfo row if
+        /// chapter with its shop (NewShop), the starting items of the first Class_gameinfo row if
         /// the tables have one, HP at "actionmax", the first Class_mapad row's spot on the map.
         /// </summary>
         public static Player Create(long uid, string account, Tables tables)
@@ -270,11 +270,6 @@ namespace GameServer
             p.Items[HpId] = p.HpMax(tables);
             p.Chapters[chapter] = new ChapterInfo { tid = chapter, unlockedPhase = { 1 } };
             p.Shops[chapter] = NewShop(chapter, tables, now);
-            if (info != null)
-            {
-                // The starting scene objects of the first shop.
-                p.Shops[chapter].buildings.AddRange(Tables.ParseInts(info.scene_obj).Select(id => new BuildingInfo { tid = id, skinId = id }));
-            }
             foreach (Class_achievements row in tables.All<Class_achievements>())
             {
                 p.Achievements.Add(new AchievementInfo { tid = IntOf(row.ID), progress = 0, status = 0 });
@@ -326,7 +321,14 @@ namespace GameServer
         {
             string id = chapter.ToString(CultureInfo.InvariantCulture);
             Class_shopbuild first = tables.All<Class_shopbuild>().Where(b => b.ChapterId == id).OrderBy(b => b.Shoplevel).FirstOrDefault();
-            return new ShopInfo { tid = chapter, level = first != null ? first.Shoplevel : 1, profitInfo = new ProfitInfo { takeProfitTime = now } };
+            ShopInfo shop = new ShopInfo { tid = chapter, level = first != null ? first.Shoplevel : 1, profitInfo = new ProfitInfo { takeProfitTime = now } };
+            // The starting scene objects of the shop: those of its chapter's Class_gameinfo row.
+            Class_gameinfo info = tables.Find<Class_gameinfo>(g => g.chapter_id == chapter);
+            if (info != null)
+            {
+                shop.buildings.AddRange(Tables.ParseInts(info.scene_obj).Select(tid => new BuildingInfo { tid = tid, skinId = tid }));
+            }
+            return shop;
         }
 
         public void Give(int tid, int count)

@@ -414,10 +414,10 @@ namespace Game.Tests
             Assets.Scripts.GameServer.ServerManager.Instance.SendMessage(new Assets.Scripts.GameServer.Content.GMMessage.Message_C2S_GMMessage(gm));
         }
 
-        // The customer sits at its place, done walking in.
-        private static bool Seated(string name)
+        // The customer sits at its place (in the kitchen at that path), done walking in.
+        internal static bool Seated(string name, string kitchen = Kitchen)
         {
-            GameObject customer = StandInPlayer.FindPath(Kitchen + "clientsRoots/" + name);
+            GameObject customer = StandInPlayer.FindPath(kitchen + "clientsRoots/" + name);
             return customer != null && customer.GetComponent<KitchensClientItemNew>().isIn;
         }
     }

@@ -95,8 +95,26 @@ namespace Game.Tests
                     // 201), given once after (two of item 11), then gone from the button.
                     string refused = string.Format(LanguageText("msg_chapterunlockerror"), 201, "");
                     Assert.True(Said(refused, () => MapClick(Slot(2, 1) + "/rewardBtn")), "no gift error" + Seen());
-                    Gm("SkipLevel", "2", "1");
-                    Assert.True(StandInPlayer.RunUntil(() => Active(Slot(2, 1) + "/_arryStarObj[0]") && Active(Slot(2, 2) + "/curObj"), 5f), "no star" + Seen());
+                    // Level 2-1 played in chapter 2's kitchen: each of its two customers served a
+                    // baked cake, the level is won and its next goes back to the map.
+                    MapClick(Slot(2, 1) + "/slotBtn");
+                    string play = "UIManager/Canvas_Base/levelwindowpanel/BtnPlay";
+                    Assert.True(StandInPlayer.RunUntil(() => Active(play), 10f), "no level window" + Seen());
+                    StandInPlayer.RunSeconds(1f);
+                    Click(play);
+                    string kitchen = "UIManager/Canvas_Base/kitchen_2_1/";
+                    foreach (string guest in new[] { "client_1", "client_2" })
+                    {
+                        Assert.True(StandInPlayer.RunUntil(() => KitchenJobTests.Seated(guest, kitchen), 30f), "no customer" + Seen());
+                        Click(kitchen + "batter");
+                        StandInPlayer.RunSeconds(3.2f);
+                        Click(kitchen + "oven/stoveItem[0]");
+                    }
+                    string next = "UIManager/Canvas_complete/completepanel/objWin/nextBtn";
+                    Assert.True(StandInPlayer.RunUntil(() => Active(next), 30f), "not won" + Seen());
+                    StandInPlayer.RunSeconds(1f);
+                    Click(next);
+                    Assert.True(StandInPlayer.RunUntil(() => Active(Slot(2, 1) + "/_arryStarObj[0]") && Active(Slot(2, 2) + "/curObj"), 10f), "no star" + Seen());
                     MapClick(Slot(2, 1) + "/rewardBtn");
                     Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Tip/getRewardPanel/getBtn"), 5f), "no reward box" + Seen());
                     Assert.Equal("x2", Text("UIManager/Canvas_Tip/getRewardPanel/contect/rewardItem(Clone)/numText"));
@@ -141,7 +159,10 @@ namespace Game.Tests
             {
                 ReturningGuest();
                 TestSetup.ServerPlayer().Chapters.Remove(2);
-                Player p = RestaurantJobTests.InShop(0, 0, 0);
+                TestSetup.ServerPlayer().Shops.Remove(2);
+                // Shop 1's income ready: its button shows it, not its countdown.
+                Player p = RestaurantJobTests.InShop(0, 0, GameDataManager.OutputPreTime + 60);
+                Assert.False(Active("UIManager/Canvas_Base/shopInterFace/IncomeBtn/TickTip"));
                 Gm("AddItem", "1", "50");
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetGoldNum() == 150, 5f));
                 List<bool> curtain = new List<bool>();
@@ -158,6 +179,8 @@ namespace Game.Tests
                     Assert.Equal(2, p.Base.chapterId);
                     Assert.Equal(0, p.Count(1));
                     Assert.True(Active("UIManager/Canvas_Base/shopInterFace/decorationBtn"), Seen());
+                    // Shop 2's starting floor, and its income update answered: the countdown.
+                    Assert.True(StandInPlayer.RunUntil(() => Active("SceneRoot/ObjectRoot/s2_floor") && Active("UIManager/Canvas_Base/shopInterFace/IncomeBtn/TickTip"), 5f), "no floor or income" + Seen());
                 }
                 finally
                 {
