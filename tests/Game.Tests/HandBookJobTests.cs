@@ -56,12 +56,14 @@ namespace Game.Tests
                 Click(Book + "customerBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Book + "customerSpace"), 10f), "no guests" + Seen());
                 Assert.Equal(LanguageText("guest_title_1"), Text(Book + "customerSpace/roleName"));
+                Assert.DoesNotContain("Please set", Text(Book + "customerSpace/dialogScrollView/slotParentTrans/viewSlot(Clone)/dialogTitle"));
                 Click(Book + "foodBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Book + "foodSpace/foodScrollView/slotParentTrans/viewSlot(Clone)/_lstFoodSlots[0]/lockObj"), 10f), "no foods" + Seen());
                 Assert.Equal(LanguageText("chapter_name_1"), Text(Book + "foodSpace/chapterScrollView/slotParentTrans/viewSlot(Clone)/nameText"));
                 Click(Book + "storyBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Book + "storySpace/_lstStorySlots[0]"), 10f), "no stories" + Seen());
                 Assert.Equal(LanguageText("chapter_name_1"), Text(Book + "storySpace/chapterScrollView/slotParentTrans/viewSlot(Clone)/nameText"));
+                Assert.DoesNotContain("Please set", Text(Book + "storySpace/_lstStorySlots[0]/title"));
             });
         }
     }

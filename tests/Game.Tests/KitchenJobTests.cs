@@ -70,6 +70,7 @@ namespace Game.Tests
             Click(result + "objWin/nextBtn");
             Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/levelwindowpanel/BtnPlay"), 20f), "no next level" + Seen());
             Assert.Equal("2-1", Text("UIManager/Canvas_Base/levelwindowpanel/TextTitle"));
+            Assert.DoesNotContain("Please set", Text("UIManager/Canvas_Base/levelwindowpanel/rewardText"));
         }
 
         // The map's level button opens level 101's window (its goal, no star yet); its play button,

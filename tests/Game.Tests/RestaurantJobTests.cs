@@ -72,6 +72,10 @@ namespace Game.Tests
                 string unlock = Build + "scrollView/content/1/box/Mask/UnClockButton";
                 Assert.True(StandInPlayer.RunUntil(() => Active(unlock), 10f), "no unlock button" + Seen());
                 StandInPlayer.RunSeconds(2f);
+                // Its building, above the shop's level, is refused with the language row's text.
+                Click(Build + "scrollView/content/1/box/BuyButton");
+                Assert.True(StandInPlayer.RunUntil(() => RollWord(LanguageText("ERROR_SHOP_GRADE_LIMIT")), 5f), "no refusal" + Seen());
+                Assert.DoesNotContain("Please set", LanguageText("ERROR_SHOP_GRADE_LIMIT"));
                 Click(unlock);
                 Assert.True(StandInPlayer.RunUntil(() => Active(Shop + "HandTip") && !Active(Base + "Scene2DBuildingPanel"), 10f), "no hand" + Seen());
                 StandInPlayer.RunSeconds(2f);
