@@ -479,7 +479,8 @@ namespace UnityEngine
             }
             // 'field=path' on a line points that field of the line's components at the object at
             // that path ('.' the root), or at its component of the field's type; a text field
-            // takes the text itself; 'tag=name' sets the object's tag.
+            // takes the text itself, an enum field its member's name, a colour field '#RRGGBBAA';
+            // 'tag=name' sets the object's tag.
             foreach (Tuple<GameObject, string> reference in references)
             {
                 string[] parts = reference.Item2.Split(new[] { '=' }, 2);
@@ -500,6 +501,14 @@ namespace UnityEngine
                     else if (f != null && f.FieldType == typeof(List<string>))
                     {
                         f.SetValue(c, new List<string>(parts[1].Split(';')));
+                    }
+                    else if (f != null && f.FieldType.IsEnum)
+                    {
+                        f.SetValue(c, Enum.Parse(f.FieldType, parts[1]));
+                    }
+                    else if (f != null && (f.FieldType == typeof(Color) || f.FieldType == typeof(Color32)) && ColorUtility.TryParseHtmlString(parts[1], out Color color))
+                    {
+                        f.SetValue(c, f.FieldType == typeof(Color) ? (object)color : (Color32)color);
                     }
                     else if (f != null)
                     {

@@ -60,6 +60,7 @@ namespace Game.Tests
             string result = "UIManager/Canvas_complete/completepanel/";
             Assert.True(StandInPlayer.RunUntil(() => Active(result + "objWin"), 30f), "no result" + Seen());
             Assert.False(Active(result + "objLose"));
+            Assert.DoesNotContain(LanguageText("complete_failed"), StandInPlayer.Show("UIManager/Canvas_complete"));
             // The server credited what the kitchen counted; the income row starts at the two
             // cakes' prices, without the tips.
             Assert.Equal(gold + kitchen.MainUI.GainCount, GameDataManager.Instance.GetDataItem.GetGoldNum());
@@ -106,6 +107,12 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(window + "BtnPlay") == null && !Active(mall), 5f), "the window stays" + Seen());
                 Gm("AddItem", "4", (full - 2).ToString());
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == full, 5f));
+                // The window's close button gives the map back.
+                MapJobTests.MapClick(slot);
+                Assert.True(StandInPlayer.RunUntil(() => Active(window + "closeBtn"), 10f), "no level window" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(window + "closeBtn");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(window + "BtnPlay") == null, 5f), "the window stays" + Seen());
                 MapJobTests.MapClick(slot);
                 Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
                 Assert.Equal("1-1", Text(window + "TextTitle"));
@@ -264,6 +271,8 @@ namespace Game.Tests
                     StandInPlayer.FrameStep = step;
                 }
                 Assert.False(Active(revive + "objOk"));
+                // None owned: the count drawn red (not in a transparent colour).
+                Assert.EndsWith("<color=#FF0000FF>0</color>", Text(revive + "clientLabel"));
                 Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_complete/completepanel"));
                 Gm("AddItem", "2", "-15");
                 Assert.True(StandInPlayer.RunUntil(() => Item(2) == 5, 5f));

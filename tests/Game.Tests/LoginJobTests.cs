@@ -151,6 +151,8 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(notices + "/grid/item(Clone)"), 10f), "no notices" + Seen());
                 Assert.Equal("Tonight at ten.", Text(notices + "/textPart/text"));
                 Assert.Equal("Maintenance", Text(notices + "/grid/item(Clone)/typeSelct/Text"));
+                // One notice, one row shown (its template hidden).
+                Assert.Single(StandInPlayer.FindPath(notices).GetComponentsInChildren<Assets.Scripts.UI.Viewer.Notice.NoticeItem>());
                 Click(notices + "/closeBtn");
                 Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(notices) == null, 5f), "notices stay" + Seen());
 

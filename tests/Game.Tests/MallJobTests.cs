@@ -32,6 +32,10 @@ namespace Game.Tests
                 OpenMall();
                 Click(Mall + "itemButton");
                 StandInPlayer.Execute("wait 1");
+                // Each tab names its view; the owned count is drawn in a colour that shows.
+                Assert.Equal(LanguageText("recharge_title4"), Text(Mall + "itemButton/Text"));
+                Assert.Equal(LanguageText("recharge_title3"), Text(Mall + "giftButton/Text"));
+                Assert.DoesNotContain("00000000", Text(Mall + "itemView/contant/1/Prop/has/hasText"));
                 int gold = Items.GetGoldNum(), diamonds = Items.GetDiamondNum();
                 // The chest costs 100 diamonds: refused with the game's words, nothing sent or spent.
                 Click(Mall + "itemView/contant/2/Tip");
@@ -178,6 +182,7 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(novice + "getBtn"), 10f), "no novice pack" + Seen());
                 Assert.Equal("x500", Text(novice + "_lsItemSlots[0]/numText"));
                 Assert.Equal(UtilCurrency() + "6", Text(novice + "curPriceText"));
+                Assert.DoesNotContain(LanguageText("recharge_alreadybuy"), StandInPlayer.Show(novice.TrimEnd('/')));
                 StandInPlayer.Execute("wait 1");
                 Click(novice + "getBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
@@ -194,6 +199,7 @@ namespace Game.Tests
                 StandInPlayer.Execute("wait 1");
                 Click(Hall + "energyGiftBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(energy + "getBtn"), 10f), "no energy pack" + Seen());
+                Assert.DoesNotContain(LanguageText("recharge_alreadybuy"), StandInPlayer.Show(energy.TrimEnd('/')));
                 StandInPlayer.Execute("wait 1");
                 Click(energy + "getBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
@@ -264,6 +270,7 @@ namespace Game.Tests
                 Click(window + "BtnPlay");
                 string result = "UIManager/Canvas_complete/completepanel/objLose/";
                 Assert.True(StandInPlayer.RunUntil(() => Active(result + "mapBtn"), 40f), "no lost level" + Seen());
+                Assert.Equal(LanguageText("complete_failed"), Text(result + "title"));
                 Assert.Contains(player.Mall.saleInfos, b => b.tid == 701 && b.boxType == 2);
                 int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
                 StandInPlayer.RunSeconds(1f);

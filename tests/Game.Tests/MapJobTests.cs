@@ -34,6 +34,9 @@ namespace Game.Tests
                 Assert.Equal("1", Text(Slot(1, 1) + "/indexText"));
                 Assert.True(Active(Slot(1, 1) + "/curObj"));
                 Assert.False(Active(Slot(1, 1) + "/lockObj") || Active(Slot(1, 1) + "/_arryStarObj[0]"));
+                // The next one locked: no stars, not marked current.
+                Assert.True(Active(Slot(1, 2) + "/lockObj"));
+                Assert.False(Active(Slot(1, 2) + "/curObj") || Active(Slot(1, 2) + "/_arryStarObj[2]"));
 
                 // The list marks chapter 1 for its unlock effect until it has played: a key saved
                 // on the server (unlockchaptereffect) that the list reads again after a restart.

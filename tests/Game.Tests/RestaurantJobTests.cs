@@ -32,6 +32,13 @@ namespace Game.Tests
                 Player p = InShop(0, 0, 0);
                 Assert.True(Active(Objects + "s1_floor"), Seen());
                 Assert.False(Active(Objects + "s1_table"));
+                // The preview shows the table still to build, its back button the shop again.
+                Click(Shop + "showAllBtn");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Base + "shopShowAllPanel/backButton") && Active(Objects + "s1_table"), 10f), "no preview" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(Base + "shopShowAllPanel/backButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(Shop + "decorationBtn") && !Active(Objects + "s1_table"), 10f), "no shop" + Seen());
+                StandInPlayer.RunSeconds(1f);
                 Click(Shop + "decorationBtn");
                 string buy = Build + "scrollView/content/0/box/BuyButton";
                 Assert.True(StandInPlayer.RunUntil(() => Active(buy), 10f), "no building list" + Seen());
