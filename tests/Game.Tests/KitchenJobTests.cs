@@ -1,3 +1,4 @@
+using System.Linq;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
@@ -377,6 +378,42 @@ namespace Game.Tests
                 Click(coinBox + "okBtn");
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.ExUserData.Upgrade.GetLvByToolsType("102") == 2, 5f), "not upgraded" + Seen());
                 Assert.True(StandInPlayer.RunUntil(() => Item(1) == 0 && Item(2) == 0, 5f), "not paid" + Seen());
+            });
+        }
+
+        // Level 106, the combo challenge (the second map slot's third level), in its kitchen of two
+        // seats and two oven slots: two cakes baked at once, served within the combo time, chain
+        // a combo of 2, whose gold the result counts.
+        [Fact]
+        public void TwoServesWithinTheComboTimeChainACombo()
+        {
+            Run(() =>
+            {
+                PlayerOnTheMap();
+                GameServer.Player p = TestSetup.ServerPlayer();
+                lock (p)
+                {
+                    p.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 1, status = 1 };
+                    p.Levels["1_0_2"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_2", count = 2, status = 2 };
+                }
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                string slot = Slot.Replace("[0]/DungeonSlot1", "[1]/DungeonSlot2");
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 30f), "no map" + Seen());
+                MapJobTests.MapClick(slot);
+                Assert.True(StandInPlayer.RunUntil(() => Active(Window + "BtnPlay"), 10f), "no level window" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(Window + "BtnPlay");
+                string kitchen = "UIManager/Canvas_Base/kitchen_1_2/";
+                Assert.True(StandInPlayer.RunUntil(() => new[] { "client_1", "client_2" }.All(c => StandInPlayer.FindPath(kitchen + "clientsRoots/" + c)?.GetComponent<KitchensClientItemNew>().isIn == true), 30f), "no two customers" + Seen());
+                Click(kitchen + "batter");
+                Click(kitchen + "batter");
+                StandInPlayer.RunSeconds(3.2f);
+                Click(kitchen + "oven/stoveItem[0]");
+                Click(kitchen + "oven/stoveItem[1]");
+                Assert.Equal(2, ((KitchensPanelNew)UIManager.Instance.GetUI("kitchen_1_2")).ComboCount);
+                string result = "UIManager/Canvas_complete/completepanel/objWin/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(result + "combNum"), 30f), "no result" + Seen());
+                Assert.Equal("+2", Text(result + "combNum"));
             });
         }
 
