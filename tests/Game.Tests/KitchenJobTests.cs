@@ -1,3 +1,4 @@
+using System.Linq;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
@@ -60,6 +61,7 @@ namespace Game.Tests
             string result = "UIManager/Canvas_complete/completepanel/";
             Assert.True(StandInPlayer.RunUntil(() => Active(result + "objWin"), 30f), "no result" + Seen());
             Assert.False(Active(result + "objLose"));
+            Assert.DoesNotContain(LanguageText("complete_failed"), StandInPlayer.Show("UIManager/Canvas_complete"));
             // The server credited what the kitchen counted; the income row starts at the two
             // cakes' prices, without the tips.
             Assert.Equal(gold + kitchen.MainUI.GainCount, GameDataManager.Instance.GetDataItem.GetGoldNum());
@@ -110,6 +112,12 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(window + "BtnPlay") == null && !Active(mall), 5f), "the window stays" + Seen());
                 Gm("AddItem", "4", (full - 2).ToString());
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetItemCount(4) == full, 5f));
+                // The window's close button gives the map back.
+                MapJobTests.MapClick(slot);
+                Assert.True(StandInPlayer.RunUntil(() => Active(window + "closeBtn"), 10f), "no level window" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(window + "closeBtn");
+                Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(window + "BtnPlay") == null, 5f), "the window stays" + Seen());
                 MapJobTests.MapClick(slot);
                 Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
                 Assert.Equal("1-1", Text(window + "TextTitle"));
@@ -270,6 +278,8 @@ namespace Game.Tests
                     StandInPlayer.FrameStep = step;
                 }
                 Assert.False(Active(revive + "objOk"));
+                // None owned: the count drawn red (not in a transparent colour).
+                Assert.EndsWith("<color=#FF0000FF>0</color>", Text(revive + "clientLabel"));
                 Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_complete/completepanel"));
                 Gm("AddItem", "2", "-15");
                 Assert.True(StandInPlayer.RunUntil(() => Item(2) == 5, 5f));
@@ -374,6 +384,42 @@ namespace Game.Tests
                 Click(coinBox + "okBtn");
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.ExUserData.Upgrade.GetLvByToolsType("102") == 2, 5f), "not upgraded" + Seen());
                 Assert.True(StandInPlayer.RunUntil(() => Item(1) == 0 && Item(2) == 0, 5f), "not paid" + Seen());
+            });
+        }
+
+        // Level 106, the combo challenge (the second map slot's third level), in its kitchen of two
+        // seats and two oven slots: two cakes baked at once, served within the combo time, chain
+        // a combo of 2, whose gold the result counts.
+        [Fact]
+        public void TwoServesWithinTheComboTimeChainACombo()
+        {
+            Run(() =>
+            {
+                PlayerOnTheMap();
+                GameServer.Player p = TestSetup.ServerPlayer();
+                lock (p)
+                {
+                    p.Levels["1_0_1"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_1", count = 1, status = 1 };
+                    p.Levels["1_0_2"] = new LorroVo.Network.Proto.GameLevelInfo { tid = "1_0_2", count = 2, status = 2 };
+                }
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                string slot = Slot.Replace("[0]/DungeonSlot1", "[1]/DungeonSlot2");
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 30f), "no map" + Seen());
+                MapJobTests.MapClick(slot);
+                Assert.True(StandInPlayer.RunUntil(() => Active(Window + "BtnPlay"), 10f), "no level window" + Seen());
+                StandInPlayer.RunSeconds(1f);
+                Click(Window + "BtnPlay");
+                string kitchen = "UIManager/Canvas_Base/kitchen_1_2/";
+                Assert.True(StandInPlayer.RunUntil(() => new[] { "client_1", "client_2" }.All(c => StandInPlayer.FindPath(kitchen + "clientsRoots/" + c)?.GetComponent<KitchensClientItemNew>().isIn == true), 30f), "no two customers" + Seen());
+                Click(kitchen + "batter");
+                Click(kitchen + "batter");
+                StandInPlayer.RunSeconds(3.2f);
+                Click(kitchen + "oven/stoveItem[0]");
+                Click(kitchen + "oven/stoveItem[1]");
+                Assert.Equal(2, ((KitchensPanelNew)UIManager.Instance.GetUI("kitchen_1_2")).ComboCount);
+                string result = "UIManager/Canvas_complete/completepanel/objWin/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(result + "combNum"), 30f), "no result" + Seen());
+                Assert.Equal("+2", Text(result + "combNum"));
             });
         }
 
