@@ -727,10 +727,37 @@ namespace Game.Tests
                     StandInPlayer.RunSeconds(3.2f);
                     Click(kitchen + "oven/stoveItem[0]");
                     Assert.True(StandInPlayer.RunUntil(() => GameLevelManagerNew.Instance.totalGameCount == 3, 5f), "no customer added" + Seen());
+
+                    // The other two served, the level is won and the server counts guest 2 served:
+                    // the next start reads it with the guest's handbook row.
+                    foreach (string next in new[] { "client_2", "client_3" })
+                    {
+                        Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(kitchen + "clientsRoots/" + next)?.GetComponent<KitchensClientItemNew>().isIn == true, 20f), "no " + next + Seen());
+                        Click(kitchen + "batter");
+                        StandInPlayer.RunSeconds(3.2f);
+                        Click(kitchen + "oven/stoveItem[0]");
+                    }
+                    Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_complete/completepanel/objWin"), 30f), "no result" + Seen());
+                    Assert.Contains(p.Illus.customerInfos, c => c.tid == 2 && c.servedCount > 0);
+                    Assert.True(ReadyAfter(() => Start(false)), "no login after the special guest" + Seen());
+                    Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/mainInterFace/setBtn"), 30f), "no hall" + Seen());
+
+                    // The slot's next level, 105, fails on its first customer lost: the box offers
+                    // the special revive (item 3003); closed, the level ends in its result.
+                    PlaySecondSlot();
+                    string box = "UIManager/Canvas_Base/kitchensuseprop/";
+                    for (int i = 0; i < 90 && !Active(box + "closeBtn"); i++)
+                    {
+                        StandInPlayer.RunSeconds(1f);
+                    }
+                    Assert.True(Active(box + "msgSpecialProp"), "no revive" + Seen());
+                    Click(box + "closeBtn");
+                    Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_complete/completepanel/objLose"), 10f), "no result" + Seen());
                 }
                 finally
                 {
                     if (before == null) { p.Levels.Remove("1_0_1"); } else { p.Levels["1_0_1"] = before; }
+                    p.Levels.Remove("1_0_2");
                 }
 
             });
