@@ -238,8 +238,9 @@ namespace Game.Tests
         }
 
         // Level 1-3 (task 103, the slot's third star) is timed: 20 s to earn 40. Left alone it is
-        // lost; the server offers the level pack (Class_rechargeoutlet 701), which the result
-        // screen's map button shows; its order is made and never paid.
+        // lost: its box offers more time (item 3002); closed, the server offers the level pack
+        // (Class_rechargeoutlet 701), which the result screen's map button shows; its order is
+        // made and never paid.
         [Fact]
         public void ALostLevelOffersTheLevelPackWhoseOrderIsNeverPaid()
         {
@@ -262,8 +263,11 @@ namespace Game.Tests
                 Assert.Equal("1-3", Text(window + "TextTitle"));
                 StandInPlayer.RunSeconds(1f);
                 Click(window + "BtnPlay");
+                string revive = "UIManager/Canvas_Base/kitchensuseprop/";
+                Assert.True(StandInPlayer.RunUntil(() => Active(revive + "msgOutOfTime"), 60f), "no revive" + Seen());
+                Click(revive + "closeBtn");
                 string result = "UIManager/Canvas_complete/completepanel/objLose/";
-                Assert.True(StandInPlayer.RunUntil(() => Active(result + "mapBtn"), 40f), "no lost level" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Active(result + "mapBtn"), 10f), "no lost level" + Seen());
                 Assert.Contains(player.Mall.saleInfos, b => b.tid == 701 && b.boxType == 2);
                 int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
                 StandInPlayer.RunSeconds(1f);
