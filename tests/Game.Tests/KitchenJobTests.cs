@@ -1,4 +1,3 @@
-using System.Linq;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
@@ -410,7 +409,7 @@ namespace Game.Tests
                 StandInPlayer.RunSeconds(1f);
                 Click(Window + "BtnPlay");
                 string kitchen = "UIManager/Canvas_Base/kitchen_1_2/";
-                Assert.True(StandInPlayer.RunUntil(() => new[] { "client_1", "client_2" }.All(c => StandInPlayer.FindPath(kitchen + "clientsRoots/" + c)?.GetComponent<KitchensClientItemNew>().isIn == true), 30f), "no two customers" + Seen());
+                Assert.True(StandInPlayer.RunUntil(() => Seated("client_1", kitchen) && Seated("client_2", kitchen), 30f), "no two customers" + Seen());
                 Click(kitchen + "batter");
                 Click(kitchen + "batter");
                 StandInPlayer.RunSeconds(3.2f);

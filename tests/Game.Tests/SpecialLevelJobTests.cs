@@ -721,7 +721,7 @@ namespace Game.Tests
 
                     // Its cake served: the level's two customers become three.
                     string kitchen = "UIManager/Canvas_Base/kitchen_1_1/";
-                    Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(kitchen + "clientsRoots/client_1")?.GetComponent<KitchensClientItemNew>().isIn == true, 10f), "no order" + Seen());
+                    Assert.True(StandInPlayer.RunUntil(() => KitchenJobTests.Seated("client_1", kitchen), 10f), "no order" + Seen());
                     Assert.Equal(2, GameLevelManagerNew.Instance.totalGameCount);
                     Click(kitchen + "batter");
                     StandInPlayer.RunSeconds(3.2f);
@@ -732,7 +732,7 @@ namespace Game.Tests
                     // the next start reads it with the guest's handbook row.
                     foreach (string next in new[] { "client_2", "client_3" })
                     {
-                        Assert.True(StandInPlayer.RunUntil(() => StandInPlayer.FindPath(kitchen + "clientsRoots/" + next)?.GetComponent<KitchensClientItemNew>().isIn == true, 20f), "no " + next + Seen());
+                        Assert.True(StandInPlayer.RunUntil(() => KitchenJobTests.Seated(next, kitchen), 20f), "no " + next + Seen());
                         Click(kitchen + "batter");
                         StandInPlayer.RunSeconds(3.2f);
                         Click(kitchen + "oven/stoveItem[0]");
