@@ -2168,14 +2168,20 @@ namespace GameServer
 
         /// <summary>
         /// The mall's goods of the day: the Class_rechargeitem rows of ItemType 1, each with one of
-        /// its Random contents (its ItemContent when Random lists none).
+        /// its Random contents (its ItemContent when Random lists none); and its gift packs, a box
+        /// for each Class_rechargecommongift row, on sale from now to the day's end (or for its
+        /// Duration when it has one), its purchases counted on, a daily pack's (BuyType 1) anew.
         /// </summary>
         private MallData NewMall(Ctx c, MallData old)
         {
             MallData mall = new MallData { nextUpdateTime = Player.NextMidnight(c.Now) };
             AddAll(mall.rechargeInfos, old.rechargeInfos);
-            AddAll(mall.boxInfos, old.boxInfos);
             AddAll(mall.saleInfos, old.saleInfos);
+            foreach (Class_rechargecommongift row in T.All<Class_rechargecommongift>())
+            {
+                MallBoxInfo had = old.boxInfos.FirstOrDefault(b => b.tid == row.ID);
+                mall.boxInfos.Add(new MallBoxInfo { tid = row.ID, openTime = c.Now, closeTime = row.Duration > 0 ? c.Now + row.Duration : mall.nextUpdateTime, purchasedCount = had != null && row.BuyType != 1 ? had.purchasedCount : 0 });
+            }
             Random random = new Random(unchecked((int)c.P.Base.uid * 13 + c.Now / 86400));
             foreach (Class_rechargeitem row in T.All<Class_rechargeitem>().Where(g => g.ItemType == 1))
             {

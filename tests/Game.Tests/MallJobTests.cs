@@ -111,6 +111,51 @@ namespace Game.Tests
             });
         }
 
+        // The offers tab lists the energy pack's sale box (Class_rechargeoutlet 801: 3 for 6, its
+        // time left), the gifts tab the server's box of Class_rechargecommongift 1 (12, once a day);
+        // each buy makes an order (type 3, type 2) that is never paid.
+        [Fact]
+        public void TheMallsOfferAndGiftPackMakeOrdersThatAreNeverPaid()
+        {
+            InHall(() =>
+            {
+                OpenMall();
+                GameServer.Player player = TestSetup.ServerPlayer();
+                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
+                Action<string> order = button =>
+                {
+                    StandInPlayer.Execute("wait 1");
+                    Click(button);
+                    Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+                    StandInPlayer.Execute("wait 1");
+                    Click(Pay);
+                    orders++;
+                    Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders, 10f), "no order" + Seen());
+                    StandInPlayer.Execute("wait 2");
+                };
+                string offer = Mall + "timeFavorableView/contant/item(Clone)/";
+                Click(Mall + "timeFavorableButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(offer + "Button"), 10f), "no offer" + Seen());
+                Assert.Equal(UtilCurrency() + "3", Text(offer + "Button/NowPrice"));
+                Assert.Equal("6", Text(offer + "Button/FullPrice"));
+                Assert.Equal("2", Text(offer + "contant/reward(Clone)/Num"));
+                Assert.Matches(@"^\d+ :  \d\d :  \d\d$", Text(offer + "TimeTip"));
+                order(offer + "Button");
+                Assert.Equal(3, player.TradeOrders.Values.Last().type);
+                Assert.Equal(801, player.TradeOrders.Values.Last().productTid);
+                string gift = Mall + "giftView/contant/item(Clone)/";
+                Click(Mall + "giftButton");
+                Assert.True(StandInPlayer.RunUntil(() => Active(gift + "Price"), 10f), "no gift pack" + Seen());
+                Assert.Equal(UtilCurrency() + "12", Text(gift + "Price/Text"));
+                Assert.EndsWith(">1</color>/1", Text(gift + "Tip/note"));
+                Assert.Equal("2000", Text(gift + "contant/reward(Clone)/Num"));
+                order(gift + "Price");
+                Assert.Equal(2, player.TradeOrders.Values.Last().type);
+                Assert.Equal(1, player.TradeOrders.Values.Last().productTid);
+                Assert.Equal(diamonds, Items.GetDiamondNum());
+            });
+        }
+
         [Fact]
         public void UnlimitedEnergyIsTakenForDiamondsAndNotForAnUnwatchedAd()
         {
