@@ -154,7 +154,8 @@ namespace Game.Tests
         }
 
         // From the 2D restaurant's screen: its chapter button's list, chapter 2 bought there and
-        // chosen; the curtain closes, the scene is rebuilt for shop 2 and opens again.
+        // chosen; the curtain closes, the scene is rebuilt for shop 2 and opens again, with its preview
+        // and its building list.
         [Fact]
         public void AChapterChosenFromTheShopScreenRebuildsTheScene()
         {
@@ -184,6 +185,22 @@ namespace Game.Tests
                     Assert.True(Active("UIManager/Canvas_Base/shopInterFace/decorationBtn"), Seen());
                     // Shop 2's starting floor, and its income update answered: the countdown.
                     Assert.True(StandInPlayer.RunUntil(() => Active("SceneRoot/ObjectRoot/s2_floor") && Active("UIManager/Canvas_Base/shopInterFace/IncomeBtn/TickTip"), 5f), "no floor or income" + Seen());
+                    // Its preview shows its table still to build and goes back; the table built.
+                    StandInPlayer.RunSeconds(2f);
+                    Click("UIManager/Canvas_Base/shopInterFace/showAllBtn");
+                    Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/shopShowAllPanel/backButton") && Active("SceneRoot/ObjectRoot/s2_table"), 10f), "no preview" + Seen());
+                    StandInPlayer.RunSeconds(1f);
+                    Click("UIManager/Canvas_Base/shopShowAllPanel/backButton");
+                    Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/shopInterFace/decorationBtn") && !Active("SceneRoot/ObjectRoot/s2_table"), 10f), "no shop" + Seen());
+                    p.Items[9] = 100;
+                    StandInPlayer.RunSeconds(1f);
+                    Click("UIManager/Canvas_Base/shopInterFace/decorationBtn");
+                    string buy = "UIManager/Canvas_Base/Scene2DBuildingPanel/scrollView/content/0/box/BuyButton";
+                    Assert.True(StandInPlayer.RunUntil(() => Active(buy), 10f), "no building list" + Seen());
+                    Click(buy);
+                    Assert.True(StandInPlayer.RunUntil(() => Active("SceneRoot/ObjectRoot/s2_table") && Active("UIManager/Canvas_Base/shopInterFace/decorationBtn"), 10f), "not built" + Seen());
+                    Assert.Contains(p.Shops[2].buildings, b => b.tid == 2101);
+                    Assert.Equal(0, p.Count(9));
                 }
                 finally
                 {
