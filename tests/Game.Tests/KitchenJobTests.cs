@@ -1,3 +1,4 @@
+using System.Linq;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
@@ -278,7 +279,8 @@ namespace Game.Tests
                 }
                 Assert.False(Active(revive + "objOk"));
                 // None owned: the count drawn red (not in a transparent colour).
-                Assert.EndsWith("<color=#FF0000FF>0</color>", Text(revive + "clientLabel"));
+                Assert.EndsWith("<color=#FF0000FF>0</color>", Text(revive + "msgOutOfClient/clientLabel"));
+                Assert.Equal(new[] { LanguageText("OutOfCustomersTitle") }, Titles(revive));
                 Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_complete/completepanel"));
                 Gm("AddItem", "2", "-15");
                 Assert.True(StandInPlayer.RunUntil(() => Item(2) == 5, 5f));
@@ -470,6 +472,14 @@ namespace Game.Tests
         {
             GameObject customer = StandInPlayer.FindPath(kitchen + "clientsRoots/" + name);
             return customer != null && customer.GetComponent<KitchensClientItemNew>().isIn;
+        }
+
+        // The titles a lost level's box shows (only its cause's group shows), once its Start has
+        // set its texts.
+        internal static string[] Titles(string box)
+        {
+            StandInPlayer.RunFrames(1);
+            return StandInPlayer.FindPath(box).GetComponentsInChildren<UnityEngine.UI.Text>().Where(t => t.name.StartsWith("title")).Select(t => t.text).ToArray();
         }
     }
 }

@@ -36,11 +36,15 @@ namespace Game.Tests
                 Click(Main + "mailBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Mail + "ListViewer/Viewport/Content/template/Title"), 10f), "no mailbox" + Seen());
                 Assert.Equal(LanguageText("mail_title_1"), Text(Mail + "ListViewer/Viewport/Content/template/Title"));
+                // Only the mails show as rows (not their template), and no detail before one is picked.
+                Assert.False(Active(Mail + "ListViewer/template"));
+                Assert.False(Active(Mail + "DetailViewer"));
 
                 Click(Mail + "ListViewer/Viewport/Content/template");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Mail + "DetailViewer/AwardObj/item0"), 10f), "no detail" + Seen());
                 Assert.Equal(1, p.Mails[0].status);
                 Assert.Equal("X100", Text(Mail + "DetailViewer/AwardObj/item0/Num"));
+                Assert.False(Active(Mail + "DetailViewer/AwardObj/cell"));
                 StandInPlayer.RunSeconds(0.5f);
                 Click(Mail + "DetailViewer/GetAwardGameobject");
                 Assert.True(StandInPlayer.RunUntil(() => Active(Reward + "getBtn"), 10f), "no rewards box" + Seen());
@@ -151,6 +155,8 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(Panel + "leftTip"), 10f), "no check-in" + Seen());
                 StandInPlayer.RunSeconds(1f);
                 Assert.Equal(day1, Text(Panel + "leftTip"));
+                // The month's 28 days show, not their template.
+                Assert.Equal(28, StandInPlayer.FindPath(Panel).GetComponentsInChildren<Assets.Scripts.UI.Viewer.CheckIn.CheckInItem>().Length);
                 Assert.Equal(Panel + "grid/tmpItem(Clone)/button is not interactable", StandInPlayer.Execute("click " + Panel + "grid/tmpItem(Clone)/button"));
                 Assert.Equal(1, p.Sign.totalSignCount);
                 Click(Panel + "closeBtn");

@@ -271,6 +271,7 @@ namespace Game.Tests
                 Click(window + "BtnPlay");
                 string revive = "UIManager/Canvas_Base/kitchensuseprop/";
                 Assert.True(StandInPlayer.RunUntil(() => Active(revive + "msgOutOfTime"), 60f), "no revive" + Seen());
+                Assert.Equal(new[] { LanguageText("OutOfTimeTitle") }, KitchenJobTests.Titles(revive));
                 Click(revive + "closeBtn");
                 string result = "UIManager/Canvas_complete/completepanel/objLose/";
                 Assert.True(StandInPlayer.RunUntil(() => Active(result + "mapBtn"), 10f), "no lost level" + Seen());

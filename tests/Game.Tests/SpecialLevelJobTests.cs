@@ -751,6 +751,7 @@ namespace Game.Tests
                         StandInPlayer.RunSeconds(1f);
                     }
                     Assert.True(Active(box + "msgSpecialProp"), "no revive" + Seen());
+                    Assert.Equal(new[] { LanguageText("LostCustomerTitle") }, KitchenJobTests.Titles(box));
                     Click(box + "closeBtn");
                     Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_complete/completepanel/objLose"), 10f), "no result" + Seen());
                 }
