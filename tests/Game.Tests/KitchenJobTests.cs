@@ -423,7 +423,7 @@ namespace Game.Tests
         }
 
         // A registered new player past level 101's tutorial, started again: the hall and the map.
-        private static void PlayerOnTheMap()
+        internal static void PlayerOnTheMap()
         {
             RookieJobTests.NewPlayer();
             string rookie = "UIManager/Canvas_Rookie/rookiepanel/";

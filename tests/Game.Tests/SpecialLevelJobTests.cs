@@ -763,6 +763,88 @@ namespace Game.Tests
             });
         }
 
+        // Level 108 of the shipped tables (3-2, the third map slot's second level), the limitless
+        // challenge: 45 s for two rounds of one customer (guest 1, who walks slowly), 10 s more at
+        // the second. Its first customer served late (7 s left) walks out in the clock's last second;
+        // that second run as one frame (a slow frame on a device), the level still ends: the revive
+        // box, closed, the result. Played again from it, each customer served as it sits, it is won.
+        [Fact]
+        public void TheShippedLimitlessLevelEndsInItsLastSecondAndIsWonServingEachCustomerAsItSits()
+        {
+            Run(() =>
+            {
+                KitchenJobTests.PlayerOnTheMap();
+                GameServer.Player p = TestSetup.ServerPlayer();
+                lock (p)
+                {
+                    foreach (string done in new[] { "1_0_1", "1_0_2", "1_0_3" })
+                    {
+                        p.Levels[done] = new LorroVo.Network.Proto.GameLevelInfo { tid = done, count = 1, status = 1 };
+                    }
+                }
+                Assert.True(ReadyAfter(() => Start(false)), "no auto-login" + Seen());
+                string slot = "UIManager/Canvas_Dungeon/dungeonMapPanel/scrollView/content/dungeonContent/DungeonSlotPos_map1(Clone)/_lstDungeonPos[2]/DungeonSlot3/slotBtn";
+                Assert.True(StandInPlayer.RunUntil(() => Active(slot), 30f), "no map" + Seen());
+                MapJobTests.MapClick(slot);
+                string window = "UIManager/Canvas_Base/levelwindowpanel/";
+                string kitchen = "UIManager/Canvas_Base/kitchen_1_1/";
+                string clock = "UIManager/Canvas_Base/kitchenspanel_mainui/texTime";
+                string result = "UIManager/Canvas_complete/completepanel/";
+                foreach (bool late in new[] { true, false })
+                {
+                    Assert.True(StandInPlayer.RunUntil(() => Active(window + "BtnPlay"), 10f), "no level window" + Seen());
+                    Assert.Equal("3-2", Text(window + "TextTitle"));
+                    StandInPlayer.RunSeconds(1f);
+                    Click(window + "BtnPlay");
+                    Assert.True(StandInPlayer.RunUntil(() => Active(kitchen + "batter"), 10f), "no level" + Seen());
+                    if (late)
+                    {
+                        Assert.True(Frames(() => KitchenJobTests.Seated("client_1", kitchen) && Text(clock) == "11", 60f), "no customer" + Seen());
+                        Click(kitchen + "batter");
+                        Assert.True(Frames(() => Text(clock) == "7", 5f));
+                        StandInPlayer.RunSeconds(0.5f);
+                        Click(kitchen + "oven/stoveItem[0]");
+                        // The relay's 10 s, then the customer's walk out ends half a second
+                        // before the clock's last tick: both in one frame.
+                        Assert.True(Frames(() => Text(clock) == "1", 20f));
+                        float step = StandInPlayer.FrameStep;
+                        StandInPlayer.FrameStep = 1.5f;
+                        StandInPlayer.RunFrames(1);
+                        StandInPlayer.FrameStep = step;
+                        string box = "UIManager/Canvas_Base/kitchensuseprop/closeBtn";
+                        Assert.True(StandInPlayer.RunUntil(() => Active(box), 10f), "no end" + Seen());
+                        StandInPlayer.RunSeconds(0.5f);
+                        Click(box);
+                        Assert.True(StandInPlayer.RunUntil(() => Active(result + "objLose/againBtn"), 10f), "no result" + Seen());
+                        StandInPlayer.RunSeconds(1.5f);
+                        Click(result + "objLose/againBtn");
+                        Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/levelgiftpanel/closeBtn"), 10f), "no level pack" + Seen());
+                        Click("UIManager/Canvas_Base/levelgiftpanel/closeBtn");
+                        continue;
+                    }
+                    foreach (string next in new[] { "client_1", "client_2" })
+                    {
+                        Assert.True(Frames(() => KitchenJobTests.Seated(next, kitchen), 60f), "no " + next + Seen());
+                        Click(kitchen + "batter");
+                        StandInPlayer.RunSeconds(3.2f);
+                        Click(kitchen + "oven/stoveItem[0]");
+                    }
+                    Assert.True(Frames(() => GameLevelManagerNew.Instance.IsSettle, 30f), "no end" + Seen());
+                    Assert.True(StandInPlayer.RunUntil(() => Active(result + "objWin"), 10f), "not won" + Seen());
+                }
+            });
+        }
+
+        // Frames run on game time only (no wait for the clock) until the condition holds.
+        private static bool Frames(Func<bool> condition, float seconds)
+        {
+            for (float t = 0f; t < seconds && !condition(); t += StandInPlayer.FrameStep)
+            {
+                StandInPlayer.RunFrames(1);
+            }
+            return condition();
+        }
+
         // The shop's screen asks for the special levels when it opens; once their update time is
         // past (none are handed out, the tables name none) the server's change moves the time to
         // its next midnight, and the shop's order guests are placed again.

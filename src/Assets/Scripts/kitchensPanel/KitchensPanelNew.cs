@@ -916,8 +916,10 @@ namespace Assets.Scripts.kitchensPanel
 		public void MoveAllClient()
 		{
 			GameLevelManagerNew.Instance.PreSettel(true);
-			// With no move-out subscribers, one completion call settles straight away.
-			if (!ExcuteMoveOutAll())
+			// With no move-out subscribers, or no diner left (a customer who left this frame is
+			// still subscribed until its object is destroyed at the frame's end, and reports
+			// nothing more), one completion call settles straight away.
+			if (!ExcuteMoveOutAll() || nowHaveDinerCount <= 0)
 			{
 				MoveAllClientComplete();
 			}
