@@ -82,12 +82,8 @@ namespace Game.Tests
             {
                 OpenMall();
                 GameServer.Player player = TestSetup.ServerPlayer();
-                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
-                Click(Mall + "damondView/contant/item(Clone)/Button");
-                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
-                StandInPlayer.Execute("wait 1");
-                Click(Pay);
-                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                int diamonds = Items.GetDiamondNum();
+                Order(player, Mall + "damondView/contant/item(Clone)/Button");
                 StandInPlayer.Execute("wait 2");
                 // The pay stand-in never answers: nothing is given and the mall takes clicks again.
                 Assert.Equal(diamonds, Items.GetDiamondNum());
@@ -121,18 +117,7 @@ namespace Game.Tests
             {
                 OpenMall();
                 GameServer.Player player = TestSetup.ServerPlayer();
-                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
-                Action<string> order = button =>
-                {
-                    StandInPlayer.Execute("wait 1");
-                    Click(button);
-                    Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
-                    StandInPlayer.Execute("wait 1");
-                    Click(Pay);
-                    orders++;
-                    Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders, 10f), "no order" + Seen());
-                    StandInPlayer.Execute("wait 2");
-                };
+                int diamonds = Items.GetDiamondNum();
                 string offer = Mall + "timeFavorableView/contant/item(Clone)/";
                 Click(Mall + "timeFavorableButton");
                 Assert.True(StandInPlayer.RunUntil(() => Active(offer + "Button"), 10f), "no offer" + Seen());
@@ -140,7 +125,8 @@ namespace Game.Tests
                 Assert.Equal("6", Text(offer + "Button/FullPrice"));
                 Assert.Equal("2", Text(offer + "contant/reward(Clone)/Num"));
                 Assert.Matches(@"^\d+ :  \d\d :  \d\d$", Text(offer + "TimeTip"));
-                order(offer + "Button");
+                Order(player, offer + "Button");
+                StandInPlayer.Execute("wait 2");
                 Assert.Equal(3, player.TradeOrders.Values.Last().type);
                 Assert.Equal(801, player.TradeOrders.Values.Last().productTid);
                 string gift = Mall + "giftView/contant/item(Clone)/";
@@ -149,7 +135,8 @@ namespace Game.Tests
                 Assert.Equal(UtilCurrency() + "12", Text(gift + "Price/Text"));
                 Assert.EndsWith(">1</color>/1", Text(gift + "Tip/note"));
                 Assert.Equal("2000", Text(gift + "contant/reward(Clone)/Num"));
-                order(gift + "Price");
+                Order(player, gift + "Price");
+                StandInPlayer.Execute("wait 2");
                 Assert.Equal(2, player.TradeOrders.Values.Last().type);
                 Assert.Equal(1, player.TradeOrders.Values.Last().productTid);
                 Assert.Equal(diamonds, Items.GetDiamondNum());
@@ -200,13 +187,8 @@ namespace Game.Tests
                 Assert.Equal("0", Text(panel + "curDiamondText"));
                 Assert.Equal("300", Text(panel + "node2Label"));
                 GameServer.Player player = TestSetup.ServerPlayer();
-                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
-                StandInPlayer.Execute("wait 1");
-                Click(panel + "getBtn");
-                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
-                StandInPlayer.Execute("wait 1");
-                Click(Pay);
-                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                int diamonds = Items.GetDiamondNum();
+                Order(player, panel + "getBtn");
                 StandInPlayer.Execute("wait 2");
                 Assert.Equal(0, GameDataManager.Instance.GetDataMisc.purchasedCount);
                 Assert.Equal(diamonds, Items.GetDiamondNum());
@@ -220,7 +202,7 @@ namespace Game.Tests
             InHall(() =>
             {
                 GameServer.Player player = TestSetup.ServerPlayer();
-                int orders = player.TradeOrders.Count, gold = Items.GetGoldNum(), diamonds = Items.GetDiamondNum();
+                int gold = Items.GetGoldNum(), diamonds = Items.GetDiamondNum();
                 // The novice pack (Class_rechargeoutlet 401: 500 coins and 20 diamonds for 6).
                 string novice = "UIManager/Canvas_Base/notivegiftpanel/";
                 Click(Hall + "notivegiftBtn");
@@ -228,12 +210,7 @@ namespace Game.Tests
                 Assert.Equal("x500", Text(novice + "_lsItemSlots[0]/numText"));
                 Assert.Equal(UtilCurrency() + "6", Text(novice + "curPriceText"));
                 Assert.DoesNotContain(LanguageText("recharge_alreadybuy"), StandInPlayer.Show(novice.TrimEnd('/')));
-                StandInPlayer.Execute("wait 1");
-                Click(novice + "getBtn");
-                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
-                StandInPlayer.Execute("wait 1");
-                Click(Pay);
-                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                Order(player, novice + "getBtn");
                 Assert.Equal(4, player.TradeOrders.Values.Last().type);
                 StandInPlayer.Execute("wait 2");
                 Assert.True(Active(novice + "getBtn"), "shown as bought" + Seen());
@@ -245,12 +222,7 @@ namespace Game.Tests
                 Click(Hall + "energyGiftBtn");
                 Assert.True(StandInPlayer.RunUntil(() => Active(energy + "getBtn"), 10f), "no energy pack" + Seen());
                 Assert.DoesNotContain(LanguageText("recharge_alreadybuy"), StandInPlayer.Show(energy.TrimEnd('/')));
-                StandInPlayer.Execute("wait 1");
-                Click(energy + "getBtn");
-                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
-                StandInPlayer.Execute("wait 1");
-                Click(Pay);
-                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 2, 10f), "no order" + Seen());
+                Order(player, energy + "getBtn");
                 Assert.Equal(8, player.TradeOrders.Values.Last().type);
                 StandInPlayer.Execute("wait 2");
                 Assert.Equal(gold, Items.GetGoldNum());
@@ -322,17 +294,12 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(result + "mapBtn"), 10f), "no lost level" + Seen());
                 Assert.Equal(LanguageText("complete_failed"), Text(result + "title"));
                 Assert.Contains(player.Mall.saleInfos, b => b.tid == 701 && b.boxType == 2);
-                int orders = player.TradeOrders.Count, diamonds = Items.GetDiamondNum();
+                int diamonds = Items.GetDiamondNum();
                 StandInPlayer.RunSeconds(1f);
                 Click(result + "mapBtn");
                 string pack = "UIManager/Canvas_Base/levelgiftpanel/";
                 Assert.True(StandInPlayer.RunUntil(() => Active(pack + "getBtn"), 10f), "no level pack" + Seen());
-                StandInPlayer.RunSeconds(1f);
-                Click(pack + "getBtn");
-                Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
-                StandInPlayer.RunSeconds(1f);
-                Click(Pay);
-                Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
+                Order(player, pack + "getBtn");
                 Assert.Equal(7, player.TradeOrders.Values.Last().type);
                 Assert.Equal(701, player.TradeOrders.Values.Last().productTid);
                 StandInPlayer.RunSeconds(2f);
@@ -367,6 +334,18 @@ namespace Game.Tests
                 Click(panel + "closeBtn");
                 Assert.True(StandInPlayer.RunUntil(() => !Active(panel + "closeBtn"), 10f), "free reward stays" + Seen());
             });
+        }
+
+        // A buy: its button, then the payment choice's confirm; the order the server made (never paid).
+        private static void Order(GameServer.Player player, string button)
+        {
+            int orders = player.TradeOrders.Count;
+            StandInPlayer.Execute("wait 1");
+            Click(button);
+            Assert.True(StandInPlayer.RunUntil(() => Active(Pay), 10f), "no payment choice" + Seen());
+            StandInPlayer.Execute("wait 1");
+            Click(Pay);
+            Assert.True(StandInPlayer.RunUntil(() => player.TradeOrders.Count == orders + 1, 10f), "no order" + Seen());
         }
 
         private static string UtilCurrency()
