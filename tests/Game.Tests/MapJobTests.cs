@@ -164,9 +164,9 @@ namespace Game.Tests
                 ReturningGuest();
                 TestSetup.ServerPlayer().Chapters.Remove(2);
                 TestSetup.ServerPlayer().Shops.Remove(2);
-                // Shop 1's income ready: its button shows it, not its countdown.
+                // Shop 1's income ready: once its update is answered, its button shows it, not its countdown.
                 Player p = RestaurantJobTests.InShop(0, 0, GameDataManager.OutputPreTime + 60);
-                Assert.False(Active("UIManager/Canvas_Base/shopInterFace/IncomeBtn/TickTip"));
+                Assert.True(StandInPlayer.RunUntil(() => !Active("UIManager/Canvas_Base/shopInterFace/IncomeBtn/TickTip"), 5f), "no income" + Seen());
                 Gm("AddItem", "1", "50");
                 Assert.True(StandInPlayer.RunUntil(() => GameDataManager.Instance.GetDataItem.GetGoldNum() == 150, 5f));
                 List<bool> curtain = new List<bool>();
