@@ -2,6 +2,7 @@ using System.Linq;
 using Assets.Scripts.Event;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.FrameWork.Managers.UserData;
+using Assets.Scripts.KitchensLevelWindow;
 using Assets.Scripts.kitchensPanel;
 using Assets.Scripts.UI;
 using UnityEngine;
@@ -76,6 +77,8 @@ namespace Game.Tests
             Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/levelwindowpanel/BtnPlay"), 20f), "no next level" + Seen());
             Assert.Equal("2-1", Text("UIManager/Canvas_Base/levelwindowpanel/TextTitle"));
             Assert.DoesNotContain("Please set", Text("UIManager/Canvas_Base/levelwindowpanel/rewardText"));
+            // 2-1 has no time limit: no time-limit tip to tap.
+            Assert.False(GameObject.Find("UIManager/Canvas_Base/levelwindowpanel").GetComponent<KitchensWindowPanel>().modelImage.gameObject.activeInHierarchy);
         }
 
         // The map's level button opens level 101's window (its goal, no star yet); its play button,
@@ -281,6 +284,7 @@ namespace Game.Tests
                 // None owned: the count drawn red (not in a transparent colour).
                 Assert.EndsWith("<color=#FF0000FF>0</color>", Text(revive + "msgOutOfClient/clientLabel"));
                 Assert.Equal(new[] { LanguageText("OutOfCustomersTitle") }, Titles(revive));
+                Assert.All(StandInPlayer.FindPath(revive).GetComponentsInChildren<UnityEngine.UI.Button>(), b => Assert.Contains(b.name, new[] { "objOk", "objPrice", "objAD", "closeBtn" }));
                 Assert.Null(StandInPlayer.FindPath("UIManager/Canvas_complete/completepanel"));
                 Gm("AddItem", "2", "-15");
                 Assert.True(StandInPlayer.RunUntil(() => Item(2) == 5, 5f));

@@ -299,6 +299,7 @@ namespace Game.Tests
                 Click(result + "mapBtn");
                 string pack = "UIManager/Canvas_Base/levelgiftpanel/";
                 Assert.True(StandInPlayer.RunUntil(() => Active(pack + "getBtn"), 10f), "no level pack" + Seen());
+                Assert.DoesNotContain(LanguageText("recharge_alreadybuy"), StandInPlayer.FindPath(pack).GetComponentsInChildren<Text>().Select(t => t.text));
                 Order(player, pack + "getBtn");
                 Assert.Equal(7, player.TradeOrders.Values.Last().type);
                 Assert.Equal(701, player.TradeOrders.Values.Last().productTid);

@@ -41,6 +41,7 @@ namespace Game.Tests
                 // The list marks chapter 1 for its unlock effect until it has played: a key saved
                 // on the server (unlockchaptereffect) that the list reads again after a restart.
                 OpenList();
+                Assert.All(StandInPlayer.FindPath("UIManager/Canvas_Base/changeSceneBox").GetComponentsInChildren<ChapterSlot>(), s => Assert.Equal("content", s.transform.parent.name));
                 Assert.True(ChapterSlotAt(0).needUnlock);
                 Click(List + "0/btn");
                 Assert.True(StandInPlayer.RunUntil(() => !ChapterSlotAt(0).needUnlock, 5f));
