@@ -77,8 +77,9 @@ namespace Game.Tests
             Assert.True(StandInPlayer.RunUntil(() => Active("UIManager/Canvas_Base/levelwindowpanel/BtnPlay"), 20f), "no next level" + Seen());
             Assert.Equal("2-1", Text("UIManager/Canvas_Base/levelwindowpanel/TextTitle"));
             Assert.DoesNotContain("Please set", Text("UIManager/Canvas_Base/levelwindowpanel/rewardText"));
-            // 2-1 has no time limit: no time-limit tip to tap.
-            Assert.False(GameObject.Find("UIManager/Canvas_Base/levelwindowpanel").GetComponent<KitchensWindowPanel>().modelImage.gameObject.activeInHierarchy);
+            // 2-1 has no time limit or special condition: no tip of either to tap.
+            KitchensWindowPanel next = GameObject.Find("UIManager/Canvas_Base/levelwindowpanel").GetComponent<KitchensWindowPanel>();
+            Assert.False(next.modelImage.gameObject.activeInHierarchy || next.SpecialImage.gameObject.activeInHierarchy);
         }
 
         // The map's level button opens level 101's window (its goal, no star yet); its play button,
