@@ -158,7 +158,7 @@ namespace Game.Tests
                 Assert.False(Active(order + "orderBtn"));
                 Assert.True(Active(order + "noFinishTip"));
                 Assert.Equal("0/3", Text(order + "taskContent/taskItem(Clone)/Value/Num"));
-                Assert.Single(StandInPlayer.FindPath(order).GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("taskItem")));
+                Assert.Single(StandInPlayer.FindPath(order).GetComponentsInChildren<Transform>(), t => t.name.StartsWith("taskItem"));
                 StandInPlayer.RunSeconds(1f);
                 Click(order + "cancelBtn");
                 Assert.True(StandInPlayer.RunUntil(() => p.Shops[1].orderList.Count == 1 && !Active(Base + "OrderPanel") && !Active(contant + "/hand1"), 5f), "not refused" + Seen());
