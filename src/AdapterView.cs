@@ -282,7 +282,7 @@ public abstract partial class AdapterView<D, V> : UIView where D : UIData where 
         
 
         // A GridLayoutGroup in the children is required. Its sizes are read, then in play mode it
-        // is destroyed so it stops placing the pooled views, which are placed here by hand.
+        // is disabled so it stops placing the pooled views, which are placed here by hand.
         var layout = transform.GetComponentInChildren<GridLayoutGroup>();
 
         contentObj = layout.gameObject;
@@ -310,7 +310,7 @@ public abstract partial class AdapterView<D, V> : UIView where D : UIData where 
 
         if (Application.isPlaying)
         {
-            DestroyImmediate(layout);
+            layout.enabled = false;
         }
         for (int num = contentObj.transform.childCount - 1; num >= 0; num--)
         {
@@ -364,8 +364,7 @@ public abstract partial class AdapterView<D, V> : UIView where D : UIData where 
        
         if (isFixed)
         {
-            mScrollRect.horizontal = false;
-            mScrollRect.vertical = false;
+            mScrollRect.enabled = false;
         }
 
         return true;
@@ -381,20 +380,20 @@ public abstract partial class AdapterView<D, V> : UIView where D : UIData where 
     {
         if (scrollRect.vertical)
         {
-            float offset = index * blockSize.y;
+            float offset = (index / batchNum) * blockSize.y;
             if (offset < 0) offset = 0;
             else if (offset > contentRect.rect.height - viewRect.rect.height)
                 offset = contentRect.rect.height - viewRect.rect.height;
-            curOffset = new Vector2(0, -offset);
+            curOffset = new Vector2(0, deltaDist > 0 ? 1 - offset / deltaDist : 1);
             contentRect.anchoredPosition = new Vector2(0, offset);
         }
         else
         {
-            float offset = index * blockSize.x;
+            float offset = (index / batchNum) * blockSize.x;
             if (offset < 0) offset = 0;
             else if (offset > contentRect.rect.width - viewRect.rect.width)
                 offset = contentRect.rect.width - viewRect.rect.width;
-            curOffset = new Vector2(offset, 0);
+            curOffset = new Vector2(deltaDist > 0 ? offset / deltaDist : 0, 0);
             contentRect.anchoredPosition = new Vector2(-offset, 0);
         }
         dealMove(curOffset);
@@ -536,7 +535,7 @@ public abstract partial class AdapterView<D, V> : UIView where D : UIData where 
             else if (_begin > begin || _end > end)
             {
                 change = true;
-                b = end + 1;
+                b = Math.Max(end + 1, _begin);
                 e = _end + 1;
             }
             else if (_begin < begin || _end < end)
