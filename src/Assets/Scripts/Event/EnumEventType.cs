@@ -127,7 +127,7 @@ namespace Assets.Scripts.Event
         CloseLoadingPanel = 4000,//关闭gamemanager初始化界面
         ShowSpecialGuest = 4001,//显示特殊顾客
         GameProgressStatusChange = 4002,//服务器主角进度数据发生变化
-        ClientProgressStatusChange = 4002, //客户端角色创建数据发生变化
+        ClientProgressStatusChange = 4009, //客户端角色创建数据发生变化
         NGP_DataChanged = 4003,//其他角色数据发生变化（平台服）
         Trade_OrderChanged = 4004, //交易部分中的订单变化
         Piggy_DataChanged = 4005, // 角色储蓄罐数据发生变化
