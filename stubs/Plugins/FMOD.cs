@@ -89,6 +89,13 @@ namespace FMOD.Studio
             return RESULT.OK;
         }
 
+        // Marks the instance to be freed once it stops; nothing holds instances here, so only the
+        // handle is checked.
+        public RESULT release()
+        {
+            return m_State == null ? RESULT.ERR_INVALID_HANDLE : RESULT.OK;
+        }
+
         public RESULT getPlaybackState(out PLAYBACK_STATE state)
         {
             state = m_State == null ? PLAYBACK_STATE.STOPPED : m_State.Playback;

@@ -134,6 +134,7 @@ namespace Assets.Scripts.FrameWork.Managers
                     EventInstance _Instance = CreateInstance(result.eventpath);                    
                     _Instance.setVolume(mSoundVoulme);
                     _Instance.start();
+                    _Instance.release();
                 }
             }
             else
@@ -162,6 +163,7 @@ namespace Assets.Scripts.FrameWork.Managers
                 // The returned length comes from the event description, so callers can wait for
                 // the sound to finish; 0 means nothing played.
                 des.getLength(out length);
+                _Instance.release();
                 return length;
             }
             return 0;
@@ -219,6 +221,7 @@ namespace Assets.Scripts.FrameWork.Managers
             {
                 // Stopped immediately, with no fade, before the dictionary entry is dropped.
                 mLoopAudioEvents[eventpath].stop(FMOD.Studio.STOP_MODE.IMMEDIATE);
+                mLoopAudioEvents[eventpath].release();
                 mLoopAudioEvents.Remove(eventpath);
             }
         }
@@ -230,6 +233,7 @@ namespace Assets.Scripts.FrameWork.Managers
             while (enumerator.MoveNext())
             {
                 enumerator.Current.Value.stop(FMOD.Studio.STOP_MODE.IMMEDIATE);
+                enumerator.Current.Value.release();
             }
             enumerator.Dispose();
             // Cleared only after every instance has been stopped, since enumeration must finish
@@ -310,6 +314,7 @@ namespace Assets.Scripts.FrameWork.Managers
                 EventInstance _Instance = CreateInstance(e.Data);
                 _Instance.setVolume(mSoundVoulme);
                 _Instance.start();
+                _Instance.release();
             }
         }
 
@@ -365,6 +370,7 @@ namespace Assets.Scripts.FrameWork.Managers
             {
                 // Music stops with a fade-out, unlike looping effects, which stop immediately.
                 mEvents[eventpath].stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+                mEvents[eventpath].release();
                 mEvents.Remove(eventpath);
             }         
         }
