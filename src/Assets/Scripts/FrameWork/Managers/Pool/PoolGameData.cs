@@ -70,8 +70,6 @@ namespace Assets.Scripts.FrameWork.Managers.Pool
         /// <returns>数据信息</returns>
         public List<Class_sign> GetMonthDatas(int year, int month)
         {
-            year = 2019;
-            month = 7;
             // The default is the list for the year and month of the first sign row read. It throws
             // if the sign table was empty, because modelData then stays null.
             List<Class_sign> tmpList = checkInData[modelData.Year][modelData.Month];
