@@ -317,19 +317,26 @@ namespace Assets.Scripts.FrameWork.Managers
         public void Init()
         {
             // Runs once the resource table has loaded. LoadReady is dispatched only after the
-            // manifest has been read, because until then GetDepends returns no dependencies and
-            // bundles would load without them.
+            // manifest read has been attempted, because until a manifest is read GetDepends returns
+            // no dependencies and bundles would load without them.
             mContrast.InitData("public/ns/resource/resources.bytes.unity3d", ()=>
             {
-                // Repeats until the manifest asset is read. There is no retry limit, and this runs
+                // Tries once to read the manifest asset, and logs an error if it cannot. This runs
                 // synchronously on the calling thread.
-                while (manifest == null)
+                if (manifest == null)
                 {
                     AssetBundle assetBundle = (AssetBundle)UnityEngine.AssetBundle.LoadFromFile(Util.GetPersisPathSynchronize("server_res/StreamingAssets"));
-                    manifest = (AssetBundleManifest)assetBundle.LoadAsset("AssetBundleManifest");
-                    // Unload(false) releases the bundle but keeps the manifest object already
-                    // loaded from it.
-                    assetBundle.Unload(false);
+                    if (assetBundle != null)
+                    {
+                        manifest = (AssetBundleManifest)assetBundle.LoadAsset("AssetBundleManifest");
+                        // Unload(false) releases the bundle but keeps the manifest object already
+                        // loaded from it.
+                        assetBundle.Unload(false);
+                    }
+                    if (manifest == null)
+                    {
+                        Debug.LogError("没有加载到AssetBundleManifest：" + Util.GetPersisPathSynchronize("server_res/StreamingAssets"));
+                    }
                 }
                 EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EnumEventType.LoadManager_LoadReady, true));
             }); 
