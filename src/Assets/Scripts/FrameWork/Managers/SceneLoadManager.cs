@@ -28,7 +28,7 @@ namespace Assets.Scripts.FrameWork.Managers
 
         IEnumerator Changing(string sceneName)
         {
-            // Shared field: the ready event reports the name passed to the latest call.
+            // Shared field: set again after the load so the ready event reports this call's scene.
             mViewSceneName = sceneName;
 
             //加入到加载管理器请求加载 等待加载结束之后才下一步
@@ -36,6 +36,7 @@ namespace Assets.Scripts.FrameWork.Managers
             ao = SceneManager.LoadSceneAsync(sceneName, LoadSceneMode.Additive);
             yield return ao;
             
+            mViewSceneName = sceneName;
             SceneChangeSuccess();
         }
 
