@@ -132,8 +132,9 @@ public class DataAchieve : UserDataBase
 
     public void DoAchieveDataChange(ClientAchievementInfo achievementInfo)
     {
-        // The id must have been loaded by LoadAchieveDatas.
-        AchieveData achieveData = _dcAllAchieveData[achievementInfo.AchievementId];
+        // Ids not loaded by LoadAchieveDatas are ignored.
+        AchieveData achieveData;
+        _dcAllAchieveData.TryGetValue(achievementInfo.AchievementId, out achieveData);
         if (achieveData != null)
         {
             _dcAllAchieveData[achievementInfo.AchievementId].progress = achievementInfo.Progress;
