@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.Event;
@@ -157,8 +158,8 @@ public class DataAdvert:UserDataBase
                 {
                     string[] pos = positions[p].Split('_');
                     Vector3 tmpV = new Vector3();
-                    tmpV.x = float.Parse(pos[0]);
-                    tmpV.y = float.Parse(pos[1]);
+                    tmpV.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+                    tmpV.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
                     tmpV.z = 0;
                     tmpVL.Add(tmpV);
                 }
@@ -174,8 +175,8 @@ public class DataAdvert:UserDataBase
                 {
                     string[] pos = positions[p].Split('_');
                     Vector3 tmpV = new Vector3();
-                    tmpV.x = float.Parse(pos[0]);
-                    tmpV.y = float.Parse(pos[1]);
+                    tmpV.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+                    tmpV.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
                     tmpV.z = 0;
                     tmpVL.Add(tmpV);
                 }
