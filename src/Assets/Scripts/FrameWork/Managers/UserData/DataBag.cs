@@ -132,7 +132,8 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
         {
             bool b = true;
             // Items at or above their stored max cannot be bought.
-            if (GetNumByID(id) >= MaxNum(id))
+            int maxnum = MaxNum(id);
+            if (maxnum > 0 && GetNumByID(id) >= maxnum)
             {
                 b = false;
             }
