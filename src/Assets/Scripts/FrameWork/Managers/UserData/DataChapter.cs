@@ -367,8 +367,14 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
                 Debug.LogWarning("存储本地数据"+ dungeonInfo.TypeId + "_" + dungeonInfo.PosId);
                 // Overwrites progress with this PosId instead of keeping the maximum as the load
                 // does.
-                _dicChapterCurSider[dungeonInfo.ChapterId.ToString()][dungeonInfo.TypeId - 1] = dungeonInfo.PosId;
-                _lstchapterData[dungeonInfo.ChapterId].curSiderList[dungeonInfo.TypeId - 1] = dungeonInfo.PosId;
+                if (_dicChapterCurSider[dungeonInfo.ChapterId.ToString()].Count > dungeonInfo.TypeId - 1)
+                {
+                    _dicChapterCurSider[dungeonInfo.ChapterId.ToString()][dungeonInfo.TypeId - 1] = dungeonInfo.PosId;
+                }
+                if (_lstchapterData[dungeonInfo.ChapterId].curSiderList.Count > dungeonInfo.TypeId - 1)
+                {
+                    _lstchapterData[dungeonInfo.ChapterId].curSiderList[dungeonInfo.TypeId - 1] = dungeonInfo.PosId;
+                }
             }
             else if (dungeonInfo.TypeId == 0)
             {
