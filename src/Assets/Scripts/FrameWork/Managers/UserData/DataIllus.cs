@@ -509,8 +509,10 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
             }
             else
             {
-                unLockMedalNum++;
                 _dcIllusMedalData.Add(badgeInfo.tid, data);
+                if (data.state != 1)
+                    return;
+                unLockMedalNum++;
                 //剧情播放时，直接获取成就添加列表
                 if (mainInter != null)
                 {
