@@ -22,8 +22,8 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
         public Dictionary<string, int> debris = new Dictionary<string, int>();
 
         /// <summary>
-        /// Runtime piece counts are read and written here; debris is only copied into this map by
-        /// Init, and nothing below writes back to debris.
+        /// Runtime piece counts are read and written here; debris is copied into this map by
+        /// Init, and SaveNumToDic writes each count back to debris.
         /// </summary>
         Dictionary<string, EncryptInt> encryptdebriss = new Dictionary<string, EncryptInt>();
         public Dictionary<string, bool> isCollects = new Dictionary<string, bool>();
@@ -44,7 +44,7 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
         /// </summary>
         public override void Init()
         {
-            foreach (var item in debris)
+            foreach (var item in debris.ToList())
             {
                 SaveNumToDic(item.Key, item.Value);
             }
@@ -65,6 +65,7 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
             {
                 encryptdebriss[id] = new EncryptInt(num);
             }
+            debris[id] = num;
         }
 
         /// <summary>
