@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
@@ -46,11 +47,12 @@ namespace Assets.Scripts.GameServer.Content.GetServerVersion
                 if (data.IsSuccess)
                 {
                     // Reads the "data" object of the JSON reply; hotfixVersion is optional.
-                    JsonData jsonData = JsonMapper.ToObject(data.DownloadData.text)["data"];
+                    JsonData rootData = JsonMapper.ToObject(data.DownloadData.text);
+                    JsonData jsonData = ((IDictionary)rootData).Contains("data") ? rootData["data"] : null;
                     
                     if (jsonData != null)
                     {
-                        if (jsonData["hotfixVersion"] != null)
+                        if (((IDictionary)jsonData).Contains("hotfixVersion") && jsonData["hotfixVersion"] != null)
                         {
                             var hotfixVersion = jsonData["hotfixVersion"].ToString();
 
