@@ -65,9 +65,8 @@ namespace Assets.Scripts.GameServer.Network.UserData
             {
                 var tResInfo = entry.DailyQuestSlotChanged.slotInfo;
 
-                // This only lowers an existing time. While the value is 0, a slot log does not set
-                // it.
-                if (_nextUpdatetime != 0 && tResInfo.cooldown < _nextUpdatetime) 
+                // A slot with status 2 sets the time when none is held, or lowers an existing time.
+                if (tResInfo.status == 2 && (_nextUpdatetime == 0 || tResInfo.cooldown < _nextUpdatetime)) 
                 {
                     _nextUpdatetime = tResInfo.cooldown;
                 }
