@@ -298,6 +298,7 @@ namespace Assets.Scripts.KitchensLevelWindow
                         // The pending finish callback is handed to the panel instead of being run
                         // here.
                         panel.SetFinishCallBack(finishCallBack);
+                        finishCallBack = null;
                     }
                 },false);
             }
