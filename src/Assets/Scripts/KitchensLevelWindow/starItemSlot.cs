@@ -44,8 +44,10 @@ namespace Assets.Scripts.KitchensLevelWindow
         public void Init(int Id, bool showItem)
         {
             _lsRewardItems.Clear();
-            // Only the list is cleared; diamond copies made by an earlier Init stay under
-            // diamondGrid.
+            // Diamond copies made by an earlier Init are destroyed before the list is
+            // cleared.
+            foreach (var oldTrans in _lsDiamondTrans)
+                Destroy(oldTrans.gameObject);
             _lsDiamondTrans.Clear();
 
             slotId = Id;
