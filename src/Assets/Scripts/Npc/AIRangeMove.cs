@@ -17,6 +17,7 @@ namespace Assets.Scripts.Npc
         private float mChangeTime;
         private float mMaxChangeTime;
         private bool istest;
+        private bool mMoving;
 
         void Awake()
         {
@@ -27,6 +28,10 @@ namespace Assets.Scripts.Npc
         void Update()
         {
             // mMaxChangeTime starts at zero, so the first move is issued on the first frame.
+            if (mMoving)
+            {
+                return;
+            }
             if (mChangeTime < mMaxChangeTime)
             {
                 mChangeTime += Time.deltaTime;
@@ -38,12 +43,14 @@ namespace Assets.Scripts.Npc
                 // Clamping zero gives IdleMinTime, so each later move waits at least IdleMinTime,
                 // e.g. 1 second, and the value never changes afterwards.
                 mMaxChangeTime = Mathf.Clamp(mMaxChangeTime, IdleMinTime, IdleMaxTime);
+                mMoving = true;
                 TargetObj.move(GetTargetPos(), MoveEndCallBack);
             }
         }
 
         void MoveEndCallBack()
         {
+            mMoving = false;
         }
 
         private Vector3 GetTargetPos()
