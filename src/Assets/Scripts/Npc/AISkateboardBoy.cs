@@ -55,8 +55,8 @@ namespace Assets.Scripts.Npc
 
             if (mWaitPoint.Count <= 0)
             {
-                // Logging does not stop the component; with no points GetTargetPos keeps recursing
-                // between the two empty lists.
+                // Logging does not stop the component; with no points GetTargetPos keeps returning
+                // the current position.
                 Debug.LogError("必须至少配置一个目标点" + "AISkateboardBoy.TargetPos");
             }
         }
@@ -162,7 +162,7 @@ namespace Assets.Scripts.Npc
                 else
                 {
                     mPosChange = false;
-                    targetPos = GetTargetPos();
+                    targetPos = mWaitPoint.Count > 0 ? GetTargetPos() : mCurPoint;
                 }
             }
 
