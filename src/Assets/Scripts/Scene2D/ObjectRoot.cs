@@ -208,6 +208,7 @@ namespace Assets.Scripts.Scene2D
             GameObject gObj = TSingleBehaviour<PoolManager>.Instance.Spawn(tmpAbName, poolGroupName, typeof(GameObject)) as GameObject;
             if (gObj == null) {
                 Debug.LogError("null----id:" + _id);
+                return null;
             }
             GameObject tmpOb = GameObject.Instantiate(gObj, this.transform, false);
             tmpOb.GetComponent<ObjGroup>().Init(_id,false,isRigist);
@@ -230,12 +231,14 @@ namespace Assets.Scripts.Scene2D
             if (!Class_scene_objs_1.Data.ContainsKey(_id))
             {
                 Debug.LogError("表里没有此id:" + _id);
+                yield break;
             }
             string tmpAbName = Class_scene_objs_1.Data[_id].SceneObjID;
             GameObject tmpGObj = TSingleBehaviour<PoolManager>.Instance.Spawn(tmpAbName, poolGroupName, typeof(GameObject)) as GameObject;
             if (tmpGObj == null)
             {
                 Debug.LogError("null----id:" + _id);
+                yield break;
             }
 
             if (CameraController.instance != null)
@@ -252,7 +255,7 @@ namespace Assets.Scripts.Scene2D
             yield return new WaitForSeconds(0.6f);
             #region 回到原位播特效
             SetLayer sl1 = tmpGObj.GetComponentInChildren<SetLayer>();
-            if (sl1 != null) {
+            if (sl1 != null && CameraController.instance != null) {
                 // The effect position is relative to the camera. For example, an object at
                 // (10,4,0) with the camera at (8,3,-10) gives (2,1,10).
                 EventMgr.Instance.DispatchEvent(new CoreEvent<Vector3>(EnumEventType.S2DBuyObjFx, sl1.transform.position - CameraController.instance.transform.position));
