@@ -211,6 +211,9 @@ namespace Assets.Scripts.Scene2D
             this.canUseObjs.Clear();
             this.LineUpPlayers.Clear();
             this.SLG_BirthPath.Clear();
+            this.NoBuyOutPaths.Clear();
+            this.LineUpPathName = "";
+            this.AmyBirthPath = "";
         }
         public void CleanUseObj()
         {
