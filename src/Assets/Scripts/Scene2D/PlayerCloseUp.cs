@@ -33,6 +33,8 @@ namespace Assets.Scripts.Scene2D
         {
             // Destroy takes effect at the end of the frame.
             Destroy(camera.gameObject);
+            camera.targetTexture = null;
+            Destroy(RenderTexture);
             RenderTexture = null;
             Destroy(this);
         }
