@@ -169,7 +169,7 @@ namespace Assets.Scripts.Scene2D
         public static string story2 = "story2";
         public static string story3 = "story3";
         public static string story4 = "story4";
-        public static string story5 = "stroy5";
+        public static string story5 = "story5";
 
     }
 
