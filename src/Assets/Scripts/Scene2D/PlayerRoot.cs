@@ -28,7 +28,7 @@ namespace Assets.Scripts.Scene2D
         {
             get
             {
-                string[] temptypes = Class_chapter.Data[GameDataManager.Instance.currentSceneName].chapter_guest.Split('|');
+                string[] temptypes = Class_chapter.Data[GameDataManager.Instance.currentSceneName].chapter_guest.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
                 if (temptypes == null || temptypes.Length == 0)
                 {
                     temptypes = defaultGuests;
