@@ -53,6 +53,17 @@ namespace Assets.Scripts.Tools
                     skd.scale = 0.01f;
                     skd.defaultMix = 0.2f;
                 }
+                else
+                {
+                    // A fresh asset carries no skeleton data cached from the previous files.
+                    SkeletonDataAsset src = skd;
+                    skd = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+                    skd.fromAnimation = src.fromAnimation;
+                    skd.toAnimation = src.toAnimation;
+                    skd.duration = src.duration;
+                    skd.scale = src.scale;
+                    skd.defaultMix = src.defaultMix;
+                }
 
                 // Exactly one atlas with exactly one material.
                 AtlasAsset[] atlasAssets = new AtlasAsset[1];
