@@ -111,7 +111,7 @@ namespace Assets.Scripts.UI.Component
                 var slot = Instantiate(viewSlot);
                 slot.transform.SetParent(slotParentTrans);
                 slot.transform.localScale = Vector3.one;
-                slot.transform.localPosition = new Vector3(isVertical ? 0 : slotLength * index, isVertical ? -slotLength * i : 0, 0);
+                slot.transform.localPosition = new Vector3(isVertical ? 0 : slotLength * index, isVertical ? -slotLength * index : 0, 0);
                 _lstViewSlot.Add(slot);
                 slot.parentUI = this;
                 slot.objId = objId;
