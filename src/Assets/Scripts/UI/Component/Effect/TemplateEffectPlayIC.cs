@@ -17,6 +17,9 @@ namespace Assets.Scripts.UI.Component.Effect
         public string effectName;
 
         protected GameObject effect;
+
+        private bool zBaseSet;
+        private float zBase;
         
 
         protected void showEffect()
@@ -67,15 +70,20 @@ namespace Assets.Scripts.UI.Component.Effect
         /// </summary>
         private void SetZValue(Transform effect, Transform parent)
         {
-            // This moves this object, not the effect, and adds to its current z. Example: starting
-            // at 0 with forward.z positive gives -150, then -300 on the next enable.
+            // This moves this object, not the effect, and sets its z to the original z plus the offset.
+            // Example: starting at 0 with forward.z positive gives -150, and stays -150 on later enables.
             var localPos = parent.localPosition;
+            if (!zBaseSet)
+            {
+                zBase = localPos.z;
+                zBaseSet = true;
+            }
             float zvalue = 0;
             if (parent.forward.z > 0)
                 zvalue = -150;
             else
                 zvalue = 150;
-            localPos.z += zvalue;
+            localPos.z = zBase + zvalue;
             parent.localPosition = localPos;
 
             // The effect is centered on this object so it moves with it.
