@@ -618,6 +618,7 @@ namespace Assets.Scripts.UI.KitchensSettle
             }
             
             EventMgr.Instance.RemoveEventListener<DataADCallBack>(EnumEventType.ET_AD_RESULT, new EventMgr.CoreEventDelegate<DataADCallBack>(OnAdPlayEnd));
+            TSingle<ServerManager>.Instance.UnRegisterCallBack(EnumMessageID.S2C_WatchAd, OnRegisterWatchAd);
         }
     }
 }
