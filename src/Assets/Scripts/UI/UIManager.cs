@@ -253,7 +253,14 @@ namespace Assets.Scripts.UI
                 {
                     if (ui_callback != null)
                     {
-                        ui_callback(new UIOpenResult(EnumOpenResult.Fail, null));                        
+                        try
+                        {
+                            ui_callback(new UIOpenResult(EnumOpenResult.Fail, null));
+                        }
+                        finally
+                        {
+                            mIsShowing = false;
+                        }
                     }
                 }
                 // If the load callback never arrives, or ui_callback throws on the synchronous
