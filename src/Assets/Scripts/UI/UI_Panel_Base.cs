@@ -22,7 +22,7 @@ public abstract class UI_Panel_Base : UIBase
     protected void OnEnable()
     {
         // WaitForSeconds never finishes while timeScale is 0, so the clip is stepped by real time.
-        // This path passes no callback, so OnFadeInEnd and SetZInLayer do not run.
+        // This path passes no callback, so OnFadeInEnd runs after the clip and SetZInLayer before it.
         if (useTimeScale && Time.timeScale != 0)
         {
             isFadeEnd = false;
@@ -31,8 +31,15 @@ public abstract class UI_Panel_Base : UIBase
         else // 时间缩放为0
         {
             isFadeEnd = false;
-            StartCoroutine(PlayUnTimeScale(anim, fadeIn, null));
+            SetZInLayer();
+            StartCoroutine(OnFadeInUnTimeScale());
         }
+    }
+
+    private IEnumerator OnFadeInUnTimeScale()
+    {
+        yield return StartCoroutine(PlayUnTimeScale(anim, fadeIn, null));
+        OnFadeInEnd();
     }
 
     private IEnumerator OnFadeIn()
