@@ -77,10 +77,11 @@ namespace Assets.Scripts.UI.Viewer.CheckIn
         private void SetButtonEnable(bool isTrue)
         {
             button.interactable = isTrue;
+            EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.CheckInAutoReady, OnCheckInReady);
             if (isTrue)
             {
-                // A listener is added on each enabled reset, and OnCheckInReady removes it after
-                // it fires.
+                // Each reset first removes any earlier listener, so an enabled tile holds one
+                // listener and a disabled one holds none. OnCheckInReady removes it after it fires.
                 EventMgr.Instance.AddEventListener<bool>(EnumEventType.CheckInAutoReady, OnCheckInReady);
             }
         }
