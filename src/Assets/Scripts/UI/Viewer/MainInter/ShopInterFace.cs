@@ -289,6 +289,10 @@ namespace Assets.Scripts.UI.Viewer.MainInter
 			// The long press and the camera are reset before the raycast, so releasing the pointer
 			// over empty space still ends the hold.
 			CameraController.isCanBeCtr = true;
+			if ((pointerEventData.position - pressPosition).magnitude > 50f)
+			{
+				return;
+			}
 			RaycastHit hitInfo = default(RaycastHit);
 			Ray ray = Scenen2DCamera.Instance.camera.ScreenPointToRay(pointerEventData.position);
 			if (Physics.Raycast(ray, out hitInfo))
