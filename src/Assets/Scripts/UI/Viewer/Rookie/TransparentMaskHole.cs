@@ -46,6 +46,8 @@ namespace Assets.Scripts.UI.Viewer.Rookie
                 {
                     ObjTrans.transform.position = objClickRes.transform.position;
                     UtilUI.SetLocalPositionZ20(ObjTrans.transform);
+                    if (ActionButton != null)
+                        ActionButton.onClick.RemoveListener(rookiePanel.ClickRes);
                     ActionButton = objClickRes.GetComponent<Button>();
                     // The size from data applies only when both X and Y are nonzero; otherwise the
                     // hole keeps its prefab size.
