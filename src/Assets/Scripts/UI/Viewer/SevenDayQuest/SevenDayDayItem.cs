@@ -97,6 +97,7 @@ namespace Assets.Scripts.UI.Viewer.SevenDayQuest
         {
             // Days after the current day have their button hidden and disabled and the current-day
             // marker turned off.
+            isNextDay = dayId == parentUI.curDay + 1;
             if (dayId <= parentUI.curDay)
             {
                 btn.enabled = true;
