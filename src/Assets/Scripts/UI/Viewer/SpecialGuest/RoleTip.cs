@@ -107,6 +107,7 @@ namespace Assets.Scripts.UI.Viewer.SpecialGuest
                         {
                             //一直停在最后一帧
                             case WrapMode.ClampForever:
+                                isPlaying = false;
                                 break;
                             //循环
                             case WrapMode.Loop:
