@@ -434,6 +434,7 @@ namespace Assets.Scripts.UI.Viewer.StoryDialogue
         {
             if (player != null)
             {
+                LeftPlayerRoot.SetActive(true);
                 RefreshAvatar(player, LeftPlayerRoot, true);
                 RefreshPlayerName(LeftName, LeftRoleName, player.PlayerName);
             }
