@@ -98,8 +98,8 @@ namespace Assets.Scripts.UI.Viewer.Tips
                 item1.itemNum = item.count;
                 item1.ResetItem();
                 // Scales the icon to itemHeight (80) high while keeping its aspect ratio, e.g. a
-                // 100×50 icon becomes 80×40.
-                item1.itemIcon.GetComponent<RectTransform>().sizeDelta = new Vector2(itemHeight / item1.itemIcon.GetComponent<RectTransform>().sizeDelta.x * item1.itemIcon.GetComponent<RectTransform>().sizeDelta.y, itemHeight);
+                // 100×50 icon becomes 160×80.
+                item1.itemIcon.GetComponent<RectTransform>().sizeDelta = new Vector2(itemHeight / item1.itemIcon.GetComponent<RectTransform>().sizeDelta.y * item1.itemIcon.GetComponent<RectTransform>().sizeDelta.x, itemHeight);
                 _lstItemObjs.Add(item1);
             }
         }
