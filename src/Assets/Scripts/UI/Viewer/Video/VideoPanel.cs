@@ -57,6 +57,7 @@ namespace Assets.Scripts.UI.Viewer.Video
         private void OnClickSkip()
         {
             // Disables the button so a second tap does not start another DoSkip.
+            if (!skipBtn.enabled) return;
             skipBtn.enabled = false;
             StartCoroutine(DoSkip());
         }
