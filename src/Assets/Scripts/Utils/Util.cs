@@ -387,7 +387,7 @@ namespace Assets.Scripts.Utils
 			sb.Append(" 23:59:59");
 			// Adds the days left until Saturday: on a Wednesday, 6 - 3 = 3 days are added to
 			// today's 23:59:59.
-			return GetTimeFromStr(sb.ToString()) - (24 * 60 * 60 * (6 - curWeekly));
+			return GetTimeFromStr(sb.ToString()) + (24 * 60 * 60 * (6 - curWeekly));
 		}
 
 		/// <summary>
