@@ -116,14 +116,13 @@ namespace Assets.Scripts.kitchensPanel
 
 		public void OnClick()
 		{
-			// Clearing the tween means a second tap will not pause it again, though QuitEnd still
-			// runs each time.
+			// Clearing the tween means a second tap will not pause it again or run QuitEnd again.
 			if (mTweener != null)
 			{
 				mTweener.Pause();
 				mTweener = null;
+				QuitEnd();
 			}
-			QuitEnd();
 		}
 
 		private void QuitEnd()
@@ -131,7 +130,7 @@ namespace Assets.Scripts.kitchensPanel
 			Transform targetTrans = ((UnityEngine.Component)((UnityEngine.Component)UIManager.Instance.GetUI(PanelViewName.KitchensMainUI)).GetComponent<KitchensMainUI>().imgInfoType).transform;
 			// Time is restored before the coin fly-in starts.
 			Time.timeScale = TSingleBehaviour<GameLevelManagerNew>.Instance.StandardTimeScale;
-			Time.fixedDeltaTime = 1f;
+			Time.fixedDeltaTime = 0.02f;
 			Time.maximumParticleDeltaTime = 1f;
 			// The result callback fires only after the coin flight ends; with no coins it fires at
 			// once.
