@@ -425,7 +425,9 @@ namespace Assets.Scripts.kitchensPanel
 				comboTimeLoss = true;
 				// Restarts from the current fill rather than 1, over comboTime * fill. This keeps
 				// the drain rate unchanged after a pause.
+				float fullComboTime = comboTime;
 				TweenAlpha(ComboSlider.fillAmount, 0f, comboTime * ComboSlider.fillAmount);
+				comboTime = fullComboTime;
 			}
 		}
 
