@@ -97,7 +97,7 @@ namespace Assets.Scripts.kitchensPanelNew.Fruit
                 {
                     gameObject.SetActive(true);
                     // The unlock animation is hooked up only for tools whose data asks for it.
-                    if (toolData.IsShowAnimation == 1)
+                    if (toolData != null && toolData.IsShowAnimation == 1)
                     {
                         EventMgr.Instance.AddEventListener<bool>(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
                     }
