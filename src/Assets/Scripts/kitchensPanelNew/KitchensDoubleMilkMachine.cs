@@ -248,9 +248,11 @@ namespace Assets.Scripts.kitchensPanelNew
                 }
                 else
                 {
-                    // Without a throw root the spoiled item is hidden in place, and isOK and isBad
-                    // stay as they were, so CanAddMileCup stays false until a later clear.
+                    // Without a throw root the spoiled item is hidden in place, isOK and isBad are
+                    // cleared and the cube button is enabled again, so a new cup can be added.
                     isWork = false;
+                    isOK = false;
+                    isBad = false;
                     objCountDown_2.SetActive(false);
                     if (aniShake != null)
                     {
@@ -260,6 +262,10 @@ namespace Assets.Scripts.kitchensPanelNew
                     if (objCup != null)
                     {
                         objCup.SetActive(false);
+                    }
+                    if (IceCube != null)
+                    {
+                        IceCube.SetBtnState(true);
                     }
                 }
             }
@@ -274,7 +280,7 @@ namespace Assets.Scripts.kitchensPanelNew
             }
             // Waits for the click animation to finish before handing the item over, so the drink
             // is added after it plays.
-            yield return new WaitForSeconds(aniShake[clickAniName].length);
+            yield return new WaitForSeconds(aniShake != null ? aniShake[clickAniName].length : 0f);
             this.iceCreateNew.AddMaterial(this.OutputMaterialID, AddMaterialSuccess);
         }
 
