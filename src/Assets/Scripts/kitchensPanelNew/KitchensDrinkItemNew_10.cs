@@ -193,6 +193,10 @@ namespace Assets.Scripts.kitchensPanelNew
                 FModBridge.PlayFood2Trach();
                 this.throwRoot.DOMove(this.PanelNew.aniTrashCan.transform.position, 0.3f, false).OnComplete(new DG.Tweening.TweenCallback(this.flyTrashCanComplete));
             }
+            else
+            {
+                this.ClearDrinkState();
+            }
         }
         private void flyTrashCanComplete()
         {
