@@ -169,7 +169,10 @@ namespace Assets.Scripts.kitchensPanelNew
                 //延时一小段时间在调用清理冰淇淋状态
                 Invoke("ClearIceState", aniClick[iceMeltAniName].length);
             }
-            ClearIceState();
+            else
+            {
+                ClearIceState();
+            }
 
             //发送一个打翻冰淇淋的事件
             EventMgr.Instance.DispatchEvent(new CoreEvent<Transform>(EnumEventType.Kitchen_Food_Melt, this.gameObject.transform));
