@@ -195,6 +195,7 @@ public List<string> meltAniNameList= new List<string>();
                     {
                         // In tutorial level 5 the countdown waits for the RookieClearing event;
                         // StartGoBad unsubscribes itself after the first call.
+                        RookieManager.Instance.RookieClearing-=StartGoBad;
                         RookieManager.Instance.RookieClearing+=StartGoBad;
                     }
                 }
@@ -302,6 +303,7 @@ public List<string> meltAniNameList= new List<string>();
         {
             indexPos = 0;
             isGoBad = false;
+            RookieManager.Instance.RookieClearing -= StartGoBad;
             mHaveCd = true;
             if (objCupholder != null)
             {
