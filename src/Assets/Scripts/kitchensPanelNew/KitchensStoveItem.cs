@@ -234,6 +234,7 @@ public class KitchensStoveItem : MonoBehaviour {
     void ClearStoveState()
     {
         isWork = false;
+        isBad = false;
         objCountDown_2.SetActive(false);
         if (aniList.Count > 0)
         {
