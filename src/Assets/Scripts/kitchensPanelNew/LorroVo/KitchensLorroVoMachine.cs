@@ -117,7 +117,8 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
                 if (AniClick != null)
                 {
                     AniClick.Stop();
-                    AniFullClick.gameObject.SetActive(false);
+                    if (AniFullClick != null)
+                        AniFullClick.gameObject.SetActive(false);
                     AniClick.gameObject.SetActive(true);
                     if (AniName != "" && AniClick.GetClip(AniName) != null)
                     {
