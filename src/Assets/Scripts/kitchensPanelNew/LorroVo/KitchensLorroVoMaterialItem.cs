@@ -279,6 +279,10 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
             // Assumes the output ID exists in the material table. Its Meltable ID names the
             // spoiled form shown while it is thrown away. A missing entry only logs an error and
             // keeps the old texture.
+            if (throwImg == null)
+            {
+                return;
+            }
             string matMeltId = Class_material.Data[outputMaterialID].Meltable;
             if (Class_material.Data.ContainsKey(matMeltId))
             {
@@ -339,9 +343,12 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
                 {
                     string resName = Class_material.Data[mOutputMaterialID].ResourceName1;
 
-                    mAnimation.Stop(mAniCreateName);
+                    if (mAnimation != null)
+                    {
+                        mAnimation.Stop(mAniCreateName);
 
-                    mAnimation.gameObject.SetActive(false);
+                        mAnimation.gameObject.SetActive(false);
+                    }
 
                     MachineImg.enabled = true;
                     if(ProductImg != null)
