@@ -32,7 +32,7 @@ namespace Assets.Scripts.kitchensPanelNew.Milk
             {
                 imgMilkShake.gameObject.SetActive(false);
             }
-            if (GraphicList.Count != 0)
+            if (mMakeCount > 0 && GraphicList.Count >= mMakeCount)
             {
                 GraphicList[mMakeCount - 1].gameObject.SetActive(false);
             }
