@@ -160,15 +160,15 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
 
         public void AddSauceCube(string placematerialID, string foodId, int num = 0)
         {
-            if (throwRoot != null)
-            {
-                // Saved before the busy check so ClearStoveState can put throwRoot back after the
-                // trash flight.
-                throwRootV3 = throwRoot.localPosition;
-            }
             // One dish at a time. A second ingredient is ignored while busy.
             if (isWork)
                 return;
+            if (throwRoot != null)
+            {
+                // Saved while idle so ClearStoveState can put throwRoot back after the
+                // trash flight.
+                throwRootV3 = throwRoot.localPosition;
+            }
             mSauceNum = num;
             // Runs even when the material below is not accepted.
             RefreshAnimation();
@@ -280,11 +280,13 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
             if (mAnimation != null)
             {
                 ClearStoveState();
+                isWork = true;
                 mAnimation.Stop();
                 mAnimation.Play(mAniMeltName);
                 yield return new WaitForSeconds(mAnimation[mAniMeltName].length);
                 mAnimation.Stop(mAniMeltName);
                 mAnimation.gameObject.SetActive(false);
+                isWork = false;
                 EventMgr.Instance.DispatchEvent(new CoreEvent<Transform>(EnumEventType.Kitchen_Food_Melt, gameObject.transform));
             }
             // Set after ClearStoveState so the spoiled state survives its reset, and the next tap
@@ -350,6 +352,7 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
             if (panel.aniTrashCan != null)
             {
                 FModBridge.PlayFood2Trach();
+                isWork = true;
                 // On completion ClearStoveState restores throwRoot's saved local position.
                 throwRoot.DOMove(panel.aniTrashCan.transform.position, 0.3f).OnComplete(flyTrashCanComplete);
             }
