@@ -174,9 +174,12 @@ namespace Assets.Scripts.kitchensPanelNew.Toast
                 Invoke("ClearIceState",aniClick[iceMeltAniName].length);
             }
 
-            // Clears the state at once, even when the melt animation is playing. The Invoke then
-            // runs ClearIceState again at the animation's end.
-            ClearIceState();
+            // Clears the state at once when no melt animation is set. Otherwise the Invoke
+            // runs ClearIceState at the animation's end.
+            else
+            {
+                ClearIceState();
+            }
 
             EventMgr.Instance.DispatchEvent(
                 new CoreEvent<Transform>(EnumEventType.Kitchen_Food_Melt,this.gameObject.transform));
@@ -240,12 +243,16 @@ namespace Assets.Scripts.kitchensPanelNew.Toast
         void gotoTrashCan()
         {
             // Clearing the food id first stops further serves while the plate flies to the bin.
-            // Without a trash-can animator the plate is never reset here.
+            // Without a trash-can animator the plate is reset at once.
             nowFoodId = string.Empty;
             if (panel.aniTrashCan!=null)
             {
                 FModBridge.PlayFood2Trach();
                 throwRoot.DOMove(panel.aniTrashCan.transform.position, 0.3f).OnComplete(flyTrashCanComplete);
+            }
+            else
+            {
+                ClearIceState();
             }
 
         }
