@@ -181,8 +181,8 @@ namespace Assets.Scripts.kitchensPanelNew.Waffle
                 // resets the machine.
                 IceCreateNew.AddMaterial(mOutputMaterialID, AddMaterialSuccess);
             }
-            else
-                this.StartMaking();
+            else if (!this.mWork)
+                this.StartCoroutine(this.StartMaking());
         }
 
         /// <summary>
