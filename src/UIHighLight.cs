@@ -16,6 +16,8 @@ public class UIHighLight : MonoBehaviour
     {
         // Runs every frame, also in edit mode. Color channels above 1 brighten the image.
         UnityEngine.UI.Graphic graphic = gameObject.GetComponent<UnityEngine.UI.Image>();
+        if (graphic.material == graphic.defaultMaterial)
+            graphic.material = new Material(graphic.material);
         graphic.material.color = new Color(Light, Light, Light, 1);
     }
 }

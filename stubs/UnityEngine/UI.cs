@@ -53,6 +53,12 @@ namespace UnityEngine.UI
             set { m_Material = value; }
         }
 
+        // The material used when none is set: none here either.
+        public virtual Material defaultMaterial
+        {
+            get { return null; }
+        }
+
         public virtual bool raycastTarget
         {
             get { return m_RaycastTarget; }
