@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Assets.Scripts.FrameWork.Managers.UserData.Encrypt;
 using Assets.Scripts.UI;
 using Assets.Scripts.UI.Component;
@@ -83,7 +84,7 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
         {
             // Counts are copied from the plain dictionary into encrypted form before base.Init
             // runs.
-            foreach (var data in datas)
+            foreach (var data in datas.ToList())
             {
                 SaveNumToDic(data.Key, data.Value);
             }
@@ -290,6 +291,7 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
                                     {
                                         encryptDatas.Remove(id.ToString());
                                     }
+                                    datas.Remove(id.ToString());
                                 }
                                 else
                                 {
@@ -409,6 +411,7 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
                                         {
                                             encryptDatas.Remove(id.ToString());
                                         }
+                                        datas.Remove(id.ToString());
                                     }
                                     else
                                     {
@@ -568,6 +571,7 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
                                             {
                                                 encryptDatas.Remove(rewarddatas[index].cid.ToString());
                                             }
+                                            datas.Remove(rewarddatas[index].cid.ToString());
                                         }
                                         else
                                         {
@@ -694,6 +698,7 @@ namespace Assets.Scripts.FrameWork.Managers.UserData
             {
                 encryptDatas[id] = new EncryptInt(num);
             }
+            datas[id] = num;
         }
     }
 }
