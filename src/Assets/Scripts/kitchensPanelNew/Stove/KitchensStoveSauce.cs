@@ -39,7 +39,7 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
         {
             // The level lookup uses the trimmed type, while getToolsData below gets it as is.
             long lvl = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools toolsData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, lvl);
+            Class_tools toolsData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), lvl);
             // With no tool data nothing is set up and the button stays active.
             if (toolsData != null)
             {

@@ -39,7 +39,7 @@ namespace Assets.Scripts.kitchensPanelNew.Sugar
 			// The level lookup trims trailing whitespace from ToolsType, but getToolsData gets the
 			// raw value.
 			int grade = Panel.GetToolTypeLv(ToolsType.TrimEnd());
-			var tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, grade);
+			var tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), grade);
 			mFontType = Class_material.Data[MaterialId].FrontType;
 			if(tools is not null)
 			{

@@ -38,7 +38,7 @@ namespace Assets.Scripts.kitchensPanelNew.Toast
             // TrimEnd allows trailing spaces in the inspector value for the level lookup, but the
             // untrimmed value is passed to getToolsData.
             var toolTypeLv = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            var mTools = GameDataManager.Instance.getToolsData(ToolsType, toolTypeLv);
+            var mTools = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), toolTypeLv);
             if (mTools!=null)
             {
                 if (panel.CheckUnlock(mTools.ToolsType.ToString()))
