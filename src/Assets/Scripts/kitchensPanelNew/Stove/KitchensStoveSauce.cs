@@ -37,7 +37,7 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
 
         void Start()
         {
-            // The level lookup uses the trimmed type, while getToolsData below gets it as is.
+            // Both lookups use the trimmed type.
             long lvl = panel.GetToolTypeLv(ToolsType.TrimEnd());
             Class_tools toolsData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), lvl);
             // With no tool data nothing is set up and the button stays active.

@@ -50,7 +50,7 @@ namespace Assets.Scripts.kitchensPanelNew.Sugar
         private void Start()
         {
             effectPlay = GetComponent<TemplateEffectCachePlay>();
-            // Trailing whitespace is trimmed for the level lookup only.
+            // Trailing whitespace is trimmed for both lookups.
             int toolsLv = PanelNew.GetToolTypeLv(ToolsType.TrimEnd());
             mToolsConfig = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), toolsLv);
             if (mToolsConfig != null)

@@ -36,8 +36,7 @@ namespace Assets.Scripts.kitchensPanelNew.Sugar
 			effectPlay = GetComponent<TemplateEffectCachePlay>();
 			// Panel data is read only after this 0.1 s delay.
 			yield return new WaitForSeconds(0.1f);
-			// The level lookup trims trailing whitespace from ToolsType, but getToolsData gets the
-			// raw value.
+			// Both lookups trim trailing whitespace from ToolsType.
 			int grade = Panel.GetToolTypeLv(ToolsType.TrimEnd());
 			var tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), grade);
 			mFontType = Class_material.Data[MaterialId].FrontType;

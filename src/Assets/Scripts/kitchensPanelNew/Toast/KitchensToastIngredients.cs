@@ -35,8 +35,7 @@ namespace Assets.Scripts.kitchensPanelNew.Toast
 
         void Start()
         {
-            // TrimEnd allows trailing spaces in the inspector value for the level lookup, but the
-            // untrimmed value is passed to getToolsData.
+            // TrimEnd allows trailing spaces in the inspector value for both lookups.
             var toolTypeLv = panel.GetToolTypeLv(ToolsType.TrimEnd());
             var mTools = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), toolTypeLv);
             if (mTools!=null)

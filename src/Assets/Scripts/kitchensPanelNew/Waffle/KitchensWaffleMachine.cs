@@ -55,10 +55,9 @@ namespace Assets.Scripts.kitchensPanelNew.Waffle
         #region MonoBehaviour
         void Start()
         {
-            // The level lookup trims trailing spaces from the ID, but the tools-data lookup uses
-            // the ID untrimmed.
+            // Both lookups trim trailing spaces from the ID.
             int Grade = this.PanelNew.GetToolTypeLv(this.ToolsTypeId.TrimEnd());
-            Class_tools tool = GameDataManager.Instance.getToolsData(this.ToolsTypeId, Grade);
+            Class_tools tool = GameDataManager.Instance.getToolsData(this.ToolsTypeId.TrimEnd(), Grade);
             if (tool != null)
             {
                 this.InitData(tool, Grade);
