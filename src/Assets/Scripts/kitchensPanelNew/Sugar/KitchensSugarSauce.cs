@@ -59,7 +59,7 @@ namespace Assets.Scripts.kitchensPanelNew.Sugar
 			{
 				ImgCube.texture = Panel.LoadTextureIcon(Class_material.Data[MaterialId].ResourceName);
 			}
-			if(Panel.CheckUnlock(ToolsType) && tools.IsShowAnimation == 1)
+			if(Panel.CheckUnlock(ToolsType) && tools != null && tools.IsShowAnimation == 1)
 			{
 				// Only unlocked tools with IsShowAnimation 1 wait for ReadyStart.
 				EventMgr.Instance.AddEventListener<bool>(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
@@ -93,7 +93,8 @@ namespace Assets.Scripts.kitchensPanelNew.Sugar
 				if(AniClick != null)
 				{
 					AniClick.Stop();
-					AniFullClick.gameObject.SetActive(false);
+					if(AniFullClick != null)
+						AniFullClick.gameObject.SetActive(false);
 					AniClick.gameObject.SetActive(true);
 					if(AniName != "" && AniClick.GetClip(AniName) != null)
 					{
