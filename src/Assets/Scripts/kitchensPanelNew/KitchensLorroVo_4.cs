@@ -249,6 +249,10 @@ namespace Assets.Scripts.kitchensPanelNew
                 throwRoot.DOMove(panel.aniTrashCan.transform.position, 0.3f)
                     .OnComplete(flyTrashCanComplete);
             }
+            else
+            {
+                ClearIceState();
+            }
         }
         //清理完成
         void flyTrashCanComplete()

@@ -390,9 +390,13 @@ public List<string> meltAniNameList= new List<string>();
             if (panel.aniTrashCan != null)
             {
                 FModBridge.PlayFood2Trach();
-                // The reset happens only in the tween's completion callback; without a trash-can
-                // animation, nothing resets.
+                // The reset happens in the tween's completion callback; without a trash-can
+                // animation, it happens at once.
                 throwRoot.DOMove(panel.aniTrashCan.transform.position, 0.3f).OnComplete(flyTrashCanComplete);//冰淇淋移动到垃圾桶
+            }
+            else
+            {
+                ClearIceState();
             }
         }
 

@@ -647,6 +647,10 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
                 mySequence.Join(throwRoot.DOMove(panel.aniTrashCan.transform.position, tTime));
                 mySequence.Join(throwRoot.DOScale(0.5f, tTime).OnComplete(flyTrashCanComplete));
             }
+            else
+            {
+                ClearIceState();
+            }
         }
 
         private void flyTrashCanComplete()
