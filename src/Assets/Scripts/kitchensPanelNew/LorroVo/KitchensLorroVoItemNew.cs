@@ -483,6 +483,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
         {
             indexPos = 0;
             isGoBad = false;
+            RookieManager.Instance.RookieClearing -= StartGoBad;
             mHaveCd = true;
             if (objCupholder != null)
             {
