@@ -59,7 +59,9 @@ namespace Assets.Scripts.UI.Viewer.Rookie
                     {
                         this.ObjTrans.transform.localPosition += new Vector3(_rookiData.hole_PosX, _rookiData.hole_PosY, 0);
                     }
-                    // Added once, on the tick the target is first found, and removed in RemoveDel.
+                    // Added on the tick the target is found, once however often it is found again,
+                    // and removed in RemoveDel.
+                    this.ActionButton.onClick.RemoveListener(rookiePanel.ClickRes);
                     this.ActionButton.onClick.AddListener(rookiePanel.ClickRes);
                     // Outline size is copied only at that moment, so later size changes are not
                     // followed.

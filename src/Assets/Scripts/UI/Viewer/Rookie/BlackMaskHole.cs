@@ -47,6 +47,8 @@ namespace Assets.Scripts.UI.Viewer.Rookie
                 {
                     this.ObjTrans.transform.position = objClickRes.transform.position;                 
                     UtilUI.SetLocalPositionZ20(this.ObjTrans.transform);
+                    if (ActionButton != null)
+                        this.ActionButton.onClick.RemoveListener(rookiePanel.ClickRes);
                     ActionButton = this.objClickRes.GetComponent<Button>();
                     // The listener sits on the target's Button. RemoveDel removes it from that
                     // same button.

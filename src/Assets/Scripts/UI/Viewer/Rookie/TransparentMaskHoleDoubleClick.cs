@@ -54,6 +54,8 @@ namespace Assets.Scripts.UI.Viewer.Rookie
                 {
                     ObjTrans.transform.position = objClickRes.transform.position;
                     UtilUI.SetLocalPositionZ20(ObjTrans.transform);
+                    if (ActionButton != null)
+                        ActionButton.onClick.RemoveListener(ClickOnce);
                     ActionButton = objClickRes.GetComponent<Button>();
                     if (_rookiData.X != 0 && _rookiData.Y != 0)
                         ObjTrans.GetComponent<RectTransform>().sizeDelta = new Vector2(_rookiData.X, _rookiData.Y);
