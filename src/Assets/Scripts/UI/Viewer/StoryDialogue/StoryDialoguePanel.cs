@@ -450,6 +450,7 @@ namespace Assets.Scripts.UI.Viewer.StoryDialogue
         {
             if (player != null)
             {
+                RightPlayerRoot.SetActive(true);
                 RefreshAvatar(player, RightPlayerRoot, false);
                 RefreshPlayerName(RightName, RightRoleName, player.PlayerName);
             }
