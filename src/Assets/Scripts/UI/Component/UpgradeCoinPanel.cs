@@ -102,7 +102,7 @@ namespace Assets.Scripts.UI.Component {
                 // keeps its earlier value, which starts at 0.
                 if(v.Value.OriginalItemId == curId.ToString() && v.Value.ExchangeItemId == targetId.ToString() && int.Parse(v.Value.MinRange)<= target-cur && int.Parse(v.Value.MaxRange)>= target - cur)
                 {
-                    tempRate = float.Parse(v.Value.ExchangeRate);
+                    tempRate = float.Parse(v.Value.ExchangeRate, System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
 
