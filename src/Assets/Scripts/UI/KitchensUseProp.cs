@@ -462,6 +462,7 @@ namespace Assets.Scripts.UI
 				this.finishCallBack();
 				this.finishCallBack = null;
 			}
+			TSingle<ServerManager>.Instance.UnRegisterCallBack(EnumMessageID.S2C_WatchAd, new Action<Assets.Scripts.GameServer.Interface.IData>(this.OnRegisterWatchAd));
 		}
 
 		private int endType;

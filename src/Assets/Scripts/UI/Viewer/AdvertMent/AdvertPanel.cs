@@ -75,6 +75,7 @@ namespace Assets.Scripts.UI.Viewer.AdvertMent
             adBtn.onClick.RemoveListener(ClickAdBtn);
             closeBtn.onClick.RemoveListener(ClickCloseBtn);
             EventMgr.Instance.RemoveEventListener<DataADCallBack>(EnumEventType.ET_AD_RESULT, OnAdPlayEnd);
+            TSingle<ServerManager>.Instance.UnRegisterCallBack(EnumMessageID.S2C_WatchAd, OnRegisterWatchAd);
         }
 
         public void SetTextLanguage()

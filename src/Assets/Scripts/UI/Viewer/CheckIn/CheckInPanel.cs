@@ -95,6 +95,7 @@ namespace Assets.Scripts.UI.Viewer.CheckIn
             // The ad result listener can still be registered if the panel closes while ads remain.
             // Removing it here keeps OnAdPlayEnd from running on a destroyed panel.
             EventMgr.Instance.RemoveEventListener<DataADCallBack>(EnumEventType.ET_AD_RESULT, OnAdPlayEnd);
+            TSingle<ServerManager>.Instance.UnRegisterCallBack(MessageRegister.EnumMessageID.S2C_WatchAd, OnRegisterWatchAd);
         }
 
         #region 继承接口

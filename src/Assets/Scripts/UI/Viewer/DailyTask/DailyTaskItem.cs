@@ -81,6 +81,7 @@ namespace Assets.Scripts.UI.Viewer.DailyTask
         {
             getButton.GetComponent<Button>().onClick.RemoveListener(this.ClickGetButton);
             adButton.GetComponent<Button>().onClick.RemoveListener(this.ClickAdButton);
+            TSingle<ServerManager>.Instance.UnRegisterCallBack(EnumMessageID.S2C_WatchAd, OnRegisterWatchAd);
         }
 
         //重载该Item

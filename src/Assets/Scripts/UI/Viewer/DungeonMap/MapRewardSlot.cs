@@ -64,6 +64,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
         {
             btn.onClick.RemoveListener(OnclickBtn);
             EventMgr.Instance.RemoveEventListener<DataADCallBack>(EnumEventType.ET_AD_RESULT, OnAdPlayEnd);
+            TSingle<ServerManager>.Instance.UnRegisterCallBack(EnumMessageID.S2C_WatchAd, OnRegisterWatchAd);
         }
 
         /// <summary>

@@ -68,6 +68,7 @@ namespace Assets.Scripts.UI.Viewer.Infenergy
             getBtn.onClick.RemoveListener(ClickGetBtn);
             adBtn.onClick.RemoveListener(ClickAdBtn);
             closeBtn.onClick.RemoveListener(ClickCloseBtn);
+            ServerManager.Instance.UnRegisterCallBack(EnumMessageID.S2C_WatchAd, new System.Action<IData>(OnRegisterWatchAd));
         }
 
         public void SetTextLanguage()
