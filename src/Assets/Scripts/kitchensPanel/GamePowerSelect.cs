@@ -131,7 +131,7 @@ namespace Assets.Scripts.kitchensPanel
 			// Time is restored before the coin fly-in starts.
 			Time.timeScale = TSingleBehaviour<GameLevelManagerNew>.Instance.StandardTimeScale;
 			Time.fixedDeltaTime = 0.02f;
-			Time.maximumParticleDeltaTime = 1f;
+			Time.maximumParticleDeltaTime = 0.03f;
 			// The result callback fires only after the coin flight ends; with no coins it fires at
 			// once.
 			if (addCoin > 0)
