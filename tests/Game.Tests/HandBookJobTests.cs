@@ -5,7 +5,7 @@ using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // The handbook job of issue 20 from the program's start: the hall's handbook button opens the
+    // The handbook job from the program's start: the hall's handbook button opens the
     // book on its medal tab (the chef's level, the gift waiting); the gift is taken once; the
     // guest, food and story tabs list the handbook's rows (the new player's food locked).
     public class HandBookJobTests

@@ -11,7 +11,7 @@ using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // Kitchen jobs (issue 17) from the program's start: a new player's level 101 played with the
+    // Kitchen jobs from the program's start: a new player's level 101 played with the
     // kitchen's tools, up to the server's settlement and the result screen.
     public class KitchenJobTests
     {

@@ -11,7 +11,7 @@ using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // The jobs of issue 20 from the program's start (LoginJobTests' way): the device's guest, given
+    // The hall's jobs from the program's start (LoginJobTests' way): the device's guest, given
     // a new player's state on the server stand-in (the tests share the device), logs in to the hall;
     // then typed clicks on mainInterFace's buttons and the screens they open.
     public class MailTasksCheckInJobTests

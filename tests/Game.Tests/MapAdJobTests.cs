@@ -13,7 +13,7 @@ using static Game.Tests.MapJobTests;
 
 namespace Game.Tests
 {
-    // The chapter map's ad spot and chests (issue 16) from the start: a player at level 1 has
+    // The chapter map's ad spot and chests from the start: a player at level 1 has
     // function 115 (Class_unlock) and the first Class_mapad row's spot, which chapter 1's map puts on
     // its first page (Class_mapdapos); the map's gift positions hold chapter 1's two chests (tasks
     // 201 and 202), open from 0 and from 99 of its item 11. The shipped tables and placeholders; the ad stand-in

@@ -14,7 +14,7 @@ using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // The chapter map jobs (issue 16) from the start: a returning guest's hall over chapter 1's map,
+    // The chapter map jobs from the start: a returning guest's hall over chapter 1's map,
     // the chapter list, chapter 2 (cost 150 gold: three levels in two stages, a side level, the
     // upgrade counter 5, level 1's gift of two item 11). The shipped tables and placeholders.
     public class MapJobTests

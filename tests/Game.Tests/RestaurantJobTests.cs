@@ -11,7 +11,7 @@ using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // The 2D restaurant's jobs (issue 19) from the program's start: a returning guest's hall, the
+    // The 2D restaurant's jobs from the program's start: a returning guest's hall, the
     // main screen's decoration button into the Scene2D scene of shop 1, then typed clicks on the
     // shop's screens (placeholders shopInterFace, Scene2DBuildingPanel, ShopChangeSkin...).
     public class RestaurantJobTests

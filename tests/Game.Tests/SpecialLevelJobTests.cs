@@ -17,7 +17,7 @@ using static Game.Tests.LoginJobTests;
 
 namespace Game.Tests
 {
-    // Issue 18: special-condition levels, challenge modes and guest skills, in the test level 101 of
+    // Special-condition levels, challenge modes and guest skills, in the test level 101 of
     // KitchenTests (one seat, customers with 2 s of patience).
     public class SpecialLevelJobTests : IDisposable
     {
@@ -684,7 +684,7 @@ namespace Game.Tests
         }
     }
 
-    // Issue 18 from the program's start: the shipped special levels and guests.
+    // From the program's start: the shipped special levels and guests.
     public class SpecialGuestJobTests
     {
         // Level 104 of the shipped tables, the first of chapter 1's second map slot (104-106), open
