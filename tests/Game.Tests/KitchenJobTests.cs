@@ -41,6 +41,7 @@ namespace Game.Tests
             KitchensPanelNew kitchen = (KitchensPanelNew)UIManager.Instance.GetUI("kitchen_1_1");
             Assert.Equal("0 / 40", Text(Goal));
             int gold = GameDataManager.Instance.GetDataItem.GetGoldNum();
+            int pieces = GameDataManager.Instance.ExUserData.Illustration.GetDebrisNumByID(1);
 
             Click(Kitchen + "batter");
             // A second batter while the oven bakes is refused, a tap on the unbaked cake serves nothing.
@@ -71,6 +72,8 @@ namespace Game.Tests
             // The win and its two cakes count for the seven-day goals: "a level won" done, "20 dishes served" at 2.
             Assert.Equal(1, GameDataManager.Instance.GetDataSevenDayQuest.GetSevenDayQuestInfo()[1].Status);
             Assert.Equal(2, GameDataManager.Instance.GetDataSevenDayQuest.GetSevenDayQuestInfo()[2].Progress);
+            // The win's two guests of type 1 count in the handbook, and are saved: the next login reads them back.
+            Assert.Equal(pieces + 2, UserDataBase.Load<DataIllustration>().GetDebrisNumByID(1));
             // Next: the map, and the window of the level the win opened (the second slot's first).
             StandInPlayer.RunSeconds(1f);
             Click(result + "objWin/nextBtn");

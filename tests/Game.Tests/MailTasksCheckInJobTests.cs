@@ -108,6 +108,8 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(Reward + "getBtn"), 10f), "no rewards box" + Seen());
                 Assert.Equal(before + slot.questInfo.reward.count, p.Count(tid));
                 Assert.Equal(2, slot.status);
+                // Its cooldown is the refresh the main screen waits for.
+                Assert.Equal(slot.cooldown, GameDataManager.Instance.GetDataDailyQuest.nextUpdatetime);
                 Assert.True(Active(Daily + "item1/loadingObj"));
                 StandInPlayer.RunSeconds(0.5f);
                 Click(Reward + "getBtn");
@@ -192,6 +194,9 @@ namespace Game.Tests
                 Assert.True(StandInPlayer.RunUntil(() => Active(Slot + "content"), 10f), "no seven-day goals" + Seen());
                 Assert.Equal(LanguageText("sevenday_desc_1"), Text(Slot + "content"));
                 Assert.False(Active(Seven + "dayItems[1]/btn"));
+                // Day 2's tab counts down to its opening.
+                Assert.True(StandInPlayer.RunUntil(() => Text(Seven + "dayItems[1]/leftTimeText") != "", 5f), "no countdown" + Seen());
+                Assert.Matches(@"^\d\d:\d\d:\d\d", Text(Seven + "dayItems[1]/leftTimeText"));
                 Assert.False(Active(Slot + "getBtn"));
                 StandInPlayer.RunSeconds(1f);
                 Click(Slot + "gotoBtn");
