@@ -42,7 +42,7 @@ namespace Assets.Scripts.GameServer.Content.GameLevelSideUnlock
                 // A nonzero code builds the reply from the code text, and zero builds it from the
                 // whole response. Either way the reply goes back through ServerManager as an S2C
                 // message.
-                if ((int)result_packet.response.errorCode != 0)
+                if (result_packet.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     Data_S2C_GameLevelSideUnlock data = new Data_S2C_GameLevelSideUnlock(result_packet.response.errorCode.ToString());
                     ServerManager.Instance.SendMessage(new Message_S2C_GameLevelSideUnlock(data));

@@ -48,7 +48,7 @@ namespace Assets.Scripts.GameServer.Content.GameLevelUseItem
 
                     // On a nonzero code the reply carries only the code as text. LevelId is null,
                     // TaskId is 0 and UsedItems is empty.
-                    if ((int)result_packet.response.errorCode != 0)
+                    if (result_packet.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         Data_S2C_GameLevelUseItem data = new Data_S2C_GameLevelUseItem(result_packet.response.errorCode.ToString());
                         ServerManager.Instance.SendMessage(new Message_S2C_GameLevelUseItem(data));

@@ -41,7 +41,7 @@ namespace Assets.Scripts.GameServer.Content.GetKeyValue
                     // A nonzero error code shows a tip containing the code. The reply is still
                     // built, but only inside the action handed to the tip, so waiting callers get
                     // it only when TipManager invokes that action.
-                    if ((int)result_packet.response.errorCode != 0)
+                    if (result_packet.response.errorCode != ErrorCode.ERROR_OK)
                     {
                         TSingle<TipManager>.Instance.Show(string.Format(TSingle<EmbedLanguageManager>.Instance.GetLanguageStr("tipsbox_getdatafail"), result_packet.response.errorCode) ,() =>
                         {

@@ -37,7 +37,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateInfinityHP
 
                 // A nonzero code is passed on as text, for example 12 becomes "12", so listeners
                 // can tell failure from success.
-                if (messageResponse.response.errorCode != 0)
+                if (messageResponse.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     Data_S2C_UpdateInfinityHP data = new Data_S2C_UpdateInfinityHP(messageResponse.response.errorCode.ToString());
                     //发送本地消息

@@ -40,7 +40,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateMallData
                  UpdateMallDataMessage messageResponse = pkg as UpdateMallDataMessage;
                  // On a nonzero error code the local mall data is left untouched and nothing is
                  // dispatched.
-                 if (messageResponse.response.errorCode != 0)
+                 if (messageResponse.response.errorCode != ErrorCode.ERROR_OK)
                  {
                      Debug.LogError("更新商店信息失败！错误代码：" + messageResponse.response.errorCode);
                      return;

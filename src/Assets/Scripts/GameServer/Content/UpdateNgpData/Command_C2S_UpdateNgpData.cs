@@ -37,7 +37,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateNgpData
             }, delegate (ProtoBuf.IExtensible packet)
             {
                 var responseMsg = packet as LorroVo.Network.Proto.UpdateNgpDataMessage;
-                if (responseMsg.response.errorCode != 0)
+                if (responseMsg.response.errorCode != LorroVo.Network.Proto.ErrorCode.ERROR_OK)
                 {
                     // On error the reply is dispatched only after the tip closes, so listeners
                     // still get a reply even on failure.

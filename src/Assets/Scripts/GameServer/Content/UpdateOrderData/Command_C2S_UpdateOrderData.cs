@@ -43,7 +43,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateOrderData
 
 				    // On a nonzero error code the local order times are left as they were and
 				    // nothing is dispatched.
-				    if (messageResponse.response.errorCode!= 0){
+				    if (messageResponse.response.errorCode != ErrorCode.ERROR_OK){
 	                    Debug.LogError("更新订单失败！错误代码："+messageResponse.response.errorCode);
 					    return;
 				    }

@@ -51,7 +51,7 @@ namespace Assets.Scripts.GameServer.Content.UpdateOutPut
                 udata.shopID = pktData.response.shopId;
                 udata.profit = pktData.response.profit;
 
-                if (pktData.response.errorCode != 0)
+                if (pktData.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     udata.isSuccess = false;
                     UnityEngine.Debug.LogError("更新收益失败！错误代码：" + pktData.response.errorCode);

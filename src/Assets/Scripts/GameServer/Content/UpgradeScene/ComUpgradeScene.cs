@@ -52,7 +52,7 @@ namespace Assets.Scripts.GameServer.Content.UpgradeScene
 
                 // Shop id and level are copied even on failure; callers should check isSuccess
                 // first.
-                if (pktData.response.errorCode != 0)
+                if (pktData.response.errorCode != ErrorCode.ERROR_OK)
                 {
                     UnityEngine.Debug.LogError("场景升级失败！错误代码：" + pktData.response.errorCode);
                     udata.isSuccess = false;
