@@ -582,7 +582,7 @@ namespace Assets.Scripts.Scene2D
                 // gives prem = 1 - 0.25 * 0.5 = 0.875, so the range becomes 4.375 to 13.125
                 // seconds. While shopNum does not exceed mapCeilAreaNum, prem stays between 0.5
                 // and 1.
-                float prem = 1 - ((float)shopNum / (float)mapCeilAreaNum) * 0.5f;
+                float prem = 1 - ((float)shopNum / mapCeilAreaNum) * 0.5f;
                 normalBuildTime = ConstNormalBuildTime * prem;
                 normalTopBuildTime = ConstnormalTopBuildTime * prem;
             }

@@ -43,7 +43,7 @@ namespace Assets.Scripts.kitchensPanel
 			Time.timeScale = 0f;
 			Time.fixedDeltaTime = 0.02f;
 			Time.maximumParticleDeltaTime = 0.03f;
-			mMoveTime = (float)movetime;
+			mMoveTime = movetime;
 			// A zero or negative duration falls back to a 3 second sweep.
 			if (mMoveTime <= 0f)
 			{
@@ -110,7 +110,7 @@ namespace Assets.Scripts.kitchensPanel
 			ProgressImage.fillAmount = mCurProgress;
 			// Coins scale linearly with fill, for example 0.5 fill with a maximum of 40 gives 20
 			// coins.
-			addCoin = Convert.ToInt32((float)mMaxAddCoin * mCurProgress);
+			addCoin = Convert.ToInt32(mMaxAddCoin * mCurProgress);
 			coinText.text = addCoin.ToString();
 		}
 
@@ -127,7 +127,7 @@ namespace Assets.Scripts.kitchensPanel
 
 		private void QuitEnd()
 		{
-			Transform targetTrans = ((UnityEngine.Component)((UnityEngine.Component)UIManager.Instance.GetUI(PanelViewName.KitchensMainUI)).GetComponent<KitchensMainUI>().imgInfoType).transform;
+			Transform targetTrans = UIManager.Instance.GetUI(PanelViewName.KitchensMainUI).GetComponent<KitchensMainUI>().imgInfoType.transform;
 			// Time is restored before the coin fly-in starts.
 			Time.timeScale = TSingleBehaviour<GameLevelManagerNew>.Instance.StandardTimeScale;
 			Time.fixedDeltaTime = 0.02f;

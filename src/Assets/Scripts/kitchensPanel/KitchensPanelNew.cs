@@ -1675,7 +1675,7 @@ namespace Assets.Scripts.kitchensPanel
 		{
 			// A clone under this panel moves and shrinks over 0.3 s and is destroyed when the
 			// scale tween ends.
-			GameObject food = GameObject.Instantiate(foodObj.gameObject, transform) as GameObject;
+			GameObject food = GameObject.Instantiate(foodObj.gameObject, transform);
 			food.transform.position = foodObj.transform.position;
 			float duration = 0.3f;
 			Sequence mySequence = DOTween.Sequence();

@@ -325,7 +325,7 @@ namespace Assets.Scripts.FrameWork.Managers
                 // synchronously on the calling thread.
                 if (manifest == null)
                 {
-                    AssetBundle assetBundle = (AssetBundle)UnityEngine.AssetBundle.LoadFromFile(Util.GetPersisPathSynchronize("server_res/StreamingAssets"));
+                    AssetBundle assetBundle = UnityEngine.AssetBundle.LoadFromFile(Util.GetPersisPathSynchronize("server_res/StreamingAssets"));
                     if (assetBundle != null)
                     {
                         manifest = (AssetBundleManifest)assetBundle.LoadAsset("AssetBundleManifest");

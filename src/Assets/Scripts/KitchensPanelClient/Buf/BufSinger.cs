@@ -9,7 +9,7 @@ namespace Assets.Scripts.KitchensPanelClient.Buf
             this.mIndex = 0;
             // Fires at once, then every mParValues[1] seconds; with values {5, 2, 3} it adds 5 at
             // 0, 2 and 4 seconds, then removes itself.
-            base.InvokeRepeating("SkillAction", 0f, (float)((int)base.mParValues[1]));
+            base.InvokeRepeating("SkillAction", 0f, (int)base.mParValues[1]);
         }
         private void SkillAction()
         {

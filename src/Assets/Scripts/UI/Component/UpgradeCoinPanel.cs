@@ -109,7 +109,7 @@ namespace Assets.Scripts.UI.Component {
             // The cost is rounded up. For example, a shortfall of 150 at rate 0.15 gives 22.5,
             // which becomes 23 diamonds.
             int temp= (int)System.Math.Ceiling((float)((target - cur) * tempRate));
-            tarResNum = (int)temp;
+            tarResNum = temp;
             diamondCostText.text = tarResNum.ToString();
             // Hides the coin part when nothing is owned and the diamond part when the cost is 0.
             // The "+" is hidden in either case.

@@ -237,7 +237,7 @@ namespace Assets.Scripts.UI.KitchensSettle
             targetNum.text = mMainUI.GainCount.ToString() + "/" + mMainUI.TargetCount.ToString();
             // This is float division, so a TargetCount of zero gives Infinity or NaN instead of an
             // exception.
-            targetProgress.value = (float)mMainUI.GainCount / (float)mMainUI.TargetCount;
+            targetProgress.value = (float)mMainUI.GainCount / mMainUI.TargetCount;
             graphic.AnimationState.SetAnimation(0, "animation_sad1", false);
             // This is the same single-shot pattern as the win side: the sad intro plays once, then
             // the loop takes over.

@@ -41,10 +41,10 @@ namespace Assets.Scripts.kitchensPanelNew.Skill
         {
             if (trackevent == EnumTrackEvent.ClientCreate)
             {
-                this.allSpeedId = BufCtrl.Instance.ChangeBufStatisfaction(((object) this).GetType().Name, -1000,
+                this.allSpeedId = BufCtrl.Instance.ChangeBufStatisfaction(this.GetType().Name, -1000,
                     skillOrderValue[1][1]);
                 Debug.LogError("设置一个全局的BUF:" + this.allSpeedId);
-                this.selfSpeedId = this.mClientItem.efValueCounter.AddEffect(((object) this).GetType().Name,
+                this.selfSpeedId = this.mClientItem.efValueCounter.AddEffect(this.GetType().Name,
                     skillOrderValue[0][0], skillOrderValue[0][1], this.mSkillData.parameter_1);
                 
               this.mOprationPanel.UpdateDownSpeed();

@@ -16,7 +16,7 @@ namespace Assets.Scripts.kitchensPanelNew.Skill
         protected override void DoSkill(EnumTrackEvent trackevent, object[] datas)
         {
             base.mClientViewItem.PlaySkillAni();
-            base.Invoke("SkillComplete", (float) base.mSkillData.parameter_1);
+            base.Invoke("SkillComplete", base.mSkillData.parameter_1);
         }
 
         private void SkillComplete()

@@ -15,7 +15,7 @@ namespace Assets.Scripts.kitchensPanelNew.Skill
         {
             // The first run happens immediately, then repeats every parameter_2 seconds. This
             // skill never calls DoCompleteAction.
-            base.InvokeRepeating("skill_Comp", 0f, (float) base.mSkillData.parameter_2);
+            base.InvokeRepeating("skill_Comp", 0f, base.mSkillData.parameter_2);
         }
 
         private void skill_Comp()

@@ -230,7 +230,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             // When NeedItem is 0, float division gives infinity or NaN rather than throwing;
             // NeedItem stays 0 when there is no next chapter. With 12 stars and a need of 30 the
             // value is 0.4.
-            unLockProgress.value = (float)curItem / (float)NeedItem;
+            unLockProgress.value = (float)curItem / NeedItem;
 
             if (hasNextChapter)
             {

@@ -477,7 +477,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
                 lockItemImage.sprite = (PoolManager.Instance.Spawn(Class_item.Data[mapData.tageUnlockItemId.ToString()].Icon, PanelViewName.DungeonMapPanel, typeof(Sprite)) as Sprite);
                 lockItemImage.SetNativeSize();
                 lockItemText.text = GameDataManager.Instance.GetDataItem.GetItemCount(mapData.tageUnlockItemId) + "/" + curTageNum;
-                lockProgress.value = (float)GameDataManager.Instance.GetDataItem.GetItemCount(mapData.tageUnlockItemId) / (float)curTageNum;
+                lockProgress.value = (float)GameDataManager.Instance.GetDataItem.GetItemCount(mapData.tageUnlockItemId) / curTageNum;
                 bool flag = false;
                 // UnlockFrontTask holds one '|'-separated prerequisite level per stage; entry
                 // curStage - 1 must be finished before this stage can open.

@@ -122,7 +122,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
             }
             // For example, 3 held of 5 needed shows "3/5" and a progress value of 0.6.
             unLockText.text =curNum+"/"+ needNum;
-            unLockProgress.value = (float)curNum / (float)needNum;
+            unLockProgress.value = (float)curNum / needNum;
 
             isLock = !parentUI.mapData.unLockUpgradeSlot.Contains(kitchenId);
             lockObj.SetActive(isLock);

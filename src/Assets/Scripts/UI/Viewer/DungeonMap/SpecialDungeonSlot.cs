@@ -101,7 +101,7 @@ namespace Assets.Scripts.UI.Viewer.DungeonMap
                 effect.effectName = string.Empty;
             }
             unLockText.text = curNum + "/" + needNum;
-            unLockProgress.value = ((float)curNum / (float)needNum);
+            unLockProgress.value = ((float)curNum / needNum);
 
             // unLockSiders stores one-based slot IDs.
             isLock = !parentUI.mapData.unLockSiders.Contains((specialID + 1));

@@ -126,10 +126,10 @@ namespace Assets.Scripts.UI.Viewer.Email
 			}
 			// Whole days come first: 90000 s gives 1 day, while 7200 s gives 0 days and falls
 			// through to 2 hours.
-			int num = (int)leftTime / 86400;
+			int num = leftTime / 86400;
 			if (num == 0)
 			{
-				int num3 = (int)leftTime / 3600;
+				int num3 = leftTime / 3600;
                 if(num3>0)
 				    timeLeft.text = num3 + LanguageManager.Instance.GetLanguageStr("mail_hour");
                 else

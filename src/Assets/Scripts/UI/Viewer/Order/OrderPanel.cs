@@ -243,7 +243,7 @@ namespace Assets.Scripts.UI.Viewer.Order
 
 		private void UpdateLastTime()
 		{
-			int leftTime = orderInfo.expireTime - (int)Util.GetCurServerTime;
+			int leftTime = orderInfo.expireTime - Util.GetCurServerTime;
 
 			Debug.Log("@@@"+leftTime);
 

@@ -166,7 +166,7 @@ namespace Assets.Scripts.UI.Viewer.PiggyBank
             node1Label.text = (piggyData.Maxdiamond / 2).ToString();
             node2Label.text = (piggyData.Maxdiamond).ToString();
             // Fill is stored diamonds over the cap, so 250 of 500 gives 0.5.
-            DiamondProg.value = (float)curDiamond / (float)piggyData.Maxdiamond;
+            DiamondProg.value = (float)curDiamond / piggyData.Maxdiamond;
             
             // Turns the button back on for each refresh, since an expired countdown turns it off.
             getBtn.enabled = true;

@@ -70,7 +70,7 @@ namespace Assets.Scripts.UI.Viewer.SevenDayQuest
             progressStr = data.progress + "/" + data.num;
             // Gives the fill ratio, e.g. progress 3 of num 5 is 0.6. A num of zero gives NaN or
             // infinity.
-            progress.value = (float)data.progress / (float)data.num;
+            progress.value = (float)data.progress / data.num;
             num.text = data.reward.itemNum.ToString();
             
             // The icon is only swapped when the item table has an entry for the reward id, so
