@@ -128,8 +128,8 @@ namespace Assets.Scripts.UI.Viewer.CheckIn
                     break;
                 case CheckInItemType.PayCheck:
                     SupplementFree.SetActive(false);
-                    // The icon of item "2" is used as the cost icon next to the make-up price.
-                    string str = Class_item.Data["2"].Icon;
+                    // The diamond's icon is used as the cost icon next to the make-up price.
+                    string str = Class_item.Data[GameDataManager.DiamondID].Icon;
                     costIcon.sprite = TSingleBehaviour<PoolManager>.Instance.Spawn(str, PanelViewName.CheckInPanel,typeof(Sprite)) as Sprite;
                     costIcon.SetNativeSize();
                     SupplementDiamond.SetActive(true);

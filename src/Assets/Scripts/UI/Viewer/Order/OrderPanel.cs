@@ -182,7 +182,7 @@ namespace Assets.Scripts.UI.Viewer.Order
 				noFinishTip.GetComponent<Text>().text = LanguageManager.Instance.GetLanguageStr("order_tip");
 
 				payTip.gameObject.SetActive(true);
-				payTip.transform.Find("Img").GetComponent<Image>().sprite = PoolManager.Instance.Spawn(Class_item.Data["2"].Icon,PanelViewName.OrderPanel,typeof(Sprite)) as Sprite;
+				payTip.transform.Find("Img").GetComponent<Image>().sprite = PoolManager.Instance.Spawn(Class_item.Data[GameDataManager.DiamondID].Icon,PanelViewName.OrderPanel,typeof(Sprite)) as Sprite;
 				payTip.transform.Find("num").GetComponent<Text>().text = " " + payNum.ToString();
 			}
 		}

@@ -368,7 +368,7 @@ namespace Assets.Scripts.UI.Viewer.Upgradge
                         diamondNum.text = "<color=#ffffff>" + res.itemNum.ToString() + "</color>";
                     }
 
-                    string res_Path = Class_item.Data["2"].Icon;
+                    string res_Path = Class_item.Data[GameDataManager.DiamondID].Icon;
 
                     this.diamondImage.sprite = PoolManager.Instance.Spawn(res_Path, PanelViewName.Upgradgepanel, typeof(Sprite)) as Sprite;
                     diamondImage.SetNativeSize();
