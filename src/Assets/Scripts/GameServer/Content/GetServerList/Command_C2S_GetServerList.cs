@@ -3,7 +3,6 @@ using Assets.Scripts.GameServer.Base;
 using Assets.Scripts.GameServer.Interface;
 using Assets.Scripts.GameServer.Network.UserData;
 using Assets.Scripts.GameStart;
-using System.Collections;
 using System.Collections.Generic;
 using UDCore.UD.Unity;
 using UDCore.UD.Unity.Load.WWW;
@@ -50,13 +49,13 @@ namespace Assets.Scripts.GameServer.Content.GetServerList
                         // The reply is read as {"data": {"noticeInfos": [...], "serverInfos":
                         // [...]}}.
                         var jsonMessage = json["data"];
-                        var noticeInfos = ((IDictionary)jsonMessage).Contains("noticeInfos") ? jsonMessage["noticeInfos"] : null;
+                        var noticeInfos = jsonMessage.ContainsKey("noticeInfos") ? jsonMessage["noticeInfos"] : null;
                         // A missing or null noticeInfos leaves the current notices untouched.
                         if (noticeInfos != null)
                         {
                             TSingle<ChannelDataManager>.Instance.ResetNotice(JsonMapper.ToObject<List<NoticeInfoClass>>(noticeInfos.ToJson()));
                         }
-                        JsonData ServerInfos = ((IDictionary)jsonMessage).Contains("serverInfos") ? jsonMessage["serverInfos"] : null;
+                        JsonData ServerInfos = jsonMessage.ContainsKey("serverInfos") ? jsonMessage["serverInfos"] : null;
                         if (ServerInfos!=null)
                         {
                             // The JSON is written back to text so LitJson can map it onto typed

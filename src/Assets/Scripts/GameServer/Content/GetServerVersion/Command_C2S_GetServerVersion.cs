@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.FrameWork.Managers;
 using Assets.Scripts.GameServer.Base;
@@ -48,11 +47,11 @@ namespace Assets.Scripts.GameServer.Content.GetServerVersion
                 {
                     // Reads the "data" object of the JSON reply; hotfixVersion is optional.
                     JsonData rootData = JsonMapper.ToObject(data.DownloadData.text);
-                    JsonData jsonData = ((IDictionary)rootData).Contains("data") ? rootData["data"] : null;
+                    JsonData jsonData = rootData.ContainsKey("data") ? rootData["data"] : null;
                     
                     if (jsonData != null)
                     {
-                        if (((IDictionary)jsonData).Contains("hotfixVersion") && jsonData["hotfixVersion"] != null)
+                        if (jsonData.ContainsKey("hotfixVersion") && jsonData["hotfixVersion"] != null)
                         {
                             var hotfixVersion = jsonData["hotfixVersion"].ToString();
 
