@@ -29,7 +29,7 @@ namespace Assets.Scripts.kitchensPanelNew
         {
             // The upgrade level selects which table row, and so which MakingTrench, applies.
             grade = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            tools = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), grade);//读表 获取工具的表数据
+            tools = GameDataManager.Instance.getToolsData(ToolsType, grade);//读表 获取工具的表数据
             if (tools != null)
             {
                 if (panel.CheckUnlock(tools.ToolsType.ToString()))

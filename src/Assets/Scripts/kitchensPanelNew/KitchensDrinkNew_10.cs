@@ -21,7 +21,7 @@ namespace Assets.Scripts.kitchensPanelNew
         {
             //表中tool标识
             long grade = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            var config = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), grade);
+            var config = GameDataManager.Instance.getToolsData(ToolsType, grade);
             var levelId = panel.levelId;
             if (config != null)
             {

@@ -28,7 +28,7 @@ namespace Assets.Scripts.kitchensPanelNew
         {
             //表中tool标识
             long grade = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            var config = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), grade);
+            var config = GameDataManager.Instance.getToolsData(ToolsType, grade);
             if (config != null)
             {
                 //受等级影响,制补的结果

@@ -42,7 +42,7 @@ namespace Assets.Scripts.kitchensPanelNew
         {
             // The tool level is looked up with trailing whitespace removed from ToolsType.
             var cfgTrench = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            var cfg = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), cfgTrench);//读表获取工具信息
+            var cfg = GameDataManager.Instance.getToolsData(ToolsType, cfgTrench);//读表获取工具信息
             if (cfg != null)
             {
                 if (panel.CheckUnlock(cfg.ToolsType.ToString()))

@@ -24,7 +24,7 @@ namespace Assets.Scripts.kitchensPanelNew
         void Start()
         {
             long level = panel.GetToolTypeLv(ToolsType.TrimEnd());	//从读档数据中  获得  工具类别对应的阶段id
-            Class_tools tools = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), level);		//依此获得对应的工具配置表中的值,并赋值给马卡龙托盘使用
+            Class_tools tools = GameDataManager.Instance.getToolsData(ToolsType, level);		//依此获得对应的工具配置表中的值,并赋值给马卡龙托盘使用
             if (tools != null)
             {
                 for (int i = 0; i < MacaroonItem.Count; i++)

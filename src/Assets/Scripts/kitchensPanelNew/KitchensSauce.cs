@@ -22,7 +22,7 @@ namespace Assets.Scripts.kitchensPanelNew
         void Start()
         {
             long level = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools tools = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), level);
+            Class_tools tools = GameDataManager.Instance.getToolsData(ToolsType, level);
             if (tools != null)
             {
                 if (panel.CheckUnlock(tools.ToolsType.ToString()))

@@ -15,7 +15,7 @@ namespace Assets.Scripts.kitchensPanelNew
         private void Start()
         {
             grade = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            tools = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), grade);
+            tools = GameDataManager.Instance.getToolsData(ToolsType, grade);
             if (tools != null)
             {
                 if (panel.CheckUnlock(tools.ToolsType.ToString()))

@@ -23,7 +23,7 @@ namespace Assets.Scripts.kitchensPanelNew
             // The level from the panel indexes aniStandbyList, so the list needs one entry per
             // level, and level 1 is element 0.
             long grade = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools Tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), grade);
+            Class_tools Tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, grade);
             if (Tools !=null)
             {
                 OutputMaterialID = Tools.OutputMaterialID;

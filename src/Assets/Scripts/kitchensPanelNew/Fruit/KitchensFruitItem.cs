@@ -49,7 +49,7 @@ namespace Assets.Scripts.kitchensPanelNew.Fruit
             // frame.
             yield return new WaitForSeconds(0.1f);
             long currentLv = Panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), currentLv);
+            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, currentLv);
             if (tools_data != null)
             {
                 this.mOutputMaterialID = tools_data.OutputMaterialID;
@@ -119,7 +119,7 @@ namespace Assets.Scripts.kitchensPanelNew.Fruit
         private void UpdateMat(int grade)
         {
             var lv = grade;
-            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), lv);
+            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, lv);
             if (tools_data != null)
             {
                 this.mOutputMaterialID = tools_data.OutputMaterialID;

@@ -82,7 +82,7 @@ namespace Assets.Scripts.kitchensPanelNew.Fruit
             // The level is treated as 1-based: it picks the tool data row here and AniList[mGrade
             // - 1] below.
             mGrade = Panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools toolData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), mGrade);
+            Class_tools toolData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, mGrade);
             if (toolData != null)
             {
                 mOutMaterialId = toolData.OutputMaterialID;

@@ -39,7 +39,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
         {
             effectPlay = GetComponent<TemplateEffectCachePlay>();
             long currentLv = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), currentLv);
+            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, currentLv);
 
             if (tools_data != null)
             {

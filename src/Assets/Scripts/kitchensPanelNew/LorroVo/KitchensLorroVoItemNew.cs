@@ -102,7 +102,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
 
             int toolLv = panel.GetToolTypeLv(ToolsTypeId.TrimEnd());
             string outputMaterialID = "";
-            Class_tools toolData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsTypeId.TrimEnd(), toolLv);
+            Class_tools toolData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsTypeId, toolLv);
             if (toolData != null)
             {
                 {

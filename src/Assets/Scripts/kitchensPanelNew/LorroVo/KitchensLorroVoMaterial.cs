@@ -20,7 +20,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
         private void Start()
         {
             var lv = PanelNew.GetToolTypeLv(ToolsType.TrimEnd());
-            mToolsConfig = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), lv);
+            mToolsConfig = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, lv);
             // With no config, no cups are opened and CanMakeMachine always returns false.
             if (mToolsConfig != null)
             {

@@ -23,7 +23,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
         void Start()
         {
             long currentLv = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), currentLv);
+            Class_tools tools_data = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, currentLv);
             var panelLevel = panel.levelId;
 
             if (tools_data != null)

@@ -32,7 +32,7 @@ namespace Assets.Scripts.kitchensPanelNew.Milk
             effectPlay = GetComponent<TemplateEffectCachePlay>();
 
             long nLv = Panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools tools = UDCore.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), nLv);
+            Class_tools tools = UDCore.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, nLv);
             if (tools == null)
                 return;
 

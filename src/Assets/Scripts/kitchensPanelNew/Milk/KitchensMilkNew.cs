@@ -18,7 +18,7 @@ namespace Assets.Scripts.kitchensPanelNew.Milk
         private void Start()
         {
             long nLv = panel.GetToolTypeLv(MachineToolsType.TrimEnd());
-            Class_tools tools = UDCore.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.getToolsData(MachineToolsType.TrimEnd(), nLv);
+            Class_tools tools = UDCore.UD.Unity.TSingleBehaviour<GameDataManager>.Instance.getToolsData(MachineToolsType, nLv);
             int levelId = panel.levelId;
             if (tools == null)
                 return;

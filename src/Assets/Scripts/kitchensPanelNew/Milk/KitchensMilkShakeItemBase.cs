@@ -62,7 +62,7 @@ namespace Assets.Scripts.kitchensPanelNew.Milk
         {
             // The make count comes from the panel's tool level, not from the makecount argument.
             mMakeCount = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools data = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), grade);
+            Class_tools data = GameDataManager.Instance.getToolsData(ToolsType, grade);
             if (imgMilkShake != null)
             {
                 imgMilkShake.gameObject.SetActive(false);

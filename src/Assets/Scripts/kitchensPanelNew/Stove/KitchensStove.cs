@@ -20,7 +20,7 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
 		private void Start()
 		{
 			grade = panel.GetToolTypeLv(ToolsType.TrimEnd());
-			tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), grade);
+			tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, grade);
 			if(tools != null)
 
 			{

@@ -39,7 +39,7 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
         {
             // Both lookups use the trimmed type.
             long lvl = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            Class_tools toolsData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), lvl);
+            Class_tools toolsData = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, lvl);
             // With no tool data nothing is set up and the button stays active.
             if (toolsData != null)
             {

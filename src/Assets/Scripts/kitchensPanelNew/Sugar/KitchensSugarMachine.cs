@@ -52,7 +52,7 @@ namespace Assets.Scripts.kitchensPanelNew.Sugar
             effectPlay = GetComponent<TemplateEffectCachePlay>();
             // Trailing whitespace is trimmed for both lookups.
             int toolsLv = PanelNew.GetToolTypeLv(ToolsType.TrimEnd());
-            mToolsConfig = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), toolsLv);
+            mToolsConfig = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, toolsLv);
             if (mToolsConfig != null)
             {
                 //机器碗的数量

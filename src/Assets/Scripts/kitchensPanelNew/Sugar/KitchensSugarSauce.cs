@@ -38,7 +38,7 @@ namespace Assets.Scripts.kitchensPanelNew.Sugar
 			yield return new WaitForSeconds(0.1f);
 			// Both lookups trim trailing whitespace from ToolsType.
 			int grade = Panel.GetToolTypeLv(ToolsType.TrimEnd());
-			var tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType.TrimEnd(), grade);
+			var tools = TSingleBehaviour<GameDataManager>.Instance.getToolsData(ToolsType, grade);
 			mFontType = Class_material.Data[MaterialId].FrontType;
 			if(tools is not null)
 			{

@@ -37,7 +37,7 @@ namespace Assets.Scripts.kitchensPanelNew.Toast
         {
             // TrimEnd allows trailing spaces in the inspector value for both lookups.
             var toolTypeLv = panel.GetToolTypeLv(ToolsType.TrimEnd());
-            var mTools = GameDataManager.Instance.getToolsData(ToolsType.TrimEnd(), toolTypeLv);
+            var mTools = GameDataManager.Instance.getToolsData(ToolsType, toolTypeLv);
             if (mTools!=null)
             {
                 if (panel.CheckUnlock(mTools.ToolsType.ToString()))

@@ -57,7 +57,7 @@ namespace Assets.Scripts.kitchensPanelNew.Waffle
         {
             // Both lookups trim trailing spaces from the ID.
             int Grade = this.PanelNew.GetToolTypeLv(this.ToolsTypeId.TrimEnd());
-            Class_tools tool = GameDataManager.Instance.getToolsData(this.ToolsTypeId.TrimEnd(), Grade);
+            Class_tools tool = GameDataManager.Instance.getToolsData(this.ToolsTypeId, Grade);
             if (tool != null)
             {
                 this.InitData(tool, Grade);

@@ -91,6 +91,9 @@ namespace Assets.Scripts.FrameWork.Managers.Pool
         /// <returns></returns>
         public Class_tools getToolsData(string toolsType, long toolsLv)
         {
+            // A tool type set in the inspector may end in spaces (KitchensCupCakeMachine says they
+            // do); the table's keys don't.
+            toolsType = toolsType.TrimEnd();
             if (ToolsData.ContainsKey(toolsType))
             {
 
