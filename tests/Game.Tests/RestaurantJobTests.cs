@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.GameServer;
+using Assets.Scripts.GameServer.Content.RewardOutPut;
+using Assets.Scripts.GameServer.Interface;
+using Assets.Scripts.GameServer.MessageRegister;
 using Assets.Scripts.Scene2D;
 using Assets.Scripts.FrameWork.Managers.UserData;
 using GameServer;
@@ -109,7 +113,7 @@ namespace Game.Tests
         }
 
         // The shop's income: too early, its screen only closes; once its time is up, collecting it
-        // gives the level's output in gold.
+        // gives the level's output in gold; another shop's is refused.
         [Fact]
         public void CollectingTheShopsIncomeGivesItsOutputOnceItsTimeIsUp()
         {
@@ -133,6 +137,22 @@ namespace Game.Tests
                 Click(panel + "ClickBtn");
                 Assert.True(StandInPlayer.RunUntil(() => p.Count(1) == gold + 60, 5f), "no income" + Seen());
                 Assert.True(StandInPlayer.RunUntil(() => Active(Shop + "IncomeBtn"), 10f), "not back" + Seen());
+
+                // A shop that no chapter has: the server refuses, and the reply says so (the screen's
+                // own collection may be answered first).
+                Data_S2C_RewardOutPut refused = null;
+                Action<IData> reply = d => refused = ((Data_S2C_RewardOutPut)d).sceneName == "3" ? (Data_S2C_RewardOutPut)d : refused;
+                ServerManager.Instance.RegisterCallBack(EnumMessageID.S2C_RewardOutPut, reply);
+                try
+                {
+                    ServerManager.Instance.SendMessage(new Message_C2S_RewardOutPut(new Data_C2S_RewardOutPut { sceneName = "3" }));
+                    Assert.True(StandInPlayer.RunUntil(() => refused != null, 10f), "no reply" + Seen());
+                }
+                finally
+                {
+                    ServerManager.Instance.UnRegisterCallBack(EnumMessageID.S2C_RewardOutPut, reply);
+                }
+                Assert.False(refused.isSuccess);
             });
         }
 

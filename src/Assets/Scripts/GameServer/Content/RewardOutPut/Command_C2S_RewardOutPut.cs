@@ -41,10 +41,6 @@ namespace Assets.Scripts.GameServer.Content.RewardOutPut
 					Data_S2C_RewardOutPut data = new Data_S2C_RewardOutPut();
 					data.sceneName = shopTakeProfitMessage1.response.shopId.ToString();
 					data.golds = shopTakeProfitMessage1.response.profit;
-					// The profit time is written before errorCode is checked, so a failed reply
-					// overwrites it too; a null shop lookup would throw.
-					TSingleBehaviour<GameDataManager>.Instance.GetDataShop.GetShopInfoByID(shopTakeProfitMessage1.response.shopId).ProfitInfo.takeProfitTime =
-						shopTakeProfitMessage1.response.takeProfitTime;
 					if (shopTakeProfitMessage1.response.errorCode != ErrorCode.ERROR_OK)
 					{
 						data.isSuccess = false;
@@ -52,6 +48,9 @@ namespace Assets.Scripts.GameServer.Content.RewardOutPut
 					}
 					else
 					{
+						// Only a successful reply carries the shop's new profit time.
+						TSingleBehaviour<GameDataManager>.Instance.GetDataShop.GetShopInfoByID(shopTakeProfitMessage1.response.shopId).ProfitInfo.takeProfitTime =
+							shopTakeProfitMessage1.response.takeProfitTime;
 						data.isSuccess = true;
 						Debug.Log("领取收益成功！" + shopTakeProfitMessage1.response.shopId + " : " + shopTakeProfitMessage1.response.profit);
 					}
