@@ -139,6 +139,8 @@ namespace Assets.Scripts.UI.Viewer.ShoppingMall
         public void InitBox(GoodGroup mInf)
         {
             goodGroup = mInf;
+            perPrice = goodGroup.pricePerGroup;
+            currency = goodGroup.priceType;
 
             // Each opening starts the picker at zero; no quantity carries over from the previous
             // goods.
