@@ -94,8 +94,9 @@ namespace Assets.Scripts.UI.Viewer.ShoppingMall
         {
             favorableInf = mInf;
 
-            // A bundle that was already bought cannot be ordered again: its button is disabled and
-            // the full price hidden.
+            priceText.text = UtilUI.GetCurrencyType() + favorableInf.price.ToString();
+            // A bundle that was already bought cannot be ordered again: its button is disabled,
+            // reads as bought and the full price hidden.
             if (favorableInf.isBuyed)
             {
                 button.interactable = false;
@@ -103,7 +104,6 @@ namespace Assets.Scripts.UI.Viewer.ShoppingMall
                 fullPriceText.gameObject.SetActive(false);
             }
             fullPriceLinkLine.SetString(favorableInf.fullPrice.ToString());
-            priceText.text = UtilUI.GetCurrencyType() + favorableInf.price.ToString();
 
             // Prices arrive as strings, and an unparsable one reads as 0. The note shows price as
             // a percentage of full price, cut down to a whole number: 6.99 of 30 gives 23.3, shown
