@@ -62,12 +62,12 @@ namespace Assets.Scripts.kitchensPanelNew
             for (int i = 0; i < stoveItemActive.Count; i++) {
                 if (!stoveItemActive[i].isWork)
                 {
-                    stoveItemActive[i].AddSauceCube(materialtypeLv);
-                    added = true;
+                    added = stoveItemActive[i].AddSauceCube(materialtypeLv);
                     break;
                 }
             }
-            // This is false when every active pot is working or none was opened.
+            // This is false when every active pot is working, none was opened, or the idle pot
+            // does not take this material.
             return added;
         }
     }

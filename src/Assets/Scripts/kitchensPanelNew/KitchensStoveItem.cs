@@ -59,7 +59,7 @@ public class KitchensStoveItem : MonoBehaviour {
         grade = tool.ToolsLv;
     }
 
-    public void AddSauceCube(string placematerialID)
+    public bool AddSauceCube(string placematerialID)
     {
         if (throwRoot != null)
         {
@@ -81,7 +81,9 @@ public class KitchensStoveItem : MonoBehaviour {
             isOK = false;
             isBad = false;
             StartCoroutine("StartStove");
+            return true;
         }
+        return false;
     }
 
     //开始烤制制作

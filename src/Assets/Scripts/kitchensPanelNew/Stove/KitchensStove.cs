@@ -55,8 +55,8 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
 		}
 
 		/// <summary>
-		/// Fills the first idle open slot. Returns false when every open slot is working or none is
-		/// open.
+		/// Fills the first idle open slot. Returns false when every open slot is working, none is
+		/// open, or the idle slot does not take this material.
 		/// </summary>
 		public bool AddSauceCubeToItem(string materialtypeLv, string foodId, int num)
 		{
@@ -65,8 +65,7 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
 			{
 				if(!stoveItemActive[i].isWork)
 				{
-					stoveItemActive[i].AddSauceCube(materialtypeLv, foodId, num);
-					addItemSuccess = true;
+					addItemSuccess = stoveItemActive[i].AddSauceCube(materialtypeLv, foodId, num);
 					break;
 				}
 			}

@@ -158,11 +158,11 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
 
         #region 子项事件
 
-        public void AddSauceCube(string placematerialID, string foodId, int num = 0)
+        public bool AddSauceCube(string placematerialID, string foodId, int num = 0)
         {
             // One dish at a time. A second ingredient is ignored while busy.
             if (isWork)
-                return;
+                return false;
             if (throwRoot != null)
             {
                 // Saved while idle so ClearStoveState can put throwRoot back after the
@@ -192,8 +192,9 @@ namespace Assets.Scripts.kitchensPanelNew.Stove
                 isBad = false;
                 // isWork is set inside the coroutine.
                 StartCoroutine("StartStove");
-               
+                return true;
             }
+            return false;
         }
         /// <summary>
         /// 开始制作：出现进度条，制作时间（MakingTime）结束后完成，之后开始变质倒计时
