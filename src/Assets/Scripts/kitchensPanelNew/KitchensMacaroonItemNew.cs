@@ -246,6 +246,11 @@ public List<string> meltAniNameList= new List<string>();
             RookieManager.Instance.RookieClearing -= StartGoBad;
         }
 
+        void OnDestroy()
+        {
+            RookieManager.Instance.RookieClearing -= StartGoBad;
+        }
+
         /// <summary>
         /// 在马卡龙托盘物体上面加倒计时，当放完所有物体后，必进入倒计时，融化播放动画
         /// </summary>

@@ -199,6 +199,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
         {
             EventMgr.Instance.RemoveEventListener<int>(EnumEventType.ET_KitchensToolsUnlockEffect, PlayUnlockAnim);
             EventMgr.Instance.RemoveEventListener<bool>(EnumEventType.KitchensPanel_ReadyStart, OnReadyStart);
+            RookieManager.Instance.RookieClearing -= StartGoBad;
         }
 
         public void SetAddRawId(string _makeId, string toolsId, string foodId)
@@ -439,7 +440,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
             }
             CountDown_goBad_1.SetActive(false);
             CountDown_goBad_2.SetActive(true);
-            while (tempGoBadTime[0] == 0 && tempGoBadTime[1] >= 0)
+            while (tempGoBadTime[0] <= 0 && tempGoBadTime[1] >= 0)
             {
                 yield return null;
                 tempGoBadTime[1] -= Time.deltaTime;
