@@ -256,8 +256,6 @@ public class KitchensClientItemNew : MonoBehaviour, IClient
         , KitchensPanelNew mpanel, Transform mmoveOutRoot)
     {
         
-        mActState = KitchensClientActState.BirthMoveIn;
-
         efValueCounter = new EffectValueCounter();
         mSelfDownSpeedRadio = null;
 
@@ -271,6 +269,7 @@ public class KitchensClientItemNew : MonoBehaviour, IClient
         pointId = _point;
         InitBgPos();
         panel = mpanel;
+        mActState = KitchensClientActState.BirthMoveIn;
         moveOutRoot = mmoveOutRoot;
         initData();
         panel.MoveOutAll += moveOutSettle;
