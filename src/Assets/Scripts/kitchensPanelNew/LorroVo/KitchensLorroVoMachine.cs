@@ -112,7 +112,7 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
         {
             if (LorroVoMaterial == null)
                 return;
-            if (LorroVoMaterial.CanMakeMachine())
+            if (LorroVoMaterial.CanMakeMachine() && LorroVoMaterial.AddCubeToItem(mMaterialTypeLv, Number))
             {
                 if (AniClick != null)
                 {
@@ -132,11 +132,6 @@ namespace Assets.Scripts.kitchensPanelNew.LorroVo
                                 (float) (AniClick[AniName].clip.length / PartyMakingTime);
                         }
                     }
-                }
-
-                if (LorroVoMaterial != null)
-                {
-                    LorroVoMaterial.AddCubeToItem(mMaterialTypeLv, Number);
                 }
 
                 // After a successful fill the button stays disabled until SetBtnState(true) is
