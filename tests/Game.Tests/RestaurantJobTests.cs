@@ -141,7 +141,12 @@ namespace Game.Tests
                 // A shop that no chapter has: the server refuses, and the reply says so (the screen's
                 // own collection may be answered first).
                 Data_S2C_RewardOutPut refused = null;
-                Action<IData> reply = d => refused = ((Data_S2C_RewardOutPut)d).sceneName == "3" ? (Data_S2C_RewardOutPut)d : refused;
+                Action<IData> reply = d =>
+                {
+                    var r = (Data_S2C_RewardOutPut)d;
+                    if (r.sceneName == "3")
+                        refused = r;
+                };
                 ServerManager.Instance.RegisterCallBack(EnumMessageID.S2C_RewardOutPut, reply);
                 try
                 {
